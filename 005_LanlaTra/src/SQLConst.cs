@@ -1,0 +1,218 @@
+using System.Windows.Forms;
+
+using System.Xml.Serialization;
+
+namespace LanlaTra
+{
+    public class SQLConst
+    {
+
+        /// <summary>
+        /// Public, static and not readonly, so any code can change this label for all later
+        /// readers.
+        /// </summary>
+        static public string nNomer = "Артикул N";
+        /// <summary>
+        /// Every member is static, so an instance holds no state of its own.
+        /// </summary>
+        public SQLConst()
+        {
+
+        }
+
+
+
+        //Работа с ТАЧСКРИН
+        public static string VoucherNoGroupsSQL = "SELECT \r\n" +
+        "STOCKS6.BASICSELLACTIVE ,  \r\n" +
+        "BC1.Code CODE,  \r\n" +
+        "STOCKS6.KAT_NUMBER, \r\n" +
+        "ADDS.STK_NAME STK_NAME,  \r\n" +
+        "ReturnNotNull(-SELLBUY.EX_FULLQ) EX_FULLQ,  \r\n" +
+        "MEASURES.M_NAME,  \r\n" +
+        "ReturnNotNull(SELLBUY.BAZOVA_SDDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_BASIC,  \r\n" +
+        "ReturnNotNull(SELLBUY.STK_SUM  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_SELL,  \r\n" +
+        "ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,  \r\n" +
+        "ReturnNotNull(( SELLBUY.BAZOVA_SDDS  * -SELLBUY.EX_FULLQ ) * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_BASIC,  \r\n" +
+        "ReturnNotNull(( SELLBUY.STK_SUM  * -SELLBUY.EX_FULLQ) * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_SELL,  \r\n" +
+        "SELLBUY.VSIGN , SELLBUY.STK_DDS, SELL.partida  \r\n" +
+        "FROM SELLBUY  \r\n" +
+        "LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)  \r\n" +
+        "LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)  \r\n" +
+        "LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  \r\n" +
+        "LEFT JOIN BARCODES MBARCODES ON (MBARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND MBARCODES.MAINCODE = 1)  \r\n" +
+        "LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)  \r\n" +
+        "LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)  \r\n" +
+        "LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)  \r\n" +
+        "left join ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  \r\n" +
+        "LEFT JOIN OBJECTS ON (1 = 1)  \r\n" +
+        "left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, MBARCODES.code) BC1 on (1=1) \r\n" +
+        "left join GETNOTEMPTY(SB_PRICES.STK_NAME , STOCKS6.VOUCHERNAME) GN2 on (1=1)  \r\n" +
+        "left join GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)  \r\n" +
+        "left join GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)  \r\n" +
+        "left join ADDSERTANDGODN(StockName.OUT1 , sell.bestbefore , SELL.SERTIFNO, {0}) ADDS on (1=1)  \r\n" +
+        "WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null) ";
+
+
+
+        //Работа с ТАЧСКРИН - обычная группировка по накладной
+        public static string VoucherInGroupsSQL = "  SELECT    " +
+        "STOCKS6.BASICSELLACTIVE ,   " +
+        "{0} CODE,    " +
+        "ADDS.STK_NAME STK_NAME,    " +
+        "ReturnNotNull(-sum(SELLBUY.EX_FULLQ)) EX_FULLQ,    " +
+        "MEASURES.M_NAME,    " +
+        "ReturnNotNull( SELLBUY.BAZOVA_SDDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_BASIC,    " +
+        "ReturnNotNull( SELLBUY.STK_SUM  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_SELL,    " +
+        "ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,    " +
+        "ReturnNotNull(Sum(( SELLBUY.BAZOVA_SDDS  * -SELLBUY.EX_FULLQ) * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_BASIC,    " +
+        "ReturnNotNull(Sum(( SELLBUY.STK_SUM  * -SELLBUY.EX_FULLQ) * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_SELL,    " +
+        "SELLBUY.VSIGN , SELLBUY.STK_DDS, SELL.partida    " +
+        "FROM SELLBUY    " +
+        "LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)    " +
+        "LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)    " +
+        "LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)    " +
+        "LEFT JOIN BARCODES  ON (BARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND BARCODES.MAINCODE = 1)    " +
+        "LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)    " +
+        "LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)    " +
+        "LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)    " +
+        "left join ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)    " +
+        "LEFT JOIN OBJECTS ON (1 = 1)    " +
+        "left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, BARCODES.code) BC1 on (1=1)   " +
+        "left join GETNOTEMPTY(SB_PRICES.STK_NAME, STOCKS6.VOUCHERNAME  ) GN2 on (1=1)    " +
+        "left join GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)    " +
+        "left join GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)    " +
+        "left join ADDSERTANDGODN(StockName.OUT1 , SELL.GODNOST , SELL.SERTIFNO, {1}) ADDS on (1=1)    " +
+        "WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null)    " +
+        "group by    " +
+        "STOCKS6.BASICSELLACTIVE ,     " +
+        "{2}    " +
+        "ADDS.STK_NAME ,    " +
+        "MEASURES.M_NAME,    " +
+        "SELLBUY.STK_SUM  ,    " +
+        "SELLBUY.BAZOVA_SDDS  ,    " +
+        "SELLBUY.VSIGN  ,    " +
+        "SELLBUY.VCURS,    " +
+        "SELLBUY.STK_DDS,    " +
+        "SELL.PDISCOUNT,    " +
+        "OBJECTS.VIDNUMB_PRINT,    " +
+        "DOC.V2,    " +
+        "DOC.V3,    " +
+        "DOC.V4,     " +
+        "SELL.partida ";
+
+
+        //Групировка по артикуллу и изпринтване на накладна - ГЛОБАЛЕН ПРИНТ
+        public static string aGlobalGroupInvoiceSQL = "  SELECT    " +
+        "STOCKS6.BASICSELLACTIVE,    " +
+        "{1} BARCODE,    " +
+        "STOCKS6.KAT_NUMBER,   " +
+        "ADDS.STK_NAME STK_NAME,    " +
+        "ReturnNotNull(-sum(SELLBUY.EX_FULLQ)) EX_FULLQ,    " +
+        "MEASURES.M_NAME,    " +
+        "ReturnNotNull(SELLBUY.BAZOVA_BEZDDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_BASIC,    " +
+        "ReturnNotNull(SELLBUY.STK_PRICE_NODDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_SELL,    " +
+        "ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,    " +
+        "ReturnNotNull(Sum(SELLBUY.BAZOVA_BEZDDS  * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_BASIC,    " +
+        "ReturnNotNull(Sum(SELLBUY.STK_PRICE_NODDS  * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_SELL,    " +
+        "SELLBUY.STK_DDS, SELL.partida    " +
+        "FROM SELLBUY    " +
+        "LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)    " +
+        "LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)    " +
+        "LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)    " +
+        "LEFT JOIN BARCODES  ON (BARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND BARCODES.MAINCODE = 1)    " +
+        "LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)    " +
+        "LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)    " +
+        "LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)    " +
+        "LEFT JOIN ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)    " +
+        "LEFT JOIN OBJECTS ON (1 = 1)    " +
+        "left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, BARCODES.code) BC1 on (1=1)  " +
+        "LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME, STOCKS6.SECOND_STKNAME  ) GN2 on (1=1)    " +
+        "LEFT JOIN GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)    " +
+        "LEFT JOIN GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)    " +
+        "LEFT JOIN ADDSERTANDGODN(StockName.OUT1 , SELL.GODNOST , SELL.SERTIFNO, {2}) ADDS on (1=1)  " +
+        "WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null)  group by    " +
+        "STOCKS6.BASICSELLACTIVE,    " +
+        "{3}    " +
+        "ADDS.STK_NAME ,    " +
+        "MEASURES.M_NAME,     " +
+        "SELLBUY.STK_PRICE_NODDS  ,     " +
+        "SELLBUY.BAZOVA_BEZDDS  ,    " +
+        "SELLBUY.VCURS,    " +
+        "SELLBUY.STK_DDS,    " +
+        "SELL.PDISCOUNT,   " +
+        "OBJECTS.VIDNUMB_PRINT,   " +
+        "DOC.V2,   " +
+        "DOC.V3,   " +
+        "DOC.V4,   " +
+        "SELL.partida ";
+
+
+
+
+        //Групировка по артикуллу - НОРМАЛЕН ПРИНТ
+        public static string aGlobalNormalInvoiceSQL = "SELECT " +
+            " STOCKS6.BASICSELLACTIVE, "+
+            " BC1.code BARCODE, " +
+            " STOCKS6.KAT_NUMBER, ADDS.STK_NAME STK_NAME, "+
+            " ReturnNotNull(-SELLBUY.EX_FULLQ) EX_FULLQ, " +
+            " MEASURES.M_NAME, " +
+            " ReturnNotNull(SELLBUY.BAZOVA_BEZDDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_BASIC, " +
+            " ReturnNotNull(SELLBUY.STK_PRICE_NODDS  * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_SELL, "+
+            " ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,  "+
+            " ReturnNotNull(SELLBUY.BAZOVA_BEZDDS  * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_BASIC,  " +
+            " ReturnNotNull(SELLBUY.STK_PRICE_NODDS  * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_SELL,  " +
+            " SELLBUY.STK_DDS, SELL.partida   FROM SELLBUY  " +
+            " LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)  " +
+            " LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)  " +
+            " LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  " +
+            " LEFT JOIN BARCODES MBARCODES ON (MBARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND MBARCODES.MAINCODE = 1)  " +
+            " LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)  " +
+            " LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)  " +
+            " LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)  " +
+            " LEFT JOIN ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  " +
+            " LEFT JOIN OBJECTS ON (1 = 1)  " +
+            " left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, MBARCODES.code) BC1 on (1=1)  " +
+            "LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME, STOCKS6.SECOND_STKNAME  ) GN2 on (1=1)  " +
+            " LEFT JOIN GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)  " +
+            " LEFT JOIN GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)  " +
+            " LEFT JOIN ADDSERTANDGODN(StockName.OUT1 , SELL.GODNOST , SELL.SERTIFNO, {0}) ADDS on (1=1)  " +
+            " WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null) ";
+
+
+        //Групировка по артикуллу и изпринтване на накладна- ПРОСТ ГЛОБАЛЕН ПРИНТ
+        public static string aGlobalGroupInvoiceSimpleSQL = "SELECT   STOCKS6.BASICSELLACTIVE,   {0} BARCODE,   STOCKS6.KAT_NUMBER,   ADDS.STK_NAME STK_NAME,   ReturnNotNull(-sum(SELLBUY.EX_FULLQ)) EX_FULLQ,   MEASURES.M_NAME,   ReturnNotNull({1} * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_BASIC,   ReturnNotNull({2} * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4) ) STK_SUM_SELL,   ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,   ReturnNotNull(Sum({3} * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_BASIC,   ReturnNotNull(Sum({4} * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4))) TOTAL_SELL,   SELLBUY.STK_DDS, SELL.partida FROM SELLBUY   LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)    LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)    LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)    LEFT JOIN BARCODES  ON (BARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND BARCODES.MAINCODE = 1)    LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)   LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)   LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)   LEFT JOIN ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)   LEFT JOIN OBJECTS ON (1 = 1)   left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, BARCODES.code) BC1 on (1=1)   LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME,{5} ) GN2 on (1=1)   LEFT JOIN GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)    LEFT JOIN GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)   LEFT JOIN ADDSERTANDGODN(StockName.OUT1 , SELL.GODNOST , SELL.SERTIFNO, {6}) ADDS on (1=1) WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null)  group by   STOCKS6.BASICSELLACTIVE,   {7}    ADDS.STK_NAME ,   MEASURES.M_NAME,   {8} ,   {9} ,   SELLBUY.VCURS,   SELLBUY.STK_DDS,   SELL.PDISCOUNT,   OBJECTS.VIDNUMB_PRINT,   DOC.V2,   DOC.V3,   DOC.V4,   SELL.partida ";
+
+
+        //Групировка по артикуллу - ПРОСТ НОРМАЛЕН ПРИНТ
+        public static string aGlobalNormalInvoiceSimpleSQL = "SELECT \r\n" +
+            "STOCKS6.BASICSELLACTIVE,  \r\n" +
+            "BC1.Code BARCODE,  \r\n" +
+            "STOCKS6.KAT_NUMBER, \r\n" +
+            "ADDS.STK_NAME STK_NAME, \r\n" +
+            "ReturnNotNull(-SELLBUY.EX_FULLQ) EX_FULLQ,  \r\n" +
+            "MEASURES.M_NAME,  \r\n" +
+            "ReturnNotNull({0} * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_BASIC,  \r\n" +
+            "ReturnNotNull({1} * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) STK_SUM_SELL,  \r\n" +
+            "ReturnNotNull(-SELL.PDISCOUNT) PDISCOUNT,  \r\n" +
+            "ReturnNotNull({2} * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_BASIC,  \r\n" +
+            "ReturnNotNull({3} * -SELLBUY.EX_FULLQ * SELLBUY.VCURS / GETCURS(OBJECTS.VIDNUMB_PRINT,DOC.V2,DOC.V3,DOC.V4)) TOTAL_SELL,  \r\n" +
+            "SELLBUY.STK_DDS, SELL.partida " +
+            " FROM SELLBUY  \r\n" +
+            "LEFT JOIN STOCKS6 ON (STOCKS6.STK_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND SELLBUY.RECORD_TYPE = 1)  \r\n" +
+            "LEFT JOIN STOCK_TAXES ST ON (ST.TAX_IDNUMB = SELLBUY.STK_IDNUMB_STOCKS AND STOCKS6.STK_IDNUMB is null)  \r\n" +
+            "LEFT JOIN SELL ON (SELL.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  \r\n" +
+            "LEFT JOIN BARCODES MBARCODES ON (MBARCODES.IDSTOCKS = STOCKS6.STK_IDNUMB AND MBARCODES.MAINCODE = 1)  \r\n" +
+            "LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = STOCKS6.STK_IDNUMB AND SB_PRICES.SB_IDNUMB = @IDFIRM)  \r\n" +
+            "LEFT JOIN MEASURES ON (MEASURES.M_IDNUMB = STOCKS6.STK_MEASUREIDNUMB)  \r\n" +
+            "LEFT JOIN DOC ON (DOC.STK_IDNUMB = @DOC_IDNUMB)  \r\n" +
+            "LEFT JOIN ODERSTOCKNAME on (ODERSTOCKNAME.SELLBUY_IDNUMB = SELLBUY.STK_IDNUMB)  \r\n" +
+            "LEFT JOIN OBJECTS ON (1 = 1)  \r\n  " +
+            "left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sellbuy.stk_idnumb_stocks, MBARCODES.code) BC1 on (1=1) \r\n" +
+            "LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME,{4} ) GN2 on (1=1)  \r\n" +
+            "LEFT JOIN GETNOTEMPTY(GN2.OUT1, ST.TAX_NAME) GN3 on (1=1)  \r\n" +
+            "LEFT JOIN GETNOTEMPTY(GN3.OUT1,ODERSTOCKNAME.NAME) StockName on (1=1)  \r\n" +
+            "LEFT JOIN ADDSERTANDGODN(StockName.OUT1 , SELL.BESTBEFORE , SELL.SERTIFNO, {5}) ADDS on (1=1) \r\n"+
+            "WHERE SELLBUY.DOC_IDNUMB = @DOC_IDNUMB and (SELLBUY.RECEPTA_ID = 0 or SELLBUY.RECEPTA_ID is null) ";
+    }
+}

@@ -1,0 +1,9 @@
+namespace LanlaTra
+{
+    class TOfficeInfo
+    {
+        public TOfficeInfo()
+        {
+        }
+    }
+}
