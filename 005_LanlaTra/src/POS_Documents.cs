@@ -37,9 +37,9 @@ namespace LanlaTra
                 DataModule = dataModule;
                 string comName = "";
                 int speed = 9200;
-                // CodeBase is a URI-style path, and Data must already exist or every save of the
-                // last receipt fails.
-                LastSafeDocPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Data\LastKasDoc.txt";
+                // CodeBase is a URI-style path (its LocalPath is the file's), and Data must already
+                // exist or every save of the last receipt fails.
+                LastSafeDocPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + @"\Data\LastKasDoc.txt";
                 // If construction throws, posPrinter stays null and every later print call shows
                 // an error or returns without printing.
                 posPrinter = new POS_Printer_Class(GetActivePrinter(ref comName, ref speed), comName, speed);

@@ -11,13 +11,13 @@ using LanlaTra.WebReference;
 
 namespace LanlaTra
 {
+	using Button = System.Windows.Forms.Button;
 	/// <summary>
 	/// Форма за плащане в каса.
 	/// </summary>
 	public class Safe : System.Windows.Forms.Form
 	{
-		[System.Runtime.InteropServices.DllImport("coredll.dll")]
-		public static extern int SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
+		public static int SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam) { return coredll.SendMessage(hWnd, Msg, wParam, lParam); }
 
 		private Global dataModule = null;
 		private Button btnAddClient;
@@ -112,6 +112,8 @@ namespace LanlaTra
 			// Options are loaded after the controls are built. Until then the default instance
 			// from the field initializer is in use.
 			SafeOptions = KasaOptions.LoadStruct(dataModule.OptionsPath);
+			LoadSettings();
+			fillClientInfo();
 		}
 
 		private void SelectClient()
@@ -544,10 +546,7 @@ namespace LanlaTra
 			{ 
 				posDocs = new POS_Documents(dataModule);
 				if (posDocs == null) return ;
-				for (int i = 0; i < copyes; i++)
-				{
-					 posDocs.PrintSafeDocument(info, miWizard.Selbuy.sb_name, Global.UserInfo.ActualUser.USER_NAME, copyes);
-				}
+				posDocs.PrintSafeDocument(info, miWizard.Selbuy.sb_name, Global.UserInfo.ActualUser.USER_NAME, copyes);
 			}
 			catch {
 				throw;

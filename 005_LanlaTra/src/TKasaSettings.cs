@@ -50,6 +50,8 @@ namespace LanlaTra
 		public const string iniWarrantyAsk = "WarrantyAsk";
 		public const string iniKasOrderCnt = "KasOrderCnt";
 		public const string iniKasOrderAsk = "KasOrderAsk";
+		public const string iniRazpiskaKasaCnt = "RazpiskaKasaCount";
+		public const string iniRazpiskaKasaAsk = "RazpiskaKasaAsk";
 		public const string iniConsProtCnt = "ConsProtCnt";
 		public const string iniConsProtAsk = "ConsProtAsk";
 		public const string iniComSellsCnt = "ComSellsCnt";
@@ -170,6 +172,12 @@ namespace LanlaTra
 		public bool WarrantyAsk;
 		public int KasOrderCnt;
 		public bool KasOrderAsk;
+		/// <summary>
+		/// Copies of the payment receipt (РАЗПИСКА) printed by the cash-desk screen, and whether it
+		/// asks for the number first.
+		/// </summary>
+		public int CopiesRazpiskaKasa;
+		public bool AskRazpiskaKasa;
 		public int ConsProtCnt;
 		public bool ConsProtAsk;
 		public int ComSellsCnt;
@@ -405,6 +413,8 @@ namespace LanlaTra
 			IniFile.WriteBool(Section, iniWarrantyAsk, WarrantyAsk);
 			IniFile.WriteInt(Section, iniKasOrderCnt, KasOrderCnt);
 			IniFile.WriteBool(Section, iniKasOrderAsk, KasOrderAsk);
+			IniFile.WriteInt(Section, iniRazpiskaKasaCnt, CopiesRazpiskaKasa);
+			IniFile.WriteBool(Section, iniRazpiskaKasaAsk, AskRazpiskaKasa);
 			IniFile.WriteInt(Section, iniConsProtCnt, ConsProtCnt);
 			IniFile.WriteBool(Section, iniConsProtAsk, ConsProtAsk);
 			IniFile.WriteInt(Section, iniComSellsCnt, ComSellsCnt);
@@ -523,6 +533,8 @@ namespace LanlaTra
 			WarrantyAsk = IniFile.ReadBool(Section, iniWarrantyAsk, true);
 			KasOrderCnt = IniFile.ReadInt(Section, iniKasOrderCnt, 0);
 			KasOrderAsk = IniFile.ReadBool(Section, iniKasOrderAsk, false);
+			CopiesRazpiskaKasa = IniFile.ReadInt(Section, iniRazpiskaKasaCnt, 1);
+			AskRazpiskaKasa = IniFile.ReadBool(Section, iniRazpiskaKasaAsk, false);
 			ConsProtCnt = IniFile.ReadInt(Section, iniConsProtCnt, 2);
 			ConsProtAsk = IniFile.ReadBool(Section, iniConsProtAsk, true);
 			ComSellsCnt = IniFile.ReadInt(Section, iniComSellsCnt, 0);

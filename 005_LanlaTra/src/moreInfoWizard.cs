@@ -13,6 +13,10 @@ namespace LanlaTra {
 		public string sb_subMolName;
 		public double sb_percentDiscount = 0;
 		public bool sb_priceListFound = false;
+		public int price_list = 0;
+		public int price_list_stocks = 0;
+		public string sb_IdNomer;
+		public int workWithPrice = 0;
 	}
 
 	public class moreInfoWizard {
