@@ -5,7 +5,7 @@ namespace LanlaTra
 {
 	/// <summary>
 	/// Options of the cash-desk screen (Safe): whether a chosen client's unpaid documents are
-	/// listed, and the period, in days back from today, over which they are looked for.
+	/// listed, and the period, in days back from today, over which they are looked for (0: all).
 	/// </summary>
 	public struct SafeOptionsData
 	{
@@ -17,14 +17,14 @@ namespace LanlaTra
 	{
 		/// <summary>
 		/// Reads section KasaOptions of options.xml in the given folder; a missing file or key
-		/// gives the defaults, documents listed over the last 365 days.
+		/// gives the defaults: all unpaid documents are listed.
 		/// </summary>
 		public static SafeOptionsData LoadStruct(string optionsPath)
 		{
 			XmlIniClass IniFile = new XmlIniClass(optionsPath + @"\options.xml");
 			SafeOptionsData Result = new SafeOptionsData();
 			Result.LoadUnPayedDocuments = IniFile.ReadBool("KasaOptions", "LoadUnPayedDocuments", true);
-			Result.Period = IniFile.ReadInt("KasaOptions", "Period", 365);
+			Result.Period = IniFile.ReadInt("KasaOptions", "Period", 0);
 			return Result;
 		}
 	}
