@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Intermec.Communication.LAN;
 using Xunit;
 
 namespace tests
@@ -26,6 +27,41 @@ namespace tests
                 Assert.Equal(Color.Black, first.ForeColor);
                 Assert.Equal(Color.Black, second.BackColor);
             }
+        }
+    
+        [Fact]
+        public void YsStringPadsWithSpacesAndReplacesOneCharacter()
+        {
+            var s = new encodewin1251.ysString("abc");
+            s[5] = "x";
+            Assert.Equal(" ", s[3]);
+            Assert.Equal("x", s[5]);
+            s[0] = "zz";
+            Assert.Equal("zzbc  x", s[0] + s[1] + s[2] + s[3] + s[4] + s[5] + s[6]);
+        }
+
+        [Fact]
+        public void Win1251BytesAndThePrintersShiftedCodePage()
+        {
+            Assert.Equal(223, encodewin1251.encode_win1251.GetByte_one("Я"));
+            Assert.Equal("Я", encodewin1251.encode_win1251.GetString_one(223));
+            Assert.Equal(new byte[] { 65, 159 }, encodewin1251.encode_win1251.StrMinus("AЯ"));
+        }
+
+        [Fact]
+        public void NetworkToolsSwitchesAutoFtpAndTheAdapters()
+        {
+            NetworkTools.DisableAutoFTP();
+            Assert.Equal(0, NetworkTools.GetAutoFtpBootState());
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.EnableAutoFTP());
+            Assert.Equal(1, NetworkTools.GetAutoFtpBootState());
+            int device = NetworkTools.GetCurrentNetworkDevice();
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_NOT_SUPPORTED, NetworkTools.UnloadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_80211_WIRELESS));
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.UnloadNetworkDevice(device, true));
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_NO_DEVICE, NetworkTools.GetCurrentNetworkDevice());
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.LoadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_BUILT_IN_ETHERNET));
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_DEVICE_ALREADY_LOADED, NetworkTools.LoadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_80211_WIRELESS));
+            Assert.True(NetworkTools.IsEthernetAdapterPresent());
         }
     }
 }
