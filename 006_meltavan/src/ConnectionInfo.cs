@@ -150,7 +150,7 @@ namespace meltavan
         public bool OpenConnection(string connectionString)
         {
             FbTransactionOptions o = new FbTransactionOptions();
-            o.TransactionBehavior = FbTransactionBehavior.NoWait | FbTransactionBehavior.VerbTime | FbTransactionBehavior.IgnoreLimbo;
+            o.TransactionBehavior = FbTransactionBehavior.NoWait;
             // Cleared before the attempt, so after a failed open the old transaction reference is
             // gone even though Connection may still point at the new, unopened object.
             Transaction = null;
@@ -159,7 +159,7 @@ namespace meltavan
                 Connection = new FbConnection(connectionString);
                 Connection.Open();
                 // Transaction options: NoWait makes a conflicting lock fail at once instead of
-                // blocking, and IgnoreLimbo skips records held by limbo transactions.
+                // blocking.
                 Transaction = Connection.BeginTransaction(o);
             }
             catch (System.Exception ex)

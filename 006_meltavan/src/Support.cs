@@ -160,7 +160,7 @@ namespace meltavan
             }
 
                 
-            DataSet ds = LanlaTra.DataClass.SelectSQL_Params(sql, lst, connectionstring);
+            DataSet ds = meltavan.DataClass.SelectSQL_Params(sql, lst, connectionstring);
             // When one code matches several rows, only the first row is used, and the query has no
             // ORDER BY to decide which row that is.
             if (ds.Tables[0].Rows.Count > 0)

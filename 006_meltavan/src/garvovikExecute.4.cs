@@ -5,7 +5,7 @@ using LanlaTra;
 
 namespace meltavan
 {
-    public class garvovikExecute
+    public partial class garvovikExecute
     {
         /// <summary> Връща "", ако всичко е ОК след изпълнението
         /// </summary>

@@ -397,6 +397,7 @@ namespace meltavan
                 // The procedure reads the rows just buffered for this pcname in the same
                 // transaction, so it must run after the insert loop and before Commit; committing
                 // earlier would leave buffer rows without a document.
+                {
                 FbCommand cmdTransfer = new FbCommand("INS_TRANSFERSTOCKS", conn, tr);
                 cmdTransfer.CommandType = CommandType.StoredProcedure;
                 
@@ -496,6 +497,7 @@ namespace meltavan
                 cmdTransfer.Parameters.Add(param20);
 
                 TryToExecuteSQL(ref cmdTransfer);
+                }
 
                 tr.Commit();
             }
