@@ -92,7 +92,7 @@ namespace meltavan
                 paramTXTBRANCH.Value = "";
                 paramRATE.Value = "";
                 paramTYPEPAY.Value = userObj.UserSafeID;
-                paramNOTE.Value = "USER_NAME";
+                paramNOTE.Value = userObj.User_Name;
                 paramTEXT.Value = safeInfo.ClientID;
                 paramISPRINT.Value = safeInfo.PC;
                 paramORGANIZACIO_ID.Value = -1;

@@ -20,7 +20,7 @@ namespace meltavan
 			// The first value is GEN_ID(PRICEBUF_NEW_GEN, 1), so each insert takes a new key from
 			// the generator and no id is passed in. Every other @name in this text must have a
 			// parameter of the same name on the insert command, or the insert fails.
-			string ss1 = "insert into PRICEBUF_NEW(STK_IDNUMB,BARCODE,STK_NAME,KOLICHESTVO,BAZOVA_CENA,CENA,RAZHOD,MITO,AKCIZ, NODDS,DDS,WITHDDS,KURS,KOREKCIONENPROCENT,SUMCENA,SUMRAZHOD,SUMMITO,SUMAKCIZ,SUMNODDS,SUMDDS,SUMWITHDDS, PARVAPRODAZNAPECHALBA,PARVAPRODAZNANADCENKA,PARVAPRODAZNANODDS,PARVAPRODAZNAWITHDDS,VTORAPRODAZNAPECHALBA, VTORAPRODAZNANADCENKA,VTORAPRODAZNANODDS,VTORAPRODAZNAWITHDDS,TRETAPRODAZNAPECHALBA,TRETAPRODAZNANADCENKA, SAHRANENIE,TRANSPORT,DOSTAVCHIK,PRODUCER,VIDPRODUCT,DATEDNEVNIK,P_NUMBER,TIPOPERATION, PCNAME,DOCTYPE,STK_TYPE,DBVALUTI_SELL,SBVALUTI_BUY,STOCK_IDNUMB,RRAZHOD,DDSPRODAZNACENA,SELBUY_IDNUMB, RRAZHODSUMA,RAZHOD_GROUPS_ID,KAT_NUMBER,NUMBERPARTIDAHRANI,STATEPACKING,NAMEDATAFIRM,NUMBDATEVETERINARYDOC, NAMESIGNATUREFACE,WITHINTEMPERATURE,SENDDATAFILE,ARTICLE_SIZE_STR,ARTICLE_COLOR,MEASUREIDNUMB,TRANSFER, USER_IDNUMB) values(GEN_ID(PRICEBUF_NEW_GEN, 1),@BARCODE,@STK_NAME,@KOLICHESTVO,@BAZOVA_CENA,@CENA,@RAZHOD,@MITO,@AKCIZ, @NODDS,@DDS,@WITHDDS,@KURS,@KOREKCIONENPROCENT,@SUMCENA,@SUMRAZHOD,@SUMMITO,@SUMAKCIZ,@SUMNODDS,@SUMDDS,@SUMWITHDDS, @PARVAPRODAZNAPECHALBA,@PARVAPRODAZNANADCENKA,@PARVAPRODAZNANODDS,@PARVAPRODAZNAWITHDDS,@VTORAPRODAZNAPECHALBA, @VTORAPRODAZNANADCENKA,@VTORAPRODAZNANODDS,@VTORAPRODAZNAWITHDDS,@TRETAPRODAZNAPECHALBA,@TRETAPRODAZNANADCENKA, @SAHRANENIE,@TRANSPORT,@DOSTAVCHIK,@PRODUCER,@VIDPRODUCT,@DATEDNEVNIK,@P_NUMBER,@TIPOPERATION, @PCNAME,@DOCTYPE,@STK_TYPE,@DBVALUTI_SELL,@SBVALUTI_BUY,@STOCK_IDNUMB,@RRAZHOD,@DDSPRODAZNACENA,@SELBUY_IDNUMB, @RRAZHODSUMA,@RAZHOD_GROUPS_ID,@KAT_NUMBER,@NUMBERPARTIDAHRANI,@STATEPACKING,@NAMEDATAFIRM,@NUMBDATEVETERINARYDOC, @NAMESIGNATUREFACE,@WITHINTEMPERATURE,@SENDDATAFILE,@ARTICLE_SIZE_STR,@ARTICLE_COLOR,@MEASUREIDNUMB,@TRANSFER, @USER_IDNUMB) ";
+			string ss1 = "insert into PRICEBUF_NEW(STK_IDNUMB,BARCODE,STK_NAME,KOLICHESTVO,BAZOVA_CENA,CENA,RAZHOD,MITO,AKCIZ, NODDS,DDS,WITHDDS,KURS,KOREKCIONENPROCENT,SUMCENA,SUMRAZHOD,SUMMITO,SUMAKCIZ,SUMNODDS,SUMDDS,SUMWITHDDS, PARVAPRODAZNAPECHALBA,PARVAPRODAZNANADCENKA,PARVAPRODAZNANODDS,PARVAPRODAZNAWITHDDS,VTORAPRODAZNAPECHALBA, VTORAPRODAZNANADCENKA,VTORAPRODAZNANODDS,VTORAPRODAZNAWITHDDS,TRETAPRODAZNAPECHALBA,TRETAPRODAZNANADCENKA, SAHRANENIE,TRANSPORT,DOSTAVCHIK,PRODUCER,VIDPRODUCT,DATEDNEVNIK,P_NUMBER,TIPOPERATION, PCNAME,DOCTYPE,STK_TYPE,DBVALUTI_SELL,SBVALUTI_BUY,STOCK_IDNUMB,RRAZHOD,DDSPRODAZNACENA,SELBUY_IDNUMB, RRAZHODSUMA,RAZHOD_GROUPS_ID,KAT_NUMBER,NUMBERPARTIDAHRANI,STATEPACKING,NAMEDATAFIRM,NUMBDATEVETERINARYDOC, NAMESIGNATUREFACE,WITHINTEMPERATURE,SENDDATAFILE,ARTICLE_SIZE_STR,ARTICLE_COLOR,MEASUREIDNUMB,TRANSFER, USER_IDNUMB,SUB_ID,PARTIDANUMBER) values(GEN_ID(PRICEBUF_NEW_GEN, 1),@BARCODE,@STK_NAME,@KOLICHESTVO,@BAZOVA_CENA,@CENA,@RAZHOD,@MITO,@AKCIZ, @NODDS,@DDS,@WITHDDS,@KURS,@KOREKCIONENPROCENT,@SUMCENA,@SUMRAZHOD,@SUMMITO,@SUMAKCIZ,@SUMNODDS,@SUMDDS,@SUMWITHDDS, @PARVAPRODAZNAPECHALBA,@PARVAPRODAZNANADCENKA,@PARVAPRODAZNANODDS,@PARVAPRODAZNAWITHDDS,@VTORAPRODAZNAPECHALBA, @VTORAPRODAZNANADCENKA,@VTORAPRODAZNANODDS,@VTORAPRODAZNAWITHDDS,@TRETAPRODAZNAPECHALBA,@TRETAPRODAZNANADCENKA, @SAHRANENIE,@TRANSPORT,@DOSTAVCHIK,@PRODUCER,@VIDPRODUCT,@DATEDNEVNIK,@P_NUMBER,@TIPOPERATION, @PCNAME,@DOCTYPE,@STK_TYPE,@DBVALUTI_SELL,@SBVALUTI_BUY,@STOCK_IDNUMB,@RRAZHOD,@DDSPRODAZNACENA,@SELBUY_IDNUMB, @RRAZHODSUMA,@RAZHOD_GROUPS_ID,@KAT_NUMBER,@NUMBERPARTIDAHRANI,@STATEPACKING,@NAMEDATAFIRM,@NUMBDATEVETERINARYDOC, @NAMESIGNATUREFACE,@WITHINTEMPERATURE,@SENDDATAFILE,@ARTICLE_SIZE_STR,@ARTICLE_COLOR,@MEASUREIDNUMB,@TRANSFER, @USER_IDNUMB,@SUB_ID,@PARTIDANUMBER) ";
 			FbConnection dbConn = new FirebirdSql.Data.FirebirdClient.FbConnection();
 			dbConn.ConnectionString = connectionstring;
 			// The connection opens before the try block. If Open throws, the exception goes to the
@@ -30,19 +30,15 @@ namespace meltavan
 			try
 			{
 				string ss;
-				// The presence check matches on stock id, sub_id, user and price only. The update
-				// below also matches on batch number and PC name. A line counted here can
-				// therefore fail to match the update, and the update then changes zero rows
-				// without raising an error.
-				ss = "select count(*) cn from pricebuf_new where stock_idnumb = @stock_idnumb and sub_id = @sub_id and user_idnumb = @user_idnumb and cena = @cena";
+				// The presence check matches the line the update below adds to: stock id, batch,
+				// sub_id, user, PC name and the price with VAT (WITHDDS holds Price_in).
+				ss = "select count(*) cn from pricebuf_new where stock_idnumb = @stock_idnumb and returnnotnullstr(partidanumber) = @partidanumber and returnnotnullint(sub_id) = @sub_id and user_idnumb = @user_idnumb and pcname = @pcname and withdds = @cena";
 				DataSet dsLocal = new DataSet();
 				FirebirdSql.Data.FirebirdClient.FbCommand cmd = new FirebirdSql.Data.FirebirdClient.FbCommand();
 				cmd.CommandText = ss;
 				cmd.Connection = dbConn;
 				FirebirdSql.Data.FirebirdClient.FbDataAdapter dtaLocal = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(cmd);
 				FirebirdSql.Data.FirebirdClient.FbParameter prm_stock_idnumb = new FirebirdSql.Data.FirebirdClient.FbParameter("@stock_idnumb", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
-				// The batch and PC name parameters are added to this command although the select
-				// text does not name them.
 				FirebirdSql.Data.FirebirdClient.FbParameter prm_partidanumber = new FirebirdSql.Data.FirebirdClient.FbParameter("@partidanumber", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
 				FirebirdSql.Data.FirebirdClient.FbParameter prm_sub_id = new FirebirdSql.Data.FirebirdClient.FbParameter("@sub_id", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 				FirebirdSql.Data.FirebirdClient.FbParameter prm_user_idnumb = new FirebirdSql.Data.FirebirdClient.FbParameter("@user_idnumb", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
@@ -115,8 +111,8 @@ namespace meltavan
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_tretaprodaznanadcenka = new FirebirdSql.Data.FirebirdClient.FbParameter("@TRETAPRODAZNANADCENKA", FirebirdSql.Data.FirebirdClient.FbDbType.Double);
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_tretaprodaznanoddscena = new FirebirdSql.Data.FirebirdClient.FbParameter("@TRETAPRODAZNANODDS", FirebirdSql.Data.FirebirdClient.FbDbType.Double);
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_tretaprodaznawithdds = new FirebirdSql.Data.FirebirdClient.FbParameter("@TRETAPRODAZNAWITHDDS", FirebirdSql.Data.FirebirdClient.FbDbType.Double);
-					// PROCENTDDS, ACTIVNICENI, SUB_ID, PARTIDANUMBER, GODNOST and SERTIFNO are
-					// added and given values, but the insert text has no placeholders for them.
+					// PROCENTDDS, ACTIVNICENI, GODNOST and SERTIFNO are added and given values,
+					// but the insert text has no placeholders for them.
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_procentdds = new FirebirdSql.Data.FirebirdClient.FbParameter("@PROCENTDDS", FirebirdSql.Data.FirebirdClient.FbDbType.Double);
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_activniceni = new FirebirdSql.Data.FirebirdClient.FbParameter("@ACTIVNICENI", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_sub_id1 = new FirebirdSql.Data.FirebirdClient.FbParameter("@SUB_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
@@ -298,9 +294,7 @@ namespace meltavan
 							prm_stk_name.Value = (System.Object) Row1["stk_name"].AsString();
 							prm_kolichestvo.Value = (System.Object) quantity;
 							prm_bazova_cena.Value = (System.Object) 0;
-							// CENA is stored as the net price. The presence check and the update
-							// both compare cena with the gross Price_in, so a line inserted here
-							// matches later calls only when the two values are equal.
+							// CENA is stored as the net price, WITHDDS as Price_in.
 							prm_cena1.Value = (System.Object) noddsCena;
 							prm_razhod.Value = (System.Object) 0;
 							prm_mito.Value = (System.Object) 0;
@@ -402,7 +396,7 @@ namespace meltavan
 					// returnnotnullstr and returnnotnullint are applied to the stored batch number
 					// and sub_id, so that stored nulls can still compare equal to the passed
 					// values. The passed values themselves are not wrapped.
-					string ss2 = "update pricebuf_new set kolichestvo = kolichestvo + @kol where stock_idnumb = @stock_idnumb and returnnotnullstr(partidanumber) = @partidanumber and returnnotnullint(sub_id) = @sub_id and user_idnumb = @user_idnumb and pcname = @pcname and cena = @cena";
+					string ss2 = "update pricebuf_new set kolichestvo = kolichestvo + @kol where stock_idnumb = @stock_idnumb and returnnotnullstr(partidanumber) = @partidanumber and returnnotnullint(sub_id) = @sub_id and user_idnumb = @user_idnumb and pcname = @pcname and withdds = @cena";
 					FbCommand cmdUpdate = new FirebirdSql.Data.FirebirdClient.FbCommand(ss2, dbConn);
 					cmdUpdate.Connection = dbConn;
 					cmdUpdate.CommandText = ss2;

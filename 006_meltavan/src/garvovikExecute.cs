@@ -328,7 +328,7 @@ namespace meltavan
                     param4.Value = InfoTransferStocksBuffCurr.sub_id_out;
                     cmdInsertInfoTransfer.Parameters.Add(param4);
 
-                    FbParameter param5 = new FbParameter("@QUANTITY", FbDbType.Integer);
+                    FbParameter param5 = new FbParameter("@QUANTITY", FbDbType.Double);
                     param5.Value = InfoTransferStocksBuffCurr.quantity;
                     cmdInsertInfoTransfer.Parameters.Add(param5);
 
