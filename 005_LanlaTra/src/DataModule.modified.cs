@@ -65,7 +65,7 @@ namespace LanlaTra
 
 				for(int i = 0;i < paramInfo.Length;i++)	
 				{
-					FirebirdSql.Data.FirebirdClient.FbParameter prm = new FirebirdSql.Data.FirebirdClient.FbParameter("@"+paramInfo[i].paramName.ToUpper().Trim(),paramInfo[i].paramType);
+					FirebirdSql.Data.FirebirdClient.FbParameter prm = new FirebirdSql.Data.FirebirdClient.FbParameter("@"+paramInfo[i].paramName.ToUpper().Trim(),(FirebirdSql.Data.FirebirdClient.FbDbType)paramInfo[i].paramType);
 					prm.Value = paramInfo[i].paramValue;
 
 					cmd.Parameters.Add(prm);
@@ -273,7 +273,8 @@ namespace LanlaTra
 
 				// A single stockInfo is reused. setData reloads it for each item before any of its
 				// fields are read.
-				stockInfo sInfo = new stockInfo();
+				meltavan.stockInfo sInfo = new meltavan.stockInfo();
+				FirebirdSql.Data.FirebirdClient.FbTransaction noTransaction = null;
 				double valddsq, valnoddsq;
 				double allsumdds = 0;
 				double allnodds = 0;
@@ -282,7 +283,7 @@ namespace LanlaTra
 				// An empty buff inserts nothing and goes straight to the procedure call.
 				foreach( PriceBuff buffItem in buff )
 				{
-					sInfo.setData(fbConnection1,buffItem.STK_IDNUMB_STOCKS);
+					sInfo.setData(fbConnection1,buffItem.STK_IDNUMB_STOCKS, ref noTransaction);
 		
 					// With AddDDS = 0, CalcDDS strips the tax out of a gross amount. For example,
 					// STK_SUM 120 at Stk_DDS 20 gives valddsq = 120 - 120*20/120 = 100 and
@@ -849,7 +850,7 @@ namespace LanlaTra
 		/// </summary>
 		public ParamInfo GetParamInfo(FirebirdSql.Data.FirebirdClient.FbDbType type, string name, Object Value)
 		{
-			return new ParamInfo(type,name,Value);
+			return new ParamInfo { paramType = (FbDbType)type, paramName = name, paramValue = Value };
 		}
 
 		public System.Data.DataSet GetTableDataParams(string SQLSelect,ParamInfo[] paramInfo)

@@ -672,5 +672,137 @@ namespace LanlaTra
                     return Source_Service.getTransferStocksPriceList(listStocks);
             }
         }
+        public bool CheckAccess(string accessName, int userID)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.CheckAccess(accessName, userID);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.CheckAccess(accessName, userID);
+                default:
+                    return Source_Service.CheckAccess(accessName, userID);
+            }
+        }
+        public string DecryptUserPassword(string aPass)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.DecryptUserPassword(aPass);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.DecryptUserPassword(aPass);
+                default:
+                    return Source_Service.DecryptUserPassword(aPass);
+            }
+        }
+        public LanlaTra.WebReference.TPriemaneNaStoka_Result PriemaneNaStoka(LanlaTra.WebReference.Priemane_Stoka_Buff[] buff, LanlaTra.WebReference.PriemaneNaStoka proc)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.PriemaneNaStoka(buff, proc);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.PriemaneNaStoka(buff, proc);
+                default:
+                    return Source_Service.PriemaneNaStoka(buff, proc);
+            }
+        }
+        public string PaySelectedDocuments(LanlaTra.WebReference.PayDocumentInfo[] payDocInfo, int connID)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.PaySelectedDocuments(payDocInfo, connID);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.PaySelectedDocuments(payDocInfo, connID);
+                default:
+                    return Source_Service.PaySelectedDocuments(payDocInfo, connID);
+            }
+        }
+        public LanlaTra.WebReference.IntResult OpenConnection()
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.OpenConnection();
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.OpenConnection();
+                default:
+                    return Source_Service.OpenConnection();
+            }
+        }
+        public LanlaTra.WebReference.BoolResult CloseConnection(int id, bool cancelAll)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.CloseConnection(id, cancelAll);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.CloseConnection(id, cancelAll);
+                default:
+                    return Source_Service.CloseConnection(id, cancelAll);
+            }
+        }
+        public LanlaTra.WebReference.TSafe_Result KasovOrder(LanlaTra.WebReference.Safe_Info safeInfo, int connID)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.KasovOrder(safeInfo, connID);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.KasovOrder(safeInfo, connID);
+                default:
+                    return Source_Service.KasovOrder(safeInfo, connID);
+            }
+        }
+        public LanlaTra.WebReference.TOrderInfo[] GetStkInfo(string barcode)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.GetStkInfo(barcode);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.GetStkInfo(barcode);
+                default:
+                    return Source_Service.GetStkInfo(barcode);
+            }
+        }
+        public LanlaTra.WebReference.UnPayedDocumentsInfo[] GetPayedDocsInfo(int sb_idnumb, int Period)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.GetPayedDocsInfo(sb_idnumb, Period);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.GetPayedDocsInfo(sb_idnumb, Period);
+                default:
+                    return Source_Service.GetPayedDocsInfo(sb_idnumb, Period);
+            }
+        }
+        public LanlaTra.WebReference.TExtraKasaData_Server GetDocInfo(long docID)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.GetDocInfo(docID);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.GetDocInfo(docID);
+                default:
+                    return Source_Service.GetDocInfo(docID);
+            }
+        }
+        public double GetDdsPercent(string groupName)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.GetDdsPercent(groupName);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.GetDdsPercent(groupName);
+                default:
+                    return Source_Service.GetDdsPercent(groupName);
+            }
+        }
     }
 }

@@ -459,7 +459,7 @@ namespace LanlaTra
             if (DatecsFP1000PrintingMode == PrintMode.pmBluetooth)
                 GlobalFunctions.SaveEncodedStringCollectionToFile(FSTRValues, FFileName);
             else
-                dataModule.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(), DatecsFP1000DirPath, "YSCashDatecsFP1000", ".inp");
+                Global.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(), DatecsFP1000DirPath, "YSCashDatecsFP1000", ".inp");
         }
 
         /// <summary>

@@ -546,7 +546,7 @@ namespace LanlaTra
             if (PrintDirectory.IndexOf(@"\\") > -1)
             {
                 for (int i = 0; i < MyPrintData.PrintCopies; i++)
-                    DataModule.DataSource.saveTextFile(DosFile.ToArray(), PrintDirectory, "YSMOBILE", ".ddt",DosPage);
+                    Global.DataSource.saveTextFile(DosFile.ToArray(), PrintDirectory, "YSMOBILE", ".ddt",DosPage);
             }
             else
             {
@@ -597,7 +597,7 @@ namespace LanlaTra
                 // Loads the warehouse settings (invoice type, batch flags and discount display)
                 // for the document's SubID. If a row is missing or unparsable, the previous values
                 // stay and only a log line is written.
-                Objects = DataModule.DataSource.GetDataTable("SELECT * FROM SUBOBJ where (Deleted <> 'Y' or Deleted is null)"); //Изваждане на обектите от базата данни
+                Objects = Global.DataSource.GetDataTable("SELECT * FROM SUBOBJ where (Deleted <> 'Y' or Deleted is null)"); //Изваждане на обектите от базата данни
                 foreach (DataRow row in Objects.Tables[0].Rows)
                 {
                     if (int.Parse(row["SUB_ID"].ToString()) == MyPrintData.SubID)
@@ -639,7 +639,7 @@ namespace LanlaTra
             try
             {
                 DataSet Objects;
-                Objects = DataModule.DataSource.GetDataTable("SELECT * FROM SUBOBJ where (Deleted <> 'Y' or Deleted is null)"); //Изваждане на обектите от базата данни
+                Objects = Global.DataSource.GetDataTable("SELECT * FROM SUBOBJ where (Deleted <> 'Y' or Deleted is null)"); //Изваждане на обектите от базата данни
                 foreach (DataRow row in Objects.Tables[0].Rows)
                 {
                     if (int.Parse(row["SUB_ID"].ToString()) == MyPrintData.SubID)
@@ -805,12 +805,12 @@ namespace LanlaTra
 
         protected void AddParam(ref List<ParamInfo> paramsInfo, FbDbType type, string name, object value)
         {
-            paramsInfo.Add(DataModule.DataSource.GetParamInfo(type, name, value));
+            paramsInfo.Add(Global.DataSource.GetParamInfo(type, name, value));
         }
 
         protected DataSet GetDataSet(string sqlText, List<ParamInfo> paramsInfo)
         {
-            return DataModule.DataSource.GetTableDataParams(sqlText, paramsInfo);
+            return Global.DataSource.GetTableDataParams(sqlText, paramsInfo);
         }
 
         protected DataRowCollection GetDataRows(string sqlText, List<ParamInfo> paramsInfo)

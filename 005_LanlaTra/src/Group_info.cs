@@ -24,7 +24,7 @@ namespace LanlaTra
             Name = Name_in;
             parent = parent_in;
             items = new List<Group_info>();
-            TStock_Group[] res = dataModule.DataSource.getSubGroup(stk_idnumb);
+            TStock_Group[] res = Global.DataSource.getSubGroup(stk_idnumb);
             foreach (TStock_Group gr in res)
             {
                 // Children are created with a null parent, not this, so parent is set only where a

@@ -449,7 +449,7 @@ namespace LanlaTra
       if (ISL3811PrintingMode == PrintMode.pmBluetooth)//3 vers
         GlobalFunctions.SaveEncodedStringCollectionToFile(FSTRValues, FFileName);
       else
-        dataModule.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(),
+        Global.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(),
           ISL3811DirPath, "YSCashfile", ".inp");
     }
     /// <summary>

@@ -235,6 +235,9 @@ namespace LanlaTra {
         public double Predplateno;
         public double PaySumNoResto;
         public bool FiscalPrint;
+        public string Firm_IdNumber;
+        public double DDS_Percent_B;
+        public string FirmDanNumber;
     }
     public enum TFactType
     {

@@ -6,28 +6,6 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace LanlaTra 
 {
-	/// <summary>
-	/// Holds a parameter's Firebird type, name and value for a parameterized query.
-	/// </summary>
-	public class ParamInfo
-	{
-		public FbDbType paramType;
-		public string paramName;
-		public object paramValue;
-
-
-		public ParamInfo(FirebirdSql.Data.FirebirdClient.FbDbType type, string Name, object Value)
-		{
-			this.paramName = Name;
-			this.paramType = type;
-			this.paramValue = Value;
-		}
-
-		public ParamInfo()
-		{}
-	}
-
-
     public class StocksClass
     {
         private Global dataModule = null;
@@ -73,7 +51,7 @@ namespace LanlaTra
 				S = "select * from STOCKS6 s left join barcodes b on s.stk_idnumb = b.idstocks  where Upper(b.code) = @CODE";
 			}
 
-			DataSet dataS = dataModule.DataSource.GetTableDataParams(S, Params);
+			DataSet dataS = Global.DataSource.GetTableDataParams(S, Params);
 
 
 			// Only the first matching row is used when a barcode matches several items.

@@ -21,7 +21,7 @@ namespace LanlaTra
            stk_idnumb = stk_idnumb_in;
            Name = Name_in;
            items = new List<Group_info>();
-           TStock_Group[] res = dataModule.DataSource.getPageGroup(stk_idnumb_in);
+           TStock_Group[] res = Global.DataSource.getPageGroup(stk_idnumb_in);
            foreach (TStock_Group gr in res)
            {
                // Top-level groups get a null parent, which marks them as roots of the page.

@@ -11,6 +11,7 @@ using LanlaTra.WebReference;
 
 namespace LanlaTra
 {
+	using Button = System.Windows.Forms.Button;
 	/// <summary>
 	/// Форма за плащане в каса.
 	/// </summary>

@@ -19,7 +19,7 @@ namespace LanlaTra
             pages = new List<Page_info>();
             // Each Page_info below makes its own service calls, so this constructor's cost grows
             // with the total number of pages and groups.
-            TStock_Pages[] res = dataModule.DataSource.getStocks_Pages_info();
+            TStock_Pages[] res = Global.DataSource.getStocks_Pages_info();
             foreach (TStock_Pages pg in res)
             {
                 pages.Add(new Page_info( dataModule, pg.stk_idnumb, pg.Name));

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DBGrids;
-using TCodering;
 using ysutils;
 namespace LanlaTra
 {

@@ -7,7 +7,6 @@ using System.Security.Principal;
 using System.Security.Cryptography;
 
 
-using Gradient;
 using Button;
 using ysutils;
 using MCSSLibNet;
@@ -170,6 +169,8 @@ namespace LanlaTra
 		public bool WarrantyAsk;
 		public int KasOrderCnt;
 		public bool KasOrderAsk;
+		public int CopiesRazpiskaKasa;
+		public bool AskRazpiskaKasa;
 		public int ConsProtCnt;
 		public bool ConsProtAsk;
 		public int ComSellsCnt;
@@ -405,6 +406,8 @@ namespace LanlaTra
 			IniFile.WriteBool(Section, iniWarrantyAsk, WarrantyAsk);
 			IniFile.WriteInt(Section, iniKasOrderCnt, KasOrderCnt);
 			IniFile.WriteBool(Section, iniKasOrderAsk, KasOrderAsk);
+			IniFile.WriteInt(Section, "CopiesRazpiskaKasa", CopiesRazpiskaKasa);
+			IniFile.WriteBool(Section, "AskRazpiskaKasa", AskRazpiskaKasa);
 			IniFile.WriteInt(Section, iniConsProtCnt, ConsProtCnt);
 			IniFile.WriteBool(Section, iniConsProtAsk, ConsProtAsk);
 			IniFile.WriteInt(Section, iniComSellsCnt, ComSellsCnt);
@@ -523,6 +526,8 @@ namespace LanlaTra
 			WarrantyAsk = IniFile.ReadBool(Section, iniWarrantyAsk, true);
 			KasOrderCnt = IniFile.ReadInt(Section, iniKasOrderCnt, 0);
 			KasOrderAsk = IniFile.ReadBool(Section, iniKasOrderAsk, false);
+			CopiesRazpiskaKasa = IniFile.ReadInt(Section, "CopiesRazpiskaKasa", 1);
+			AskRazpiskaKasa = IniFile.ReadBool(Section, "AskRazpiskaKasa", false);
 			ConsProtCnt = IniFile.ReadInt(Section, iniConsProtCnt, 2);
 			ConsProtAsk = IniFile.ReadBool(Section, iniConsProtAsk, true);
 			ComSellsCnt = IniFile.ReadInt(Section, iniComSellsCnt, 0);

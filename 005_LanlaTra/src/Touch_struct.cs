@@ -48,7 +48,7 @@ namespace LanlaTra
             // tree is loaded fully and recursively, with one round trip per folder.
             if (type_item == 1)
             {
-                WebReference.Touch_folder_info item_Folder_info = dataModule.DataSource.Get_Touch_info(stk_idnumb, sub_id, ActiveGroupType);
+                WebReference.Touch_folder_info item_Folder_info = Global.DataSource.Get_Touch_info(stk_idnumb, sub_id, ActiveGroupType);
                 this.type_List = item_Folder_info.type_data;
                 this.Name = item_Folder_info.Name;                
                 foreach (WebReference.Touch_item_info item_folder in item_Folder_info.list_items)

@@ -482,7 +482,7 @@ namespace LanlaTra
             {
                 // Outside Bluetooth mode the lines are handed to the data service with a fixed
                 // base name and extension, and FFileName is not used.
-                dataModule.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(), dataModule.fiskalOptions.ZekaFPDirPath,
+                Global.DataSource.srvsaveTextFileFiskal(FSTRValues.ToArray(), dataModule.fiskalOptions.ZekaFPDirPath,
                     "YSCASHZEKA", ".inp");
             }
         }

@@ -248,5 +248,59 @@ namespace LanlaTra
             return this.srv.getTransferStocksPriceList(listStocks);
         }
 
+        public bool CheckAccess(string accessName, int userID)
+        {
+            return this.srv.CheckAccess(accessName, userID);
+        }
+
+        public string DecryptUserPassword(string aPass)
+        {
+            return this.srv.DecryptUserPassword(aPass);
+        }
+
+        public LanlaTra.WebReference.TPriemaneNaStoka_Result PriemaneNaStoka(LanlaTra.WebReference.Priemane_Stoka_Buff[] buff, LanlaTra.WebReference.PriemaneNaStoka proc)
+        {
+            return this.srv.PriemaneNaStoka(buff, proc);
+        }
+
+        public string PaySelectedDocuments(LanlaTra.WebReference.PayDocumentInfo[] payDocInfo, int connID)
+        {
+            return this.srv.PaySelectedDocuments(payDocInfo, connID);
+        }
+
+        public LanlaTra.WebReference.IntResult OpenConnection()
+        {
+            return this.srv.OpenConnection();
+        }
+
+        public LanlaTra.WebReference.BoolResult CloseConnection(int id, bool cancelAll)
+        {
+            return this.srv.CloseConnection(id, cancelAll);
+        }
+
+        public LanlaTra.WebReference.TSafe_Result KasovOrder(LanlaTra.WebReference.Safe_Info safeInfo, int connID)
+        {
+            return this.srv.KasovOrder(safeInfo, connID);
+        }
+
+        public LanlaTra.WebReference.TOrderInfo[] GetStkInfo(string barcode)
+        {
+            return this.srv.GetStkInfo(barcode);
+        }
+
+        public LanlaTra.WebReference.UnPayedDocumentsInfo[] GetPayedDocsInfo(int sb_idnumb, int Period)
+        {
+            return this.srv.GetPayedDocsInfo(sb_idnumb, Period);
+        }
+
+        public LanlaTra.WebReference.TExtraKasaData_Server GetDocInfo(long docID)
+        {
+            return this.srv.GetDocInfo(docID);
+        }
+
+        public double GetDdsPercent(string groupName)
+        {
+            return this.srv.GetDdsPercent(groupName);
+        }
     }
 }

@@ -13,6 +13,7 @@ using ysutils;
 
 namespace LanlaTra
 {
+	using Button = System.Windows.Forms.Button;
 	public class fmRevision : System.Windows.Forms.Form
 	{
 
@@ -498,7 +499,7 @@ namespace LanlaTra
 			try
 			{
 				
-				LanlaTra.WebReference.TinsRevisionBuff _res = dataModule.DataSource.insStocksBuff_Revision(tbBarcode.Text, ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb, 1);
+				LanlaTra.WebReference.TinsRevisionBuff _res = Global.DataSource.insStocksBuff_Revision(tbBarcode.Text, ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb, 1);
 			    
 			    // A Stock_id of -1 from the service means the code matched no stock. The text is
 			    // left selected so the next scan or keystroke replaces it.
@@ -734,7 +735,7 @@ namespace LanlaTra
 		{
 			try
 			{
-				DataSet _ds = dataModule.DataSource.GetDataTable("Select KASA_NAME FROM KASADESCR WHERE STK_IDNUMB = " + KasStkIdnumb.ToString());
+				DataSet _ds = Global.DataSource.GetDataTable("Select KASA_NAME FROM KASADESCR WHERE STK_IDNUMB = " + KasStkIdnumb.ToString());
 				if (_ds.Tables[0].Rows.Count > 0)
 					return _ds.Tables[0].Rows[0]["KASA_NAME"].ToString();
 				
@@ -895,13 +896,13 @@ namespace LanlaTra
 					_options.sub_id = ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb;
 
 					_options.QUANTITYTYPE = 1;
-					_options.USER_IDNUMB = dataModule.UserInfo.ActualUser.USER_IDNUMB;
+					_options.USER_IDNUMB = Global.UserInfo.ActualUser.USER_IDNUMB;
 					_options.PRICETYPE = 1;
 					_options.PCNAME = dataModule.PCserialNumber;
 					_options.CONNECTION_DOCID = -1;
 					
 
-					_response = dataModule.DataSource.EndofInspectionBuff(_buff, _options);
+					_response = Global.DataSource.EndofInspectionBuff(_buff, _options);
 					// An empty error string means success. Anything else is raised and reported by
 					// the catch below, and the buffer is kept.
 					if (_response.error.Trim()!="")
@@ -1286,7 +1287,7 @@ namespace LanlaTra
             try
             {
                 comboBox1.Items.Clear();
-                System.Collections.Generic.IList<LanlaTra.WebReference.TInfoGroup> _stores = dataModule.DataSource.getAccessStorage(dataModule.UserInfo.ActualUser.USER_IDNUMB);
+                System.Collections.Generic.IList<LanlaTra.WebReference.TInfoGroup> _stores = Global.DataSource.getAccessStorage(Global.UserInfo.ActualUser.USER_IDNUMB);
                 for (int i = 0; i < _stores.Count; i++)
                     comboBox1.Items.Add(new listTwoItem(_stores[i].Idnumb, _stores[i].Name));
 

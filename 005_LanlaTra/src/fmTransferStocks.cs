@@ -386,7 +386,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             {
                 // The server parses the text, including any quantity prefix. A Stock_id of -1
                 // means the stock was not found.
-                TinsTransferStocks result = dataModule .DataSource .insStocksBuff_TransferStocks(tbBarcode.Text ,((listTwoItem)comboBox1 .Items[comboBox1 .SelectedIndex ]).Idnumb,1);
+                TinsTransferStocks result = Global.DataSource .insStocksBuff_TransferStocks(tbBarcode.Text ,((listTwoItem)comboBox1 .Items[comboBox1 .SelectedIndex ]).Idnumb,1);
                 if (result.Stock_id == -1)
                 {
                     Error_Sound();
@@ -584,7 +584,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         {
             try
             {
-                DataSet ds = dataModule.DataSource.GetDataTable("Select KASA_NAME FROM KASADESCR WHERE STK_IDNUMB = " + KasStkIdnumb.ToString());
+                DataSet ds = Global.DataSource.GetDataTable("Select KASA_NAME FROM KASADESCR WHERE STK_IDNUMB = " + KasStkIdnumb.ToString());
                 if (ds.Tables[0].Rows.Count > 0) return ds.Tables[0].Rows[0]["KASA_NAME"].ToString();
             }
             catch
@@ -694,10 +694,10 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                     it_doc.sub_id_in = ((listTwoItem)comboBox2.Items[comboBox2.SelectedIndex]).Idnumb;
                     it_doc.sub_id_out = ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb; ;
                     it_doc.type_quantity = 1;
-                    it_doc.user_idnumb = dataModule.UserInfo.ActualUser.USER_IDNUMB;
+                    it_doc.user_idnumb = Global.UserInfo.ActualUser.USER_IDNUMB;
                     // An empty or whitespace-only string means success. Any other text is shown as
                     // an error.
-                    string error = dataModule.DataSource.EndOfTransferStocks(it, it_doc);
+                    string error = Global.DataSource.EndOfTransferStocks(it, it_doc);
                     if (error.Trim() != "")
                         throw new Exception("Грешка при приключване на Прехвърляне между складовете - " + error);
 
@@ -1023,7 +1023,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             {
                 comboBox1.Items.Clear();
 
-                IList<TInfoGroup> users = dataModule .DataSource .getAccessStorage ( -1);
+                IList<TInfoGroup> users = Global.DataSource .getAccessStorage ( -1);
                 for(int i = 0; i < users.Count; i++)
                  if(users[i].Idnumb != destId)
                     comboBox1.Items.Add(new listTwoItem(users[i].Idnumb, users[i].Name));
@@ -1049,7 +1049,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             {
                 comboBox2.Items.Clear();
 
-                IList<TInfoGroup> users = dataModule.DataSource.getAccessStorage(dataModule.UserInfo.ActualUser.USER_IDNUMB);
+                IList<TInfoGroup> users = Global.DataSource.getAccessStorage(Global.UserInfo.ActualUser.USER_IDNUMB);
                 for (int i = 0; i < users.Count; i++)
                     comboBox2.Items.Add(new listTwoItem(users[i].Idnumb, users[i].Name));
 
@@ -1158,7 +1158,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                         tspl.Add(tspl_row);
                     }
 
-                    TransferStocksPriceList[] prices = dataModule.DataSource.getTransferStocksPriceList(tspl.ToArray());
+                    TransferStocksPriceList[] prices = Global.DataSource.getTransferStocksPriceList(tspl.ToArray());
 
                     foreach(Touch_Stock_choise candydate in stocks_result)
                     {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 namespace LanlaTra
 {
+	using Button = System.Windows.Forms.Button;
     public class fm_options_dospechat_DatecsEP1000 : Form
     {
         private Label label2;

@@ -66,7 +66,7 @@ namespace LanlaTra
 			
 			// Read from PC_STRUCT
 			// ----------------------
-			DataSet dtRes = dataModule.DataSource.GetDataTableLogin("Select * from PC_STRUCT WHERE PC_NAME = '" + (dataModule.PCserialNumber ?? "").Replace("'", "''") + "'");
+			DataSet dtRes = Global.DataSource.GetDataTableLogin("Select * from PC_STRUCT WHERE PC_NAME = '" + (dataModule.PCserialNumber ?? "").Replace("'", "''") + "'");
 			
 			bool insert = true;
 			foreach (DataRow drowW in dtRes.Tables[0].Rows)
@@ -89,7 +89,7 @@ namespace LanlaTra
 					// Генерация на информация по подразбиране
 					// ------------------------------------------
 					Information = getNewInformation();
-					result = dataModule.DataSource.InsertStation(PC_ID, dataModule.PCserialNumber, Information);
+					result = Global.DataSource.InsertStation(PC_ID, dataModule.PCserialNumber, Information);
 				}
 				catch
 				{
@@ -326,7 +326,7 @@ namespace LanlaTra
 			string result	= dataModule.CriptString_Cyr(Inf);
 			string res		= "";
 
-			res				= dataModule.DataSource.UpdateStation(PC_ID, dataModule.PCserialNumber, result);
+			res				= Global.DataSource.UpdateStation(PC_ID, dataModule.PCserialNumber, result);
 		}
 
 		private double Max(double Value, double Value_B)
