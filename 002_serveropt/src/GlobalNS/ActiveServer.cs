@@ -3,5 +3,5 @@ namespace GlobalNS
   /// <summary>
   /// Selects which stored server ActivateServer makes current.
   /// </summary>
-  internal enum ActiveServer { Server1, Server2 }
+  public enum ActiveServer { Server1, Server2 }
 }

@@ -6,7 +6,7 @@ using System;
 namespace GlobalNS
 {
 	// Активни в момента данни за сървъра
-	internal static class ActiveServerInfo
+	public static class ActiveServerInfo
 	{
 		public static string DeviceName;
 		public static string IP = "";
@@ -18,7 +18,7 @@ namespace GlobalNS
 	}
 
 	#region Структура на данните за един офис сървър
-	internal struct ServerInfo
+	public struct ServerInfo
 	{
 		
 		private string FIP;
@@ -68,7 +68,7 @@ namespace GlobalNS
 	/// <summary>
 	/// Класа съържа данни за инсталираните сървъри 
 	/// </summary>
-	internal class ServerData
+	public class ServerData
 	{
 		private const string DEFAULT_LOGIN_PATH = "C:\\Program Files (x86)\\Garvovik Soft\\Garvovik 6\\DataBases\\Login.GDB";
 
@@ -96,7 +96,7 @@ namespace GlobalNS
 	/// <summary>
 	/// Static клас предоставя информация и служебни методи на ServerOptions приложението 
 	/// </summary>
-	internal static class ServerDataManager
+	public static class ServerDataManager
 	{
 		private static readonly string ServerDataFilePath = null;
         public static ServerData ServersData = null;
