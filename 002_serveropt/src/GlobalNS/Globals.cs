@@ -107,7 +107,7 @@ namespace GlobalNS
 		/// </summary>
 		static ServerDataManager()
 		{
-		    ServerDataFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\options\\ServerInfo.ysinfo";
+		    ServerDataFilePath = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\options\\ServerInfo.ysinfo";
 		    ServersData = LoadServersData();
             if (ServersData == null)
                 ServersData = new ServerData();
@@ -224,7 +224,7 @@ namespace GlobalNS
 			// Returns the number from the first SelectedDB|n line, so "SelectedDB|3" gives 3.
 			// Returns -1 if the file or the line is missing or the number cannot be parsed; a
 			// parse failure also shows a message.
-			string FilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\options\\LoginData.ysinfo";
+			string FilePath = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\options\\LoginData.ysinfo";
 			if (!System.IO.File.Exists(FilePath))
 				return -1;
 			

@@ -100,7 +100,7 @@ namespace server_opt
 		/// The log file sits in the folder taken from the assembly's CodeBase. The path is built
 		/// once, on first use of the class.
 		/// </summary>
-		private static string ErrorListFileName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\ErrorLog.txt";
+		private static string ErrorListFileName = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\ErrorLog.txt";
 		/// <summary>
 		/// Shows the text as given and writes nothing to the log.
 		/// </summary>

@@ -14,6 +14,7 @@ using System.IO;
 
 namespace server_opt
 {
+	using Button = System.Windows.Forms.Button;
 	public class service_options : System.Windows.Forms.Form
 	{
     #region Integration-Data
@@ -42,7 +43,7 @@ namespace server_opt
       WindowState = FormWindowState.Maximized;
       // CodeBase gives the executable's folder. The options folder, the login-data file and
       // LanlaTra.exe are all resolved relative to it.
-      ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+      ApplicationPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
       OptionsPath = ApplicationPath + @"\options";
       LoginDataInfo = ApplicationPath + @"\options\LoginData.ysinfo";
       
