@@ -142,7 +142,7 @@ namespace server_opt
 						sw.WriteLine(info);
 				
 					sw.WriteLine(ex.Message);
-					sw.WriteLine(String.Format("DateTime: {0}",DateTime.Now.ToString("dd.MM.yyyy hh:mm")));
+					sw.WriteLine(String.Format("DateTime: {0}",DateTime.Now.ToString("dd.MM.yyyy HH:mm")));
 					sw.WriteLine(ex.StackTrace.ToString());
 					sw.WriteLine("");
 					sw.Flush();

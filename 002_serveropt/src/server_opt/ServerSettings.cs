@@ -220,6 +220,7 @@ namespace server_opt
       this.lbServer1.Name = "lbServer1";
       this.lbServer1.Size = new System.Drawing.Size( 87, 20 );
       this.lbServer1.Text = "Сървър (1)";
+      this.lbServer1.Click += new System.EventHandler( this.panel1_Click );
       // 
       // panel2
       // 
@@ -238,6 +239,7 @@ namespace server_opt
       this.lbServer2.Name = "lbServer2";
       this.lbServer2.Size = new System.Drawing.Size( 87, 20 );
       this.lbServer2.Text = "Сървър (2)";
+      this.lbServer2.Click += new System.EventHandler( this.panel2_Click );
       // 
       // ServerSettings
       // 
@@ -381,19 +383,22 @@ namespace server_opt
       txtServer1Login.Text = info.LoginPath;
     }
 
-    private ServerInfo CollectServerSettings()
+    private ServerInfo CollectServerSettings(object tag)
     {
-      return new ServerInfo( txtServer1IP.Text, txtServer1Port.Text, txtServer1Login.Text);
+      // The dialog does not edit the working database, so the server's stored one is kept.
+      ServerInfo info = new ServerInfo( txtServer1IP.Text, txtServer1Port.Text, txtServer1Login.Text);
+      info.Database = ((ServerInfo)tag).Database;
+      return info;
     }
 
     private void SaveServer1Info()
     {
-      panel1.Tag = this.CollectServerSettings();
+      panel1.Tag = this.CollectServerSettings(panel1.Tag);
     }
 
     private void SaveServer2Info()
     {
-      panel2.Tag = this.CollectServerSettings();
+      panel2.Tag = this.CollectServerSettings(panel2.Tag);
     }
 
     private void ServerSettings_Closing(object sender, CancelEventArgs e)

@@ -283,7 +283,7 @@ namespace server_opt
           SetServerURL();
           try
           {
-            if (ServerDataManager.ServersData.Server1.IP == String.Empty)
+            if (ActiveServerInfo.IP == String.Empty)
                 throw new Exception("Връзката не може да бъде осъществена.");
             res = srv.TestConnectionToDB(ActiveServerInfo.IP, ActiveServerInfo.Port, ActiveServerInfo.LoginDB, true);
           }
