@@ -17,7 +17,8 @@ namespace LanlaTra
 	/// </summary>
 	public class Safe : System.Windows.Forms.Form
 	{
-		public static int SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam) { return coredll.SendMessage(hWnd, Msg, wParam, lParam); }
+		[System.Runtime.InteropServices.DllImport("coredll.dll")]
+		public static extern int SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
 
 		private Global dataModule = null;
 		private Button btnAddClient;

@@ -6,7 +6,7 @@ using System;
 namespace GlobalNS
 {
 	// Активни в момента данни за сървъра
-	internal static class ActiveServerInfo
+	public static class ActiveServerInfo
 	{
 		public static string DeviceName;
 		public static string IP = "";
@@ -18,7 +18,7 @@ namespace GlobalNS
 	}
 
 	#region Структура на данните за един офис сървър
-	internal struct ServerInfo
+	public struct ServerInfo
 	{
 		
 		private string FIP;
@@ -68,7 +68,7 @@ namespace GlobalNS
 	/// <summary>
 	/// Класа съържа данни за инсталираните сървъри 
 	/// </summary>
-	internal class ServerData
+	public class ServerData
 	{
 		private const string DEFAULT_LOGIN_PATH = "C:\\Program Files (x86)\\Garvovik Soft\\Garvovik 6\\DataBases\\Login.GDB";
 
@@ -96,7 +96,7 @@ namespace GlobalNS
 	/// <summary>
 	/// Static клас предоставя информация и служебни методи на ServerOptions приложението 
 	/// </summary>
-	internal static class ServerDataManager
+	public static class ServerDataManager
 	{
 		private static readonly string ServerDataFilePath = null;
         public static ServerData ServersData = null;
@@ -107,7 +107,7 @@ namespace GlobalNS
 		/// </summary>
 		static ServerDataManager()
 		{
-		    ServerDataFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\options\\ServerInfo.ysinfo";
+		    ServerDataFilePath = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\options\\ServerInfo.ysinfo";
 		    ServersData = LoadServersData();
             if (ServersData == null)
                 ServersData = new ServerData();
@@ -224,7 +224,7 @@ namespace GlobalNS
 			// Returns the number from the first SelectedDB|n line, so "SelectedDB|3" gives 3.
 			// Returns -1 if the file or the line is missing or the number cannot be parsed; a
 			// parse failure also shows a message.
-			string FilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\options\\LoginData.ysinfo";
+			string FilePath = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\options\\LoginData.ysinfo";
 			if (!System.IO.File.Exists(FilePath))
 				return -1;
 			
