@@ -24,7 +24,8 @@ namespace LanlaTra
             this.Text = "LanlaTra";
             this.WindowState = FormWindowState.Maximized;
 
-            // The URL is built as server_opt builds it: db code + server 1|2 + device name.
+            // The URL is built as server_opt builds it: db code + server 1|2 + device name; the service
+            // is told the working database kept with the server's settings.
             ServerDataManager.InitData();
             Global.work_db = ServerDataManager.GetWorkDbCode();
             dataModule.PCserialNumber = ActiveServerInfo.DeviceName;
@@ -33,6 +34,7 @@ namespace LanlaTra
             {
                 Global.DataSource.setFullPath(String.Format("http://{0}:{1}/PELNOVIA/Service.asmx?{2}+{3}+{4}", ActiveServerInfo.IP, ActiveServerInfo.Port,
                     Global.work_db, ActiveServerInfo.ActevatedServer == ActiveServer.Server2 ? 2 : 1, ActiveServerInfo.DeviceName));
+                Global.DataSource.setDataBase(ActiveServerInfo.IP, ActiveServerInfo.DB);
             }
             catch (Exception exc)
             {
