@@ -18,7 +18,7 @@ namespace tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "server_opt_" + Guid.NewGuid().ToString("N"));
         AppDomain domain;
 
-        static string Url { get { return Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080"; } }
+        static string Port { get { return Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080"; } }
         static string LoginDb { get { return TestDb("login.fdb"); } }
         static string TestDb(string name)
         {
@@ -26,9 +26,9 @@ namespace tests
             return Path.GetFullPath(Path.Combine(data, name));
         }
 
-        static string Server(int n, string ip, string port)
+        static string Server(int n, string ip, string port, string login = null)
         {
-            return string.Format("Server{0}|IP|{1}\nServer{0}|Port|{2}\nServer{0}|LoginPath|{3}\n", n, ip, port, LoginDb);
+            return string.Format("Server{0}|IP|{1}\nServer{0}|Port|{2}\nServer{0}|LoginPath|{3}\n", n, ip, port, login ?? LoginDb);
         }
 
         Run Start(string device, string servers)
@@ -58,9 +58,63 @@ namespace tests
         [Fact]
         public void StartFindsTheServerAndListsTheWorkingDatabases()
         {
-            Run run = Start("pda_test", Server(1, "127.0.0.1", Url));
+            Run run = Start("pda_test", Server(1, "127.0.0.1", Port));
             Assert.Empty(run.Dialogs());
-            Assert.Equal("  Connected", run.Text("lbConnectionStatus"));
+            Assert.Equal("  Connected", run.Status());
+            Assert.Equal(new[] { "Работна база", "друг ..." }, run.Items());
+            Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
+        }
+
+        [Fact]
+        public void CheckTestsTheChosenAndTheLoginDatabase()
+        {
+            Run run = Start("pda_test", Server(1, "127.0.0.1", Port));
+            run.Click("button1");
+            run.Select(1);
+            run.Click("button1");
+            Assert.Equal(new[] {
+                "Връзката със сървъра е успешна.  \n\n Връзката с базата данни е успешна \n\nВръзката с LOGIN.GDB е успешна",
+                "Връзката със сървъра е успешна.  \n\n Не може да се осъществи връзка с базата данни  \n\nВръзката с LOGIN.GDB е успешна" }, run.Dialogs());
+        }
+
+        [Fact]
+        public void SaveWritesTheChoiceTellsTheServerAndStartsLanlaTra()
+        {
+            Run run = Start("pda_save", Server(1, "127.0.0.1", Port));
+            run.Select(1);
+            run.SetText("txtDbPath", TestDb("work.fdb"));
+            run.Click("button4");
+            Assert.Empty(run.Dialogs());
+            Assert.True(run.Closed());
+            Assert.Contains("<key name=\"MobileName\">pda_save</key>", Option("Service.xml"));
+            Assert.Equal("SelectedDB|-1", Option("LoginData.ysinfo").Trim());
+            // The server now opens the typed database for this device's "other database" (code -1).
+            var srv = new LanlaTra.WebReference.Service { Url = "http://127.0.0.1:" + Port + "/PELNOVIA/Service.asmx?-1+1+pda_save" };
+            Assert.Single(srv.srvGetDataTable("SELECT 1 FROM RDB$DATABASE").Tables[0].Rows);
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(dir, "started")); i++) Thread.Sleep(100);
+            Assert.True(File.Exists(Path.Combine(dir, "started")));
+        }
+
+        [Fact]
+        public void ServerSettingsTestsAndSavesBothServers()
+        {
+            Run run = Start("pda_test", Server(1, "127.0.0.1", Port) + "Server1|Database|/kept.fdb\n");
+            run.OnSettings("txtDeviceName=pda_conf", "lbServer2", "txtServer1IP=127.0.0.1", "txtServer1Port=9", "txtServer1Login=" + LoginDb, "button8", "button1");
+            run.Click("btnServer");
+            Assert.Equal(new[] { "Връзката с основният сървър е успешна.\r\n\r\nВръзката с помощния сървър не може да бъде направена." }, run.Dialogs());
+            Assert.Equal("DeviceName||pda_conf\n" + Server(1, "127.0.0.1", Port) + "Server1|Database|/kept.fdb\n" + Server(2, "127.0.0.1", "9") + "Server2|Database|\n",
+                Option("ServerInfo.ysinfo").Replace("\r", "").TrimStart('\uFEFF'));
+            Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
+            Assert.Equal("  Connected", run.Status());
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("127.0.0.1")]
+        public void StartFallsBackToServer2(string server1)
+        {
+            Run run = Start("pda_test", Server(1, server1, "9") + Server(2, "127.0.0.1", Port));
+            Assert.Equal("  Connected", run.Status());
             Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
         }
 
@@ -69,18 +123,26 @@ namespace tests
         {
             Run run = Start("pda_test", Server(1, "127.0.0.1", "9") + Server(2, "", ""));
             Assert.Equal(new[] { "Връзката не може да бъде осъществена." }, run.Dialogs());
-            Assert.False(run.Visible("lbConnectionStatus"));
+            Assert.Equal("(hidden)", run.Status());
+        }
+
+        [Fact]
+        public void ALoginPathThatIsNoLoginDatabaseIsShownAndLogged()
+        {
+            Run run = Start("pda_test", Server(1, "127.0.0.1", Port, TestDb("work.fdb")));
+            string error = Assert.Single(run.Dialogs());
+            Assert.Contains("DATABASES", error);
+            Assert.Contains(error, File.ReadAllText(Path.Combine(dir, "ErrorLog.txt")));
         }
 
         [Fact]
         public void ADeviceNameUnderFiveCharactersIsRefused()
         {
-            Run run = Start("pda1", Server(1, "127.0.0.1", "9"));
-            run.Dialogs();
+            Run run = Start("pda1", Server(1, "127.0.0.1", Port));
             run.Click("button4");
             Assert.Equal(new[] { "Името на устройството неможе да е по-малко от 5 символа!" }, run.Dialogs());
-            Assert.False(File.Exists(Path.Combine(dir, "options", "Service.xml")) && Option("Service.xml").Contains("MobileName"));
-            Assert.False(File.Exists(Path.Combine(dir, "started")));
+            Assert.False(run.Closed());
+            Assert.False(File.Exists(Path.Combine(dir, "options", "Service.xml")));
         }
 
         // Runs inside the test's AppDomain: opens service_options and answers its modal dialogs, noting their text.
@@ -98,7 +160,7 @@ namespace tests
                 timer.Start();
                 form = new server_opt.service_options();
                 form.Show();
-                Pump(() => Find(form, "lbConnectionStatus").Visible || dialogs.Count > 0);
+                Settle();
             }
 
             // "name=text" fills a box of the ServerSettings dialog, "name" clicks it (a button or a tab label).
@@ -107,15 +169,16 @@ namespace tests
             public void Click(string name)
             {
                 ((System.Windows.Forms.Button)Find(form, name)).PerformClick();
-                Pump(() => false, 300);
+                Settle();
             }
 
+            public void SetText(string name, string text) { Find(form, name).Text = text; }
             public void Select(int index) { ((ComboBox)Find(form, "cbDatabases")).SelectedIndex = index; }
             public string Text(string name) { return Find(form, name).Text; }
-            public bool Visible(string name) { return Find(form, name).Visible; }
+            public string Status() { Control c = Find(form, "lbConnectionStatus"); return c.Visible ? c.Text : "(hidden)"; }
             public string[] Items() { var c = (ComboBox)Find(form, "cbDatabases"); var r = new string[c.Items.Count]; for (int i = 0; i < r.Length; i++) r[i] = c.Items[i].ToString(); return r; }
             public bool Closed() { return form.IsDisposed || !form.Visible; }
-            public string[] Dialogs() { Pump(() => false, 300); string[] r = dialogs.ToArray(); dialogs.Clear(); return r; }
+            public string[] Dialogs() { string[] r = dialogs.ToArray(); dialogs.Clear(); return r; }
 
             void Answer(object sender, EventArgs e)
             {
@@ -143,10 +206,13 @@ namespace tests
 
             static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
 
-            static void Pump(Func<bool> done, int ms = 30000)
+            // The server search runs in one tick of the form's timer1, which the tick turns off; dialogs it opens are
+            // answered inside that tick.
+            void Settle()
             {
-                DateTime end = DateTime.Now.AddMilliseconds(ms);
-                while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+                var timer = (System.Windows.Forms.Timer)form.GetType().GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                for (DateTime end = DateTime.Now.AddSeconds(30); timer.Enabled && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
             }
         }
     }

@@ -147,7 +147,7 @@ namespace server_opt
 			{
 				Cursor.Current = Cursors.Default;
 			}
-      Process.Start(ApplicationPath + @"\LanlaTra.exe", "");    
+      Process.Start(Path.Combine(ApplicationPath, "LanlaTra.exe"), "");    
 			this.Close();
 		}
 
