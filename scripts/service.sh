@@ -22,6 +22,7 @@ stop() {
 
 start() {
   stop
+  if curl -s -o /dev/null "http://127.0.0.1:$port/"; then echo "port $port is taken by another server" >&2; return 1; fi
   dotnet build 006_meltavan/meltavan.csproj -nologo -v q
   rm -rf "$run/site"
   mkdir -p "$run/site/bin" "$run/tmp/nginx"
@@ -60,6 +61,7 @@ EOF
   echo $! >"$run/nginx.pid"
 
   for _ in $(seq 1 120); do
+    kill -0 "$(cat "$run/fastcgi.pid")" 2>/dev/null && kill -0 "$(cat "$run/nginx.pid")" 2>/dev/null || break
     if curl -sf -o /dev/null "http://127.0.0.1:$port/PELNOVIA/Service.asmx?wsdl"; then
       echo "web service: http://127.0.0.1:$port/PELNOVIA/Service.asmx"
       return 0

@@ -57,6 +57,7 @@ namespace meltavan
             cs.Database = database;
             cs.Dialect = 3;
             cs.Charset = "WIN1251";
+            cs.Pooling = false;
             return cs.ToString();
         }
 

@@ -29,7 +29,7 @@ namespace meltavan
         /// 13-character code is looked up in BARCODES by itself or its 6/7-character prefix; a
         /// weight code (BARTYPE -2/-4) multiplies quantity by the amount in characters 7..11
         /// (thousandths unless the item is integer-only) and code becomes the stored one.
-        /// stkId is the matched item, or 0 when the code was not looked up or not found.
+        /// stkId is the item a prefix (scale code) matched, else 0: the caller then finds the item by code.
         /// </summary>
         public static void GetBarcode_Info(string Barcode, FbConnection fb1, ref double quantity, ref string code, out int stkId)
         {
@@ -71,8 +71,10 @@ namespace meltavan
                     }
                     break;
             }
+            // A prefix match (a scale code) names the item although the scanned code is stored nowhere.
+            if (row["CODE"].AsString() != code)
+                stkId = row["IDSTOCKS"].AsInt();
             code = row["CODE"].AsString();
-            stkId = row["IDSTOCKS"].AsInt();
         }
 
         /// <summary>
