@@ -90,9 +90,16 @@ namespace meltavan
                 int code;
                 DbChoice c = QueryChoice(out code);
                 string path = c.Database;
+                // A login database that does not list the code, or cannot be read, leaves the path chosen.
                 if (code != -1 && c.LoginPath != "")
-                    foreach (LoginDatabasesInfo db in ReadLoginDatabases(c.LoginPath))
-                        if (db.Code == code) path = db.Path;
+                    try
+                    {
+                        foreach (LoginDatabasesInfo db in ReadLoginDatabases(c.LoginPath))
+                            if (db.Code == code) path = db.Path;
+                    }
+                    catch (FbException)
+                    {
+                    }
                 return ConnectionString(path);
             }
         }
