@@ -192,8 +192,8 @@ namespace LanlaTra
 
         /// <summary>
         /// Loads every non-empty line of the file into FSTRValues, then sends them in order.
-        /// Sending stops at the first line that returns 0. The method returns 1 on every path that
-        /// ends normally.
+        /// Sending stops at the first line that does not return 1 (no echo, or the printer reports
+        /// an error). The method returns 1 on every path that ends normally.
         /// </summary>
         public int ProcessItems()
         {
@@ -405,7 +405,6 @@ namespace LanlaTra
                 // Collects reply bytes as "x"+hex until the 100 ms read timeout throws.
                 while (ByteResult >= 0)
                 {
-                    int D = fSerialConnect.ReceivedBytesThreshold;
                     ByteResult = Convert.ToByte(fSerialConnect.ReadByte());
                     TempStr = TempStr + "x" + DecToHex(ByteResult);
                 }
@@ -432,7 +431,6 @@ namespace LanlaTra
                 result = 0;
                 fSerialConnect.Write(buf, 0, 1);
 
-                int W = fSerialConnect.ReceivedBytesThreshold;
                 try
                 {
                 }
@@ -544,7 +542,6 @@ namespace LanlaTra
                     fSerialConnect.ReadTimeout = 100;
                     while (ByteResult >= 0)
                     {
-                        int D = fSerialConnect.ReceivedBytesThreshold;
                         ByteResult = Convert.ToByte(fSerialConnect.ReadByte());
                         TempStr = TempStr + "x" + DecToHex(ByteResult);
                     }
@@ -579,7 +576,6 @@ namespace LanlaTra
                         Result = 2;
                 }
 
-                Result = 1;
                 return Result;
             }
         }
