@@ -23,7 +23,7 @@ static class ZekaPrinter
     {
         string failing = args.Length > 1 ? args[1] : "";
         Stream reply = Console.OpenStandardOutput();
-        using (StreamWriter log = new StreamWriter(args[0], true, Encoding.UTF8))
+        using (StreamWriter log = new StreamWriter(args[0], true, new UTF8Encoding(false)))
         {
             log.AutoFlush = true;
             while (true)
