@@ -756,12 +756,13 @@ namespace LanlaTra
         }
 
 
-        public static string ExecuteZekaFPZXEKLReport(string aIniFileName, short ReportType)
+        public static string ExecuteZekaFPZXEKLReport(string aIniFileName, short ReportType, Global dModule)
         {
             // 1 = X report, 2 = Z report, 3 = EKL print; any other value returns an empty string.
             if (ReportType < 1 || ReportType > 3) return "";
 
             ZekaCreateFile ZekaFPPrint = new ZekaCreateFile();
+            ZekaFPPrint.dataModule = dModule;
             ZekaFPPrint.LoadZekaFPData(aIniFileName);
             ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(ZekaFPDirPath + "YSCashZeka.inp");
             switch (ReportType)

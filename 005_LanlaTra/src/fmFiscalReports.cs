@@ -154,9 +154,8 @@ public class fmFiscalReports : System.Windows.Forms.Form
 			switch (PrinterModel)
 			{
 				case TPrinterModel.pmZekaFP:
-					// Report kind 2 is also used by the electronic journal button. 1 is the X
-					// report.
-					string TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 2);
+					// Report kind 2 is the Z report; 1 is the X report and 3 the electronic journal.
+					string TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 2, dataModule);
 					// The temp file is deleted only after ProcessItems returns. If it throws, the
 					// file is left behind.
 					Zeka _ZekaFP = new Zeka(TempFile, 4, "", dataModule.OptionsPath,TPrintMode.pmFiscal);
@@ -178,7 +177,7 @@ public class fmFiscalReports : System.Windows.Forms.Form
 			switch (PrinterModel)
 			{
 				case TPrinterModel.pmZekaFP:
-					string TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 1);
+					string TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 1, dataModule);
 					Zeka _ZekaFP = new Zeka(TempFile, 4, "", dataModule.OptionsPath,TPrintMode.pmFiscal);
 					_ZekaFP.ProcessItems();
 					File.Delete(TempFile);
@@ -216,7 +215,7 @@ public class fmFiscalReports : System.Windows.Forms.Form
 			switch (PrinterModel)
 			{
 				case TPrinterModel.pmZekaFP:
-					string  TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 2);
+					string  TempFile = ZekaCreateFile.ExecuteZekaFPZXEKLReport(dataModule.OptionsPath + "\\options.xml", 3, dataModule);
 					Zeka _ZekaFP = new Zeka(TempFile, 4, "", dataModule.OptionsPath,TPrintMode.pmFiscal);
 					_ZekaFP.ProcessItems();
 					File.Delete(TempFile);
