@@ -58,7 +58,7 @@ namespace tests
             return dm;
         }
 
-        static void Click(Control form, string button) => ((Button)form.Controls[button]).PerformClick();
+        static void Click(Control form, string button) => ((System.Windows.Forms.Button)form.Controls[button]).PerformClick();
 
         // Runs act on the dialog of type T once it shows; the ShowDialog that opens it returns when act closes it.
         static void WhenShown<T>(Action<T> act) where T : Form
