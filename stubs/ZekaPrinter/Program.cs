@@ -4,6 +4,9 @@
 // echoes the ENQ ping (05); takes a frame 02 LEN SEQ data CS_hi CS_lo 0A, appends its command (letters back in
 // windows-1251) to the log file, one a line, and replies ACK 06 with three status bytes: 30 30 30 when fine,
 // 30 34 30 (printer error) for the commands named in the optional second argument.
+// Mono 6.8 refuses a pty as a serial port (it sets DTR/RTS; a pty has no modem lines): run the client with
+// MONO_CONFIG naming a copy of /etc/mono/config that also holds <dllmap dll="MonoPosixHelper"><dllentry
+// dll="libMonoPosixHelper.so" name="set_signal" target="is_baud_rate_legal"/></dllmap> (tests/FiscalTests.cs maps it so).
 using System;
 using System.IO;
 using System.Text;
