@@ -12,7 +12,7 @@ namespace LanlaTra
 	{
 		private System.Windows.Forms.Button button4;
 		private System.Windows.Forms.CheckBox chbPrintNonFiscal;
-		private System.Windows.Forms.CheckBox chbPrintCopy;
+		private System.Windows.Forms.CheckBox chbPrintDuplicate;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.TextBox tbDirPath;
 		private System.Windows.Forms.Button btBrowse;
@@ -56,7 +56,7 @@ namespace LanlaTra
 
                 cbPrintMode.SelectedIndex = (int)dataModule.fiskalOptions.ISL3811PrintingMode;
                 cbPrintMode_SelectedIndexChanged(null, null);
-                chbPrintCopy.Checked = dataModule.fiskalOptions.ISL3811PrintDuplicate;
+                chbPrintDuplicate.Checked = dataModule.fiskalOptions.ISL3811PrintDuplicate;
                 tbDirPath.Text = dataModule.fiskalOptions.ISL3811DirPath;
                 chbPrintNonFiscal.Checked = dataModule.fiskalOptions.ISL3811PrintNonFiscal;
             }
@@ -79,7 +79,7 @@ namespace LanlaTra
                 ysutils.XmlIniClass ini = new ysutils.XmlIniClass(iniFilePath);
 
                 dataModule.fiskalOptions.ISL3811PrintingMode = (PrintMode)cbPrintMode.SelectedIndex;
-                dataModule.fiskalOptions.ISL3811PrintDuplicate = chbPrintCopy.Checked;
+                dataModule.fiskalOptions.ISL3811PrintDuplicate = chbPrintDuplicate.Checked;
                 dataModule.fiskalOptions.ISL3811DirPath = tbDirPath.Text;
                 string NeededFolder = @"\";
                 // ISL3811 joins the file name straight to the folder, so it is kept with a trailing backslash.
@@ -106,7 +106,7 @@ namespace LanlaTra
             btBrowse.Enabled = Status;
             button4.Enabled = Status;
             tbDirPath.Enabled = Status;
-            chbPrintCopy.Enabled = Status;
+            chbPrintDuplicate.Enabled = Status;
             chbPrintNonFiscal.Enabled = Status;
         }
 
@@ -190,7 +190,7 @@ namespace LanlaTra
             this.button2 = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.chbPrintNonFiscal = new System.Windows.Forms.CheckBox();
-            this.chbPrintCopy = new System.Windows.Forms.CheckBox();
+            this.chbPrintDuplicate = new System.Windows.Forms.CheckBox();
             this.label3 = new System.Windows.Forms.Label();
             this.tbDirPath = new System.Windows.Forms.TextBox();
             this.btBrowse = new System.Windows.Forms.Button();
@@ -234,13 +234,13 @@ namespace LanlaTra
             this.chbPrintNonFiscal.Size = new System.Drawing.Size(222, 16);
             this.chbPrintNonFiscal.Text = "Печат на служебен бон";
             // 
-            // chbPrintCopy
+            // chbPrintDuplicate
             // 
-            this.chbPrintCopy.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            this.chbPrintCopy.Location = new System.Drawing.Point(5, 210);
-            this.chbPrintCopy.Name = "chbPrintCopy";
-            this.chbPrintCopy.Size = new System.Drawing.Size(195, 16);
-            this.chbPrintCopy.Text = "Дубликат на фискален бон";
+            this.chbPrintDuplicate.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+            this.chbPrintDuplicate.Location = new System.Drawing.Point(5, 210);
+            this.chbPrintDuplicate.Name = "chbPrintDuplicate";
+            this.chbPrintDuplicate.Size = new System.Drawing.Size(195, 16);
+            this.chbPrintDuplicate.Text = "Дубликат на фискален бон";
             // 
             // label3
             // 
@@ -303,7 +303,7 @@ namespace LanlaTra
             this.Controls.Add(this.cbPrintMode);
             this.Controls.Add(this.button4);
             this.Controls.Add(this.chbPrintNonFiscal);
-            this.Controls.Add(this.chbPrintCopy);
+            this.Controls.Add(this.chbPrintDuplicate);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.tbDirPath);
             this.Controls.Add(this.btBrowse);
