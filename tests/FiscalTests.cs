@@ -37,6 +37,7 @@ namespace tests
         {
             socat.Kill();
             socat.WaitForExit();
+            Directory.Delete(Dir, true);
         }
     }
 
