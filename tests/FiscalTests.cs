@@ -67,7 +67,7 @@ namespace tests
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
                 if (form == null) return;
                 timer.Dispose();
                 act(form);
@@ -105,6 +105,26 @@ namespace tests
         {
             using (ZekaLine line = new ZekaLine("|"))
                 Assert.Equal(new[] { "|X" }, PrintReport(line, "btXReport"));
+        }
+
+        [Fact]
+        public void InNetworkModeTheServiceWritesTheReportForItsDriver()
+        {
+            string dir = NewDir();
+            ysutils.XmlIniClass ini = new ysutils.XmlIniClass(dir + "\\options.xml");
+            ini.WriteInt("fiskalOptions", "ZekaPrintingMode", (int)PrintMode.pmNetwork);
+            ini.WriteString("fiskalOptions", "ZekaFPDirPath", dir + "/");
+            Global dm = Module(dir);
+            Global.DataSource = new DataSources(TypeConnection.tpDataService, dm);
+            Global.DataSource.setFullPath("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080") + "/PELNOVIA/Service.asmx?1+1+pda_test");
+            WhenShown<Form>(box => box.Close()); // Zeka then finds no local file to send, and says so
+            using (fmFiscalReports form = new fmFiscalReports(dm, TPrinterModel.pmZekaFP))
+            {
+                form.Show();
+                Click(form, "btZReport");
+            }
+            Global.DataSource = null;
+            Assert.Equal(new[] { "", "0|Z" }, File.ReadAllLines(Directory.GetFiles(dir, "YSCASHZEKA*.inp").Single()));
         }
 
         // Chooses the model in fm_options_fiskal and sets it up in the model's own dialog.
