@@ -94,3 +94,17 @@ VALUES (4, 5, 3, 1, 10, 8.40, 7.00, 20);
 SET GENERATOR DOC_GEN TO 10;
 SET GENERATOR SELLBUY_GEN TO 10;
 COMMIT;
+
+/* CheckAccess, getUserRight: operator 1 may give a discount but not cancel a sale; the administrator may do both. */
+INSERT INTO USERRIGHTS (USER_IDNUMB, VIRTUALFOLDER, PROPERTYNAME, ACCESS) VALUES (1, 'Каса', 'Отстъпка', 1);
+INSERT INTO USERRIGHTS (USER_IDNUMB, VIRTUALFOLDER, PROPERTYNAME, ACCESS) VALUES (1, 'Каса', 'Сторно', 0);
+INSERT INTO USERRIGHTS (USER_IDNUMB, VIRTUALFOLDER, PROPERTYNAME, ACCESS) VALUES (-1, 'Каса', 'Отстъпка', 1);
+INSERT INTO USERRIGHTS (USER_IDNUMB, VIRTUALFOLDER, PROPERTYNAME, ACCESS) VALUES (-1, 'Каса', 'Сторно', 1);
+/* getKasInfo: the tills' codes. getStorageSmetki: the open bills of the shop use the goods of warehouse 2. */
+UPDATE KASADESCR SET KASA_CODE = 100 + STK_IDNUMB;
+UPDATE SUBOBJ SET SMETKI_SUB_ID = 2 WHERE SUB_ID = 1;
+/* getVersionMobile: the mobile program's version (6.0.0.1). */
+INSERT INTO INIFILE (SECTION, IDENT, VALUE_INTEGER) VALUES ('Mobile', 'Version', 6001);
+/* getSelbuy_Page: the page (tab 1) of the client groups. */
+INSERT INTO KONTKIND (KK_IDNUMB, KK_KIND, PID, ACTIVETABINDEX, DELETED) VALUES (2, 'Контрагенти', 0, 1, 0);
+COMMIT;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.IO;
 using System.Web;
 using System.Web.Services;
 using FirebirdSql.Data.FirebirdClient;
@@ -94,6 +95,12 @@ namespace meltavan
                         if (db.Code == code) path = db.Path;
                 return ConnectionString(path);
             }
+        }
+
+        /// <summary>The folder of files the devices download (getFileFromServer): "files" in the site.</summary>
+        static string FilesFolder
+        {
+            get { return Path.Combine(HttpRuntime.AppDomainAppPath, "files"); }
         }
 
         static List<LoginDatabasesInfo> ReadLoginDatabases(string loginPath)
@@ -219,6 +226,50 @@ namespace meltavan
             return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext);
         }
 
+        [WebMethod]
+        public DataSet srvGetData()
+        {
+            return garvovikExecute.srvGetData(WorkConnection);
+        }
+
+        [WebMethod]
+        public int getVersionMobile()
+        {
+            return garvovikExecute.getVersionMobile(WorkConnection);
+        }
+
+        /// <summary>A round trip that does nothing.</summary>
+        [WebMethod]
+        public void HelloWorld()
+        {
+        }
+
+        /// <summary>Writes updater.xml, the version stamp of Support.saveIni, into the folder of files.</summary>
+        [WebMethod]
+        public void savefile()
+        {
+            Directory.CreateDirectory(FilesFolder);
+            Support.saveIni(FilesFolder);
+        }
+
+        [WebMethod]
+        public byte[] getFileFromServer(string fileName)
+        {
+            return garvovikExecute.getFileFromServer(fileName, FilesFolder);
+        }
+
+        [WebMethod]
+        public string srvInsertStation(string PC_ID_, string PC_NAME_, string INFORMATION_)
+        {
+            return garvovikExecute.InsertStation(PC_ID_, PC_NAME_, INFORMATION_, LoginConnection);
+        }
+
+        [WebMethod]
+        public string srvUpdateStation(string PC_ID_, string PC_NAME_, string INFORMATION_)
+        {
+            return garvovikExecute.UpdateStation(PC_ID_, PC_NAME_, INFORMATION_, LoginConnection);
+        }
+
         #endregion
 
         #region Sign-in, clients, goods
@@ -236,9 +287,45 @@ namespace meltavan
         }
 
         [WebMethod]
+        public bool CheckAccess(string accessName, int userID)
+        {
+            return garvovikExecute.CheckAccess(accessName, userID, WorkConnection);
+        }
+
+        [WebMethod]
+        public userRight[] getUserRight(int User_id, string virtualFolder, string[] rights)
+        {
+            return garvovikExecute.getUserRight(User_id, virtualFolder, rights ?? new string[0], WorkConnection);
+        }
+
+        [WebMethod]
+        public kasInfo[] getKasInfo(int sub_idnumb)
+        {
+            return garvovikExecute.getKasInfo(sub_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public int getStorageSmetki(int sub_id)
+        {
+            return garvovikExecute.getStorageSmetki(sub_id, WorkConnection);
+        }
+
+        [WebMethod]
         public TSelbuyInfo GetSelbuyInfo(string id_number)
         {
             return garvovikExecute.GetSelbuyInfo(id_number, WorkConnection);
+        }
+
+        [WebMethod]
+        public TSelbuyInfo getSelbuyOtherInfo(int Selbuy_idnumb)
+        {
+            return garvovikExecute.getSelbuyOtherInfo(Selbuy_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public TInfoGroup[] getSelbuy_Page()
+        {
+            return garvovikExecute.getSelbuy_Page(WorkConnection);
         }
 
         [WebMethod]
@@ -321,6 +408,24 @@ namespace meltavan
         public double GetDdsPercent(string groupName)
         {
             return garvovikExecute.GetDdsPercent(groupName, WorkConnection);
+        }
+
+        [WebMethod]
+        public TExtraKasaData_Server GetDocInfo(long docID)
+        {
+            return garvovikExecute.GetDocInfo(docID, WorkConnection);
+        }
+
+        [WebMethod]
+        public TinsStocksBuff insStocksBuff_Dostavki(string Code)
+        {
+            return garvovikExecute.insStocksBuff_Dostavki(Code, WorkConnection);
+        }
+
+        [WebMethod]
+        public TEndPriceResult EndofPriceBuff(DostavkaBuf[] buff, add_price_param KasaOptions)
+        {
+            return garvovikExecute.EndofPriceBuff(buff, KasaOptions, WorkConnection);
         }
 
         [WebMethod]
