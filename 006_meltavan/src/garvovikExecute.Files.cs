@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
@@ -56,7 +57,7 @@ namespace meltavan
             {
                 ParamInfo[] prms = { new ParamInfo(FbDbType.VarChar, "PC_ID", PC_ID_), new ParamInfo(FbDbType.VarChar, "PC_NAME", PC_NAME_),
                     new ParamInfo(FbDbType.VarChar, "INFORMATION", INFORMATION_) };
-                DataClass.ExecuteSQL(sql, new System.Collections.Generic.List<ParamInfo>(prms), connectionstring);
+                DataClass.ExecuteSQL(sql, new List<ParamInfo>(prms), connectionstring);
                 return "";
             }
             catch (Exception e)
