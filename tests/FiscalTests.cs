@@ -116,7 +116,7 @@ namespace tests
             ini.WriteString("fiskalOptions", "ZekaFPDirPath", dir + "/");
             Global dm = Module(dir);
             Global.DataSource = new DataSources(TypeConnection.tpDataService, dm);
-            Global.DataSource.setFullPath("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080") + "/PELNOVIA/Service.asmx?1+1+pda_test");
+            Global.DataSource.setFullPath(TestEnv.Url("pda_test"));
             WhenShown<Form>(box => box.Close()); // Zeka then finds no local file to send, and says so
             using (fmFiscalReports form = new fmFiscalReports(dm, TPrinterModel.pmZekaFP))
             {
