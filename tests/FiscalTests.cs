@@ -62,7 +62,7 @@ namespace tests
         static void Click(Control form, string button) => ((System.Windows.Forms.Button)form.Controls[button]).PerformClick();
 
         // Runs act on the dialog of type T once it shows; the ShowDialog that opens it returns when act closes it.
-        static void WhenShown<T>(Action<T> act) where T : Form
+        static Timer WhenShown<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
@@ -73,6 +73,7 @@ namespace tests
                 act(form);
             };
             timer.Start();
+            return timer;
         }
 
         static string[] PrintReport(ZekaLine line, string button)
@@ -117,7 +118,7 @@ namespace tests
             Global dm = Module(dir);
             Global.DataSource = new DataSources(TypeConnection.tpDataService, dm);
             Global.DataSource.setFullPath(TestEnv.Url("pda_test"));
-            WhenShown<Form>(box => box.Close()); // Zeka then finds no local file to send, and says so
+            using (WhenShown<Form>(box => box.Close())) // Zeka then finds no local file to send, and says so
             using (fmFiscalReports form = new fmFiscalReports(dm, TPrinterModel.pmZekaFP))
             {
                 form.Show();
