@@ -190,6 +190,14 @@ namespace LanlaTra
         public TInfoStocksGroup() : this(null) { }
     }
 
+    /// <summary>
+    /// One saved top group of the touch picker (its GROUPZ id), as TouchGroups_&lt;module&gt;.xml holds it.
+    /// </summary>
+    public class node
+    {
+        public int id = 0;
+    }
+
     public class Touch_Stock_choise
     {
         

@@ -516,8 +516,8 @@ namespace LanlaTra
 				
 				 // In standard mode the user confirms the quantity in a dialog, unless the service
 				 // marked the code as complex. The entered quantity is then scaled by the
-				 // barcode's unit quantity.
-				 if (!QuantityControl_focused & !isTerminalRejim())
+				 // barcode's unit quantity; otherwise the service's quantity is, in both modes.
+				 if (!QuantityControl_focused & !isTerminalRejim() & !_res.complexCode)
 				 {
 				 if (!_res.complexCode)
 				 {
@@ -542,7 +542,7 @@ namespace LanlaTra
 					tbBarcode.Focus();
 					return;
 				}}}
-				 else if (isTerminalRejim())
+				 else
 				 _quantity *= _res.BCQuantity;
 				
 				 
@@ -1382,20 +1382,11 @@ namespace LanlaTra
                     
                     try
                     {
-                        // Rows chosen on the touch screen are appended without merging into
-                        // existing rows for the same stock. Their quantities are taken as given.
+                        // Rows chosen on the touch screen are merged into existing rows for the
+                        // same stock, as scans are. Their quantities are taken as given.
                         foreach (Touch_Stock_choise stock in _res)
                         {
-                            DataRow nrew = dsSells.Tables[0].NewRow();
-                            nrew["STK_IDNUMB"] = stock.stk_idnumb;
-                            nrew["BARCODE"] = stock.barCode;
-                            nrew["STK_NAME"] = stock.Name;
-                            nrew["QBEFORE"] = stock.beforeQuantity;
-                            nrew["QNOW"] = stock.quantity;
-                            nrew["QDIFFERENCE"] = stock.DifferentQuantity;
-                            GetRowsByFilter(stock.stk_idnumb.ToString()); //STK_IDNUMB
-                            dsSells.Tables[0].Rows.Add(nrew);
-                            
+                            AddRow(stock.stk_idnumb, stock.barCode, stock.Name, stock.beforeQuantity, stock.quantity, stock.DifferentQuantity);
                         }
 
                         // The confirmation sound plays on a separate thread so the UI is not held

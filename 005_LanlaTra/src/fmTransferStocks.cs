@@ -110,13 +110,14 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
 
         /// <summary>
         /// Runs when the form closes. It stores the entry mode and the selected comboBox1 store in
-        /// Revision.xml, and loadOptions and loadStore read them back the next time the form opens.
+        /// Revision.xml section TransferStocks (fmRevision keeps its own in General), and
+        /// loadOptions and loadStore read them back the next time the form opens.
         /// </summary>
         private void saveOptions ()
         {
             ysutils.XmlIniClass XmlIni = new ysutils.XmlIniClass(dataModule.OptionsPath + "\\Revision.xml");
 
-            XmlIni.WriteBool("General", "isTerminalRejim", isTerminalRejim());
+            XmlIni.WriteBool("TransferStocks", "isTerminalRejim", isTerminalRejim());
 
             saveStore();
         }
@@ -128,7 +129,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         private void loadOptions ()
         {
             ysutils.XmlIniClass XmlIni = new ysutils.XmlIniClass(dataModule.OptionsPath + "\\Revision.xml");
-            mnTerminalRejim.Checked = XmlIni.ReadBool("General", "isTerminalRejim", isTerminalRejim());
+            mnTerminalRejim.Checked = XmlIni.ReadBool("TransferStocks", "isTerminalRejim", isTerminalRejim());
             mnStandartRejim.Checked = !mnTerminalRejim.Checked;
         }
         
@@ -195,9 +196,9 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             dgTableStyle.GridColumnStyles.Add(dgTextBoxdcPrice);
             dgSellBuff.TableStyles.Add(dgTableStyle);
 
-            // Saved column widths are keyed under "formRevision" and written back in
+            // Saved column widths are keyed under "formTransferStocks" and written back in
             // FormSell_Closed.
-            LanlaTra.GlobalFunctions.LoadGridColumnProp(this.dgSellBuff, "formRevision", dataModule.OptionsPath);
+            LanlaTra.GlobalFunctions.LoadGridColumnProp(this.dgSellBuff, "formTransferStocks", dataModule.OptionsPath);
         }
 
         /// <summary>
@@ -397,7 +398,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                 }
 
                 double quantity = result.Stock_Quantity;
-                double SellQuantity = 1;
+                double SellQuantity = quantity;
                 double Price = result.Price;
                 // In standard mode, the operator enters the quantity in a dialog unless the
                 // barcode itself carries one (complexCode). The entered quantity is multiplied by
@@ -427,10 +428,10 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                     Cursor.Current = Cursors.WaitCursor;
                     Application.DoEvents();
                 }
-                else if (isTerminalRejim())
+                else
                 {
-                    // Terminal mode uses no dialog: each scan adds 1 times the barcode quantity.
-                    // In the remaining cases the quantity stays 1.
+                    // Without the dialog (terminal mode or a complex code), the service's quantity
+                    // (qty*code, weight) is multiplied by the barcode quantity.
                     SellQuantity = SellQuantity * result.BCQuantity;
                 }
                 AddRow(result.Stock_id, result.Code, result.Stock_Name, SellQuantity, Price);
@@ -804,7 +805,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         private void FormSell_Closed(object sender, System.EventArgs e)
         {
             saveOptions();
-            LanlaTra.GlobalFunctions.SaveGridColumnProp(this.dgSellBuff, "formRevision", dataModule.OptionsPath);
+            LanlaTra.GlobalFunctions.SaveGridColumnProp(this.dgSellBuff, "formTransferStocks", dataModule.OptionsPath);
         }
 
         private void button19_Click(object sender, System.EventArgs e)
@@ -1234,7 +1235,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             if (comboBox1.SelectedIndex > -1)
             {
                 ysutils.XmlIniClass XmlIni = new ysutils.XmlIniClass(dataModule.OptionsPath + "\\Revision.xml");
-                XmlIni.WriteInt("General", "Store_idnumb", ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb);
+                XmlIni.WriteInt("TransferStocks", "Store_idnumb", ((listTwoItem)comboBox1.Items[comboBox1.SelectedIndex]).Idnumb);
             }
         }
 
@@ -1245,7 +1246,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         private void loadStore()
         {
             ysutils.XmlIniClass XmlIni = new ysutils.XmlIniClass(dataModule.OptionsPath + "\\Revision.xml");
-            int def_company_idnumb = XmlIni.ReadInt("General", "Store_idnumb", -1);
+            int def_company_idnumb = XmlIni.ReadInt("TransferStocks", "Store_idnumb", -1);
             if (def_company_idnumb > -1)
             {
                 for (int i = 0; i < comboBox1.Items.Count; i++)
@@ -1267,19 +1268,19 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         }
 
         /// <summary>
-        /// While the lists are being filled, the current comboBox1 index is only recorded. A real
-        /// change with rows already in the list asks first. If the operator declines, the earlier
-        /// comboBox1 index is restored, with the handler suppressed.
+        /// While the lists are being filled, the current comboBox2 (source) index is only recorded.
+        /// A real change with rows already in the list asks first. If the operator declines, the
+        /// earlier comboBox2 index is restored, with the handler suppressed.
         /// </summary>
         private void comboBox2_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (fillStores)
             {
-                selectedStoreIndex = comboBox1.SelectedIndex;
+                selectedStoreIndex = comboBox2.SelectedIndex;
                 return;
             }
 
-            if (selectedStoreIndex == comboBox1.SelectedIndex) return;
+            if (selectedStoreIndex == comboBox2.SelectedIndex) return;
             
             if (dsSells.Tables[0].Rows.Count > 0)
             {
@@ -1289,7 +1290,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                     {
                         dsSells.Tables[0].Clear();
                         saveBuffer();
-                        selectedStoreIndex = comboBox1.SelectedIndex;
+                        selectedStoreIndex = comboBox2.SelectedIndex;
                         saveStore();
                     }
                     else
@@ -1297,7 +1298,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                         fillStores = true;
                         try
                         {
-                            this.comboBox1.SelectedIndex = selectedStoreIndex;
+                            this.comboBox2.SelectedIndex = selectedStoreIndex;
                         }
                         finally
                         {
@@ -1305,7 +1306,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
                         }
                     }
             }
-            else selectedStoreIndex = comboBox1.SelectedIndex;
+            else selectedStoreIndex = comboBox2.SelectedIndex;
 
             ReloadStorage();
         }
