@@ -117,6 +117,17 @@ namespace LanlaTra {
         public short count_simvol;
         public short type_barcode;
     }
+    /// <summary>
+    /// Kind of a BARCODE_STRUCT_EX segment (TYPE_BARCODE): the article code, the quantity, the
+    /// batch, or filler.
+    /// </summary>
+    public enum ts_typebarcode
+    {
+        tsBarcode = 0,
+        tsQuantity = 1,
+        tsPartida = 2,
+        tsOther = 3,
+    }
     public struct TBankData
     {
         public int STK_IDNUMB;

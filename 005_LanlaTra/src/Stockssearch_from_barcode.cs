@@ -5,10 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 
-using formkeyboard;
 using Button;
 using LanlaTra;
-using FirebirdSql.Data.FirebirdClient;
 using LanlaTra.WebReference;
 
 namespace LanlaTra
@@ -37,7 +35,7 @@ namespace LanlaTra
         public Global dataModule = null;
 
         private string NewBarcode = "";
-        private StocksClass stockinfo = new StocksClass();
+        private LanlaTra.WebReference.StocksClass stockinfo = new LanlaTra.WebReference.StocksClass();
         private fmkeyboard keyboard = null;
         private string barcode = "";
 

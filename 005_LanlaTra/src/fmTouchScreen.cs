@@ -107,7 +107,7 @@ namespace LanlaTra
 				if (!clbGroups.Visible)
 				{
 					clbGroups.Items.Clear();
-					foreach (WebReference.Touch_item_info _group in dataModule.DataSource.Get_Touch_info(-1, -1, 0).list_items)
+					foreach (WebReference.Touch_item_info _group in Global.DataSource.Get_Touch_info(-1, -1, 0).list_items)
 					{
 						bool _shown = touchStruct.General_group.Exists(delegate(Touch_item t) { return t.stk_idnumb == _group.stk_idnumb; });
 						clbGroups.Items.Add(new listTwoItem(_group.stk_idnumb, _group.Name), _shown);

@@ -43,7 +43,7 @@ namespace LanlaTra
 			_choice.stk_idnumb = item.stk_idnumb;
 			_choice.Name = item.Name;
 			_choice.barCode = item.barCode;
-			_choice.beforeQuantity = dataModule.DataSource.getStockInformation(item.stk_idnumb, storeId).quantity;
+			_choice.beforeQuantity = Global.DataSource.getStockInformation(item.stk_idnumb, storeId).quantity;
 
 			lbName.Text = item.barCode + " " + item.Name;
 			lbBefore.Text = "Наличност: " + _choice.beforeQuantity.ToString();

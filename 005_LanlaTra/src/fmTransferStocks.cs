@@ -1,4 +1,4 @@
-namespace LanlaTra{using System;using System.Collections.Generic;using System.Drawing;using System.Collections;using System.ComponentModel;using System.Windows.Forms;using System.Data;using System.Data.SqlClient;using System.Runtime.InteropServices;using ysutils; using LanlaTra.WebReference; using GlobalObjects;
+namespace LanlaTra{using System;using System.Collections.Generic;using System.Drawing;using System.Collections;using System.ComponentModel;using System.Windows.Forms;using System.Data;using System.Data.SqlClient;using System.Runtime.InteropServices;using ysutils; using LanlaTra.WebReference;
 
     public class fmTransferStocks : System.Windows.Forms.Form {
         public TPrintData KasaNoteData;
