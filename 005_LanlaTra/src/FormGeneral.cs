@@ -59,6 +59,8 @@ namespace LanlaTra
             pnlScreens.Name = "pnlScreens";
             pnlScreens.Dock = DockStyle.Fill;
             pnlScreens.Visible = false;
+            AddScreen("Ревизия", () => new fmRevision(dataModule));
+            AddScreen("Прехвърляне между складове", () => new fmTransferStocks(dataModule));
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
             this.AcceptButton = btnLogin;

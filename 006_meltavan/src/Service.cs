@@ -342,6 +342,24 @@ namespace meltavan
         }
 
         [WebMethod]
+        public TEndInspectionResult EndofInspectionBuff(Inspection_Buff[] buff, TInspectionOptions options)
+        {
+            return garvovikExecute.EndofInspectionBuff(buff, options, WorkConnection);
+        }
+
+        [WebMethod]
+        public TInfoGroup[] getAccessStorage(int user_idnumb)
+        {
+            return garvovikExecute.getAccessStorage(user_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public Touch_folder_info Get_Touch_info(int Group_stk_idnumb, int sub_id, int activeGroupType)
+        {
+            return garvovikExecute.Get_Touch_info(Group_stk_idnumb, sub_id, activeGroupType, WorkConnection);
+        }
+
+        [WebMethod]
         public TinsTransferStocks insStocksBuff_TransferStocks(string Code, int sub_id, double moreQuanity)
         {
             return garvovikExecute.insStocksBuff_TransferStocks(Code, sub_id, moreQuanity, WorkConnection);
