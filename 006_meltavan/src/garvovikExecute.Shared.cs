@@ -29,7 +29,8 @@ namespace meltavan
         /// 13-character code is looked up in BARCODES by itself or its 6/7-character prefix; a
         /// weight code (BARTYPE -2/-4) multiplies quantity by the amount in characters 7..11
         /// (thousandths unless the item is integer-only) and code becomes the stored one.
-        /// stkId is the matched item, or 0 when the code was not looked up or not found.
+        /// stkId is the matched item when the code was found by its prefix (a weight code), else 0: a
+        /// full code is then looked up by itself, so a pack code keeps its own QUANTITY.
         /// </summary>
         public static void GetBarcode_Info(string Barcode, FbConnection fb1, ref double quantity, ref string code, out int stkId)
         {
@@ -71,8 +72,9 @@ namespace meltavan
                     }
                     break;
             }
+            if (row["CODE"].AsString() != code)
+                stkId = row["IDSTOCKS"].AsInt();
             code = row["CODE"].AsString();
-            stkId = row["IDSTOCKS"].AsInt();
         }
 
         /// <summary>
