@@ -170,7 +170,7 @@ namespace tests
                 }
                 else if (f is LanlaTra.fmTouchScreen)
                     f.BeginInvoke((MethodInvoker)delegate { Pick(f); });
-                else
+                else if (f.GetType().Name == "MessageBoxForm")
                 {
                     dialogs.Add((string)Get(f, "msgbox_text"));
                     f.DialogResult = DialogResult.Yes;
