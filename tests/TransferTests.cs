@@ -34,7 +34,9 @@ namespace tests
             hand.Scan("2800003012509");
             hand.Menu("mnStandartRejim");
             hand.Type("2*3800000000065");
-            Assert.Equal(new[] { "1|15", "3|1.25" }, hand.Rows().Select(r => r.Split('|')[0] + "|" + r.Split('|')[3]).ToArray());
+            hand.Quantities("2");
+            hand.Touch("Храни/Кафе 250 г");
+            Assert.Equal(new[] { "1|15|0.72", "3|1.25|8.4", "2|2|3.6" }, hand.Rows().Select(r => string.Join("|", r.Split('|').Skip(3).Prepend(r.Split('|')[0]))).ToArray());
 
             hand.Choose("comboBox2", "Склад");
             Assert.Equal(new[] { "При смяна на склада се изтриват стоките набрани до момента! Желаете ли да продължите?" }, hand.Dialogs());
