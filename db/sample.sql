@@ -93,6 +93,9 @@ INSERT INTO SELLBUY (STK_IDNUMB, DOC_IDNUMB, STK_IDNUMB_STOCKS, RECORD_TYPE, EX_
 VALUES (4, 5, 3, 1, 10, 8.40, 7.00, 20);
 SET GENERATOR DOC_GEN TO 10;
 SET GENERATOR SELLBUY_GEN TO 10;
+/* getAccessStorage: operator 1 works in both warehouses. */
+INSERT INTO USER_SUBOBJ (USER_IDNUMB, SUB_ID) VALUES (1, 1);
+INSERT INTO USER_SUBOBJ (USER_IDNUMB, SUB_ID) VALUES (1, 2);
 COMMIT;
 
 /* CheckAccess, getUserRight: operator 1 may give a discount but not cancel a sale; the administrator may do both. */

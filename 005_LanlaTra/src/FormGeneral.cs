@@ -61,12 +61,14 @@ namespace LanlaTra
             pnlScreens.Name = "pnlScreens";
             pnlScreens.Dock = DockStyle.Fill;
             pnlScreens.Visible = false;
-            this.Controls.Add(pnlScreens);
-            this.Controls.Add(pnlLogin);
-            this.AcceptButton = btnLogin;
+            AddScreen("Ревизия", () => new fmRevision(dataModule));
+            AddScreen("Прехвърляне между складове", () => new fmTransferStocks(dataModule));
             AddScreen("Фискални отчети", () => new fmFiscalReports(dataModule, dataModule.fiskalOptions.typePrinter));
             AddScreen("Фискален принтер", () => new fm_options_fiskal(dataModule));
             AddScreen("Нефискален принтер", () => new fm_options_dospechat_DatecsEP1000(dataModule, 0));
+            this.Controls.Add(pnlScreens);
+            this.Controls.Add(pnlLogin);
+            this.AcceptButton = btnLogin;
         }
 
         private void AddScreen(string caption, Func<Form> screen)
