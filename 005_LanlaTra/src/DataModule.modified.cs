@@ -5,6 +5,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using LanlaTra.WebReference;
 using MCSSLibNet;
+using static meltavan.garvovikExecute;
 
 namespace LanlaTra
 {
@@ -878,79 +879,6 @@ namespace LanlaTra
 		{
 			
 		}
-		#region Useful methods
-
-		/// <summary>
-		/// With AddDDS = 1, the percent is added: 100 at 20 gives 100*20/100 + 100 = 120. With any
-		/// other value, the tax is removed from a gross amount: 120 at 20 gives 120 - 120*20/120 =
-		/// 100. A Percent of -100 divides by zero. For doubles this produces Infinity or NaN, not
-		/// an exception, so the catch does not handle that case.
-		/// </summary>
-		public static double CalcDDS(double Value, double Percent,int AddDDS)
-		{
-			try
-			{
-				if (AddDDS == 1)
-					return Value*Percent/100+Value;
-				else
-					return Value-(Value*Percent/(100+Percent));
-			}
-			catch
-			{
-				return 0.0;
-			}
-		}
-
-
-		/// <summary>
-		/// The unbox works only if the boxed value is exactly an int. A boxed long or short throws
-		/// InvalidCastException here.
-		/// </summary>
-		public static int notnull_int(object value)
-		{
-			if (value == null || value == DBNull.Value)
-				return 0;
-			else
-				return (int)value;
-		}
-		/// <summary>
-		/// As with notnull_int, the boxed value must be exactly a short. An int from the provider
-		/// would throw.
-		/// </summary>
-		public static short notnull_short(object value)
-		{
-			if (value == null || value == DBNull.Value)
-				return 0;
-			else
-				return (short)value;
-		}
-		/// <summary>
-		/// DBNull is not checked by name. It fails the cast and is caught, so it gives 0, and so
-		/// does any value that is not a boxed double.
-		/// </summary>
-		public static double notnull_double(object value)
-		{
-			try
-			{
-				if (value == null)
-					return 0.0;
-				else
-					return (double)value;
-			}
-			catch{return 0;}
-		}
-		/// <summary>
-		/// A missing date becomes today's date at midnight, not a fixed empty value, so the result
-		/// depends on when the call runs.
-		/// </summary>
-		public static DateTime notnull_datetime(object value)
-		{
-			if (value == null || value == DBNull.Value)
-				return DateTime.Now.Date;
-			else
-				return (DateTime)value;
-		}
-		#endregion
 
 	}
 }

@@ -77,18 +77,23 @@ namespace meltavan
             code = row["CODE"].AsString();
         }
 
+        #region Useful methods
+        // Also the helpers of 005 DirectFirebirdConnection (using static there).
+
         /// <summary>
-        /// AddDDS = 1 adds Percent to a net Value (100 at 20 → 120); otherwise it takes the tax out
-        /// of a gross Value (120 at 20 → 100). Same as 005 DirectFirebirdConnection.CalcDDS.
+        /// With AddDDS = 1, the percent is added: 100 at 20 gives 100*20/100 + 100 = 120. With any
+        /// other value, the tax is removed from a gross amount: 120 at 20 gives 120 - 120*20/120 =
+        /// 100. A Percent of -100 divides by zero. For doubles this produces Infinity or NaN, not
+        /// an exception, so the catch does not handle that case.
         /// </summary>
-        public static double CalcDDS(double Value, double Percent, int AddDDS)
+        public static double CalcDDS(double Value, double Percent,int AddDDS)
         {
             try
             {
                 if (AddDDS == 1)
-                    return Value * Percent / 100 + Value;
+                    return Value*Percent/100+Value;
                 else
-                    return Value - (Value * Percent / (100 + Percent));
+                    return Value-(Value*Percent/(100+Percent));
             }
             catch
             {
@@ -96,8 +101,11 @@ namespace meltavan
             }
         }
 
-        // Procedure outputs to result types, as 005 DirectFirebirdConnection's helpers: null → 0
-        // (a date → today).
+
+        /// <summary>
+        /// The unbox works only if the boxed value is exactly an int. A boxed long or short throws
+        /// InvalidCastException here.
+        /// </summary>
         public static int notnull_int(object value)
         {
             if (value == null || value == DBNull.Value)
@@ -105,7 +113,10 @@ namespace meltavan
             else
                 return (int)value;
         }
-
+        /// <summary>
+        /// As with notnull_int, the boxed value must be exactly a short. An int from the provider
+        /// would throw.
+        /// </summary>
         public static short notnull_short(object value)
         {
             if (value == null || value == DBNull.Value)
@@ -113,7 +124,10 @@ namespace meltavan
             else
                 return (short)value;
         }
-
+        /// <summary>
+        /// DBNull is not checked by name. It fails the cast and is caught, so it gives 0, and so
+        /// does any value that is not a boxed double.
+        /// </summary>
         public static double notnull_double(object value)
         {
             try
@@ -123,9 +137,12 @@ namespace meltavan
                 else
                     return (double)value;
             }
-            catch { return 0; }
+            catch{return 0;}
         }
-
+        /// <summary>
+        /// A missing date becomes today's date at midnight, not a fixed empty value, so the result
+        /// depends on when the call runs.
+        /// </summary>
         public static DateTime notnull_datetime(object value)
         {
             if (value == null || value == DBNull.Value)
@@ -133,6 +150,7 @@ namespace meltavan
             else
                 return (DateTime)value;
         }
+        #endregion
 
         public static Int64 NotNull_Int64(object value)
         {
