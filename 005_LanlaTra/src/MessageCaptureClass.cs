@@ -32,8 +32,8 @@ namespace LanlaTra
                     msgform.ReportSignalStrength((int)msg.WParam);
                     break;
                 case MessageCaptureClass.WM_CONNECTIONLOST_MSG:// Обновя състоянието за свръзка
-                    // A WParam of exactly 1 means connected; any other value is reported as false.
-                    msgform.ConnectionStatus(((int)msg.WParam == 1) ? true : false);
+                    // A WParam of exactly 1 means connected; any other value is reported as lost.
+                    msgform.ConnectionStatus(((int)msg.WParam == 1) ? false : true);
                     break;
             }
             // Every message, handled or not, still goes to the base window procedure.
@@ -91,7 +91,7 @@ namespace LanlaTra
                 err = Intermec.Communication.WLAN.WLAN80211API_v3.GetAssociationStatus(out isAssociated);
                 // Нулиран -  не е свързан
                 if (err != 0)
-                    isAssociated = -1;
+                    isAssociated = 0;
 
                 int isconnect = isAssociated == 0 ? 0 : 1;
 

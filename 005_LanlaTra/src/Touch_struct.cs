@@ -32,6 +32,12 @@ namespace LanlaTra
         private int sub_id=-1;
         private int ActiveGroupType = 0;
         public string barCode = "";
+        public double quantity = 0;
+
+        public Touch_item()
+        {
+            Sub_items = new List<Touch_item>();
+        }
         
         public Touch_item(Global dataMod, int stk_idnumb_in, int type_item_in, Touch_item parent_item, int sub_id_in, int activeGroupType_in)
         {   

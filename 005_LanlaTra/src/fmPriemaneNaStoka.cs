@@ -89,6 +89,8 @@ namespace LanlaTra
             Cursor.Current = Cursors.WaitCursor;
             try {
                 InitializeComponent();
+                ClassMonitor = new Monitor(this);
+                ClassMonitor.StartMonitor();
                 mobile_core.listSelbuys_clear();
                 FillColumns();
                 // Binding needs the table that FillColumns creates, so FillColumns must run first.
@@ -1491,6 +1493,7 @@ namespace LanlaTra
 
         private void fmPriemaneNaStoka_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            ClassMonitor.StopMonitor();
             SaveSettings();
         }
 
@@ -1505,6 +1508,7 @@ namespace LanlaTra
             // scan cannot start.
             if (ScanBarcodeInProgress) return;
             if (
+                (GlobalData.Scanner != null) &&
                 (GlobalData.Scanner.SoftTreggerKey != Keys.None) &&
                 (GlobalData.Scanner.SoftTreggerKey == e.KeyCode)
                )
@@ -1571,11 +1575,11 @@ namespace LanlaTra
             try
             {
                 ScanBarcodeInProgress = true;
-                // This is meant to keep a typed "quantity*" prefix and append the scanned data
-                // after it. When there is no '*', the box is emptied first.
+                // A typed "quantity*" prefix is kept and the scanned data appended after it. When
+                // there is no '*', the box is emptied first.
                 int index = (this.tbBarcode.Text).LastIndexOf('*');
                 if (index == -1) tbBarcode.Text = "";
-                else tbBarcode.Text.Remove(index, tbBarcode.Text.Length - index);
+                else tbBarcode.Text = tbBarcode.Text.Remove(index + 1, tbBarcode.Text.Length - index - 1);
                 tbBarcode.Text += e.Data;
                 if (tbBarcode.Text.Trim() != "") InsertStock();
             }
