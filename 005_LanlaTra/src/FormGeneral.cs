@@ -33,6 +33,7 @@ namespace LanlaTra
             {
                 Global.DataSource.setFullPath(String.Format("http://{0}:{1}/PELNOVIA/Service.asmx?{2}+{3}+{4}", ActiveServerInfo.IP, ActiveServerInfo.Port,
                     Global.work_db, ActiveServerInfo.ActevatedServer == ActiveServer.Server2 ? 2 : 1, ActiveServerInfo.DeviceName));
+                Global.DataSource.setDataBase(ActiveServerInfo.IP, ActiveServerInfo.DB);
             }
             catch (Exception exc)
             {
@@ -42,6 +43,7 @@ namespace LanlaTra
             dataModule.LoadOptions();
             dataModule.scanner = new MobileScanner(dataModule);
             dataModule.scanner.ScanInit();
+            GlobalData.CreateScanner(dataModule.MobileType);
 
             pnlLogin.Dock = DockStyle.Fill;
             pnlLogin.Controls.Add(new Label { Text = "Оператор", Location = new Point(10, 13), AutoSize = true });
@@ -59,6 +61,7 @@ namespace LanlaTra
             pnlScreens.Name = "pnlScreens";
             pnlScreens.Dock = DockStyle.Fill;
             pnlScreens.Visible = false;
+            AddScreen("Приемане на стока", delegate { return new fmPriemaneNaStoka(dataModule); });
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
             this.AcceptButton = btnLogin;

@@ -106,8 +106,8 @@ namespace meltavan
                     result.clientInfo = client;
                 }
 
-                // The lines print with the quantity negated (-EX_FULLQ), as the order documents do.
-                cmd = new FbCommand("SELECT SB.STK_IDNUMB_STOCKS STK_IDNUMB, S.STK_NAME, S.STK_INTEGERQFLAG, SUM(-SB.EX_FULLQ) QUANTITY " +
+                // EX_FULLQ counts into the warehouse, which is where ordered goods come.
+                cmd = new FbCommand("SELECT SB.STK_IDNUMB_STOCKS STK_IDNUMB, S.STK_NAME, S.STK_INTEGERQFLAG, SUM(SB.EX_FULLQ) QUANTITY " +
                     "FROM SELLBUY SB INNER JOIN STOCKS6 S ON (S.STK_IDNUMB = SB.STK_IDNUMB_STOCKS) " +
                     "WHERE (SB.DOC_IDNUMB = @ID) AND (SB.RECORD_TYPE = 1) " +
                     "GROUP BY SB.STK_IDNUMB_STOCKS, S.STK_NAME, S.STK_INTEGERQFLAG", fb1);

@@ -1,0 +1,231 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace tests
+{
+    using Button = System.Windows.Forms.Button;
+
+    // The goods-receipt screen, opened from FormGeneral's button in a copy of LanlaTra in its own folder and AppDomain,
+    // against the running service and the sample db (order DOC 5: 24 waters, 10 kg cheese, client 1). A script of steps
+    // drives the screen and its dialogs from a timer while they are shown modally; message boxes are answered there.
+    public class ReceiptTests : IDisposable
+    {
+        static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(ReceiptTests).Assembly.CodeBase).LocalPath);
+        readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
+        readonly string cwd = Environment.CurrentDirectory;
+        AppDomain domain;
+
+        Screen Start()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "options"));
+            foreach (string f in Directory.GetFiles(Bin))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||pda_receipt\nServer1|IP|127.0.0.1\nServer1|Port|"
+                + TestEnv.Port + "\nServer1|Database|" + Path.GetFullPath(TestEnv.WorkDb) + "\n");
+            File.WriteAllText(Path.Combine(dir, "options", "LoginData.ysinfo"), "SelectedDB|1\n");
+            domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
+            Screen screen = (Screen)domain.CreateInstanceAndUnwrap("tests", typeof(Screen).FullName);
+            screen.Open(dir);
+            return screen;
+        }
+
+        public void Dispose()
+        {
+            if (domain != null) AppDomain.Unload(domain);
+            Environment.CurrentDirectory = cwd;
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void AReceiptGoesFromTheScannerToTheDatabase()
+        {
+            Screen screen = Start();
+            object last = TestEnv.Scalar("SELECT MAX(ID) FROM PRIEMANE_STOKA_PROTOCOL");
+            string[] seen = screen.Run("order", "pick 0", "scan 2800003012509", "ok", "scan 3800000000010", "ok", "scan 3800000000010", "ok", "snap",
+                "client", "find Втори", "edit 1", "qty 5", "snap", "finish", "yes", "snap", "exit");
+            Assert.Equal(new[] {
+                "1|Първи клиент ООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 2/24",
+                "1|Втори клиент ЕООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 5/24",
+                "msg Желаете ли да приключите текущия протокол ?",
+                "Избери заявка|" }, seen);
+
+            DataTable p = TestEnv.Query("SELECT ID, KONTRAGENT_ID, ORDER_ID, USER_ID, PC_NAME FROM PRIEMANE_STOKA_PROTOCOL WHERE ID > @P0", last is DBNull ? 0 : last);
+            Assert.Equal(1, p.Rows.Count);
+            Assert.Equal(new object[] { 2, 5, 1, "pda_receipt" }, new[] { p.Rows[0][1], p.Rows[0][2], p.Rows[0][3], p.Rows[0][4] });
+            DataTable lines = TestEnv.Query("SELECT STK_ID, BARCODE, QUANTITY, ORDERED_QUANTITY FROM PRIEMANE_STOKA_PROTOCOL_LINES WHERE PROTOCOL_ID = @P0 ORDER BY STK_ID", p.Rows[0][0]);
+            Assert.Equal("1 3800000000010 5 24; 3 2800003 1.25 10", Join(lines));
+        }
+
+        [Fact]
+        public void CodesOutsideTheOrderAreLookedUpAndUnknownOnesRefused()
+        {
+            Screen screen = Start();
+            string[] seen = screen.Run("order", "pick 0", "scan 3800000000027", "ok", "scan 999", "snap", "exit");
+            Assert.Equal(new[] { "msg Търсената стока не е намерена", "1|Първи клиент ООД|Кафе 250 г 1/0" }, seen);
+        }
+
+        [Fact]
+        public void AWeighedLabelGivesItsQuantityTimesTheTypedOne()
+        {
+            Screen screen = Start();
+            string[] seen = screen.Run("type 2*", "scan 2800003012509", "ok", "type 3*5", "scan 3800000000010", "ok", "snap", "exit");
+            Assert.Equal(new[] { "Избери заявка||Сирене (на тегло) 2.5/0|Минерална вода 1.5 л 3/0" }, seen);
+        }
+
+        [Fact]
+        public void StornoTakesTheScannedQuantityOffTheLine()
+        {
+            Screen screen = Start();
+            string[] seen = screen.Run("type 4*", "scan 3800000000010", "ok", "storno", "scan 3800000000010", "ok", "snap", "exit");
+            Assert.Equal(new[] { "Избери заявка||Минерална вода 1.5 л 3/0" }, seen);
+        }
+
+        [Fact]
+        public void TheScreenShowsWhenTheRadioLosesItsAccessPoint()
+        {
+            Screen screen = Start();
+            string[] seen = screen.Run("wait", "lost", "wlan off", "wait", "lost", "wlan on", "wait", "lost", "exit");
+            Assert.Equal(new[] { "lost False", "lost True", "lost False" }, seen);
+        }
+
+        static string Join(DataTable t)
+        {
+            List<string> rows = new List<string>();
+            foreach (DataRow r in t.Rows) rows.Add(string.Join(" ", Array.ConvertAll(r.ItemArray, v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture))));
+            return string.Join("; ", rows);
+        }
+
+        // Runs inside the test's AppDomain: signs operator 1 in on FormGeneral, then opens the receipt screen from its
+        // button and works through the steps, each when the form it acts on is the one in front.
+        public class Screen : MarshalByRefObject
+        {
+            Form general;
+            readonly Queue<string> steps = new Queue<string>();
+            readonly List<string> seen = new List<string>();
+            readonly ArrayList answered = new ArrayList();
+            bool pending;
+            Form active;
+            bool activated;
+            DateTime since;
+
+            public void Open(string dir)
+            {
+                Environment.CurrentDirectory = dir;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += Next;
+                timer.Start();
+                general = new LanlaTra.FormGeneral();
+                general.Show();
+                general.Controls.Find("tbUser", true)[0].Text = "1";
+                general.Controls.Find("tbPassword", true)[0].Text = "1111";
+                ((Button)general.Controls.Find("btnLogin", true)[0]).PerformClick();
+            }
+
+            public string[] Run(params string[] script)
+            {
+                foreach (string s in script) steps.Enqueue(s);
+                since = DateTime.Now;
+                foreach (Control c in general.Controls.Find("pnlScreens", true)[0].Controls)
+                    if (c.Text == "Приемане на стока") ((Button)c).PerformClick();
+                return seen.ToArray();
+            }
+
+            void Next(object sender, EventArgs e)
+            {
+                Form top = null;
+                foreach (Form f in Application.OpenForms) if (f.Visible) top = f;
+                if (top == null || top == general || pending) return;
+                if (top != active) { Activate(active = top, false); return; }
+                if (!activated) { Activate(top, activated = true); return; }
+                string step = steps.Count > 0 ? steps.Peek() : "";
+                string verb = step.Split(' ')[0], arg = step.Length > verb.Length ? step.Substring(verb.Length + 1) : "";
+                FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    if (answered.Contains(top)) return;
+                    answered.Add(top);
+                    seen.Add("msg " + text.GetValue(top));
+                    if (verb == "yes") steps.Dequeue();
+                    top.DialogResult = verb == "yes" ? DialogResult.Yes : DialogResult.OK;
+                    return;
+                }
+                if (step == "" || (DateTime.Now - since).TotalSeconds > 30) { top.Close(); return; }
+                if (verb == "wait") { if ((DateTime.Now - since).TotalSeconds > 3.5) { steps.Dequeue(); since = DateTime.Now; } return; }
+                bool onScreen = top is LanlaTra.fmPriemaneNaStoka;
+                if (onScreen != (verb != "pick" && verb != "find" && verb != "ok" && verb != "qty")) return;
+                steps.Dequeue();
+                since = DateTime.Now;
+                pending = true;
+                top.BeginInvoke((MethodInvoker)delegate { pending = false; Do(top, verb, arg); });
+            }
+
+            void Do(Form form, string verb, string arg)
+            {
+                TextBox barcode = onForm<TextBox>(form, "tbBarcode");
+                switch (verb)
+                {
+                    case "order": onForm<Button>(form, "btnNewOrder").PerformClick(); break;
+                    case "client": onForm<MenuItem>(form, "menuItem3").PerformClick(); break;
+                    case "edit": onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem9").PerformClick(); break;
+                    case "finish": onForm<Button>(form, "button4").PerformClick(); break;
+                    case "exit": onForm<MenuItem>(form, "menuItem1").PerformClick(); break;
+                    case "storno": onForm<CheckBox>(form, "cbStorno").Checked = true; break;
+                    case "type": barcode.Text = arg; break;
+                    case "wlan": Intermec.Communication.WLAN.WLAN80211API_v3.Associated = arg == "on"; break;
+                    case "lost": seen.Add("lost " + onForm<Panel>(form, "pConnectionLost").Visible); break;
+                    case "scan":
+                        // The code reaches the scanner stand-in; the device's trigger key makes the scanner read it.
+                        MCSSLibNet.ScannerControl.Feed(arg);
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(barcode, new object[] { new KeyEventArgs(Keys.F22) });
+                        break;
+                    case "snap":
+                        List<string> rows = new List<string> { onForm<Button>(form, "btnNewOrder").Text, onForm<Label>(form, "lbClientName").Text };
+                        foreach (DataRow r in ((DataTable)onForm<DataGrid>(form, "dgAcceptStk").DataSource).Rows)
+                            rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}/{2}", r["StockName"], r["StockQuantity"], r["OrderedQuantity"]));
+                        seen.Add(string.Join("|", rows));
+                        break;
+                    case "pick": ((ListBox)Find(form, c => c is ListBox)).SelectedIndex = int.Parse(arg); form.AcceptButton.PerformClick(); break;
+                    case "find": Find(form, c => c is TextBox).Text = arg; form.AcceptButton.PerformClick(); break;
+                    case "qty": Find(form, c => c.Name == "tbQuantity").Text = arg; form.AcceptButton.PerformClick(); break;
+                    case "ok": form.AcceptButton.PerformClick(); break;
+                }
+            }
+
+            [DllImport("libX11")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+            [DllImport("libX11")] static extern int XChangeProperty(IntPtr display, IntPtr w, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+
+            // Xvfb has no window manager to activate the form in front, so this does what one does: it clears the root
+            // window's _NET_ACTIVE_WINDOW, then names the form's window there, and Mono's WinForms raises Activated.
+            void Activate(Form form, bool on)
+            {
+                activated = on;
+                Assembly swf = typeof(Form).Assembly;
+                Type x11 = swf.GetType("System.Windows.Forms.XplatUIX11"), hwnd = swf.GetType("System.Windows.Forms.Hwnd");
+                IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                IntPtr root = (IntPtr)x11.GetField("RootWindow", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                IntPtr window = on ? (IntPtr)hwnd.GetProperty("WholeWindow").GetValue(hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { form.Handle }), null) : IntPtr.Zero;
+                XChangeProperty(display, root, XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
+            }
+
+            static T onForm<T>(Form form, string field) where T : class
+            {
+                FieldInfo f = form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+                return f == null ? null : (T)f.GetValue(form);
+            }
+
+            static Control Find(Control parent, Predicate<Control> match)
+            {
+                foreach (Control c in parent.Controls)
+                    if (match(c)) return c;
+                return null;
+            }
+        }
+    }
+}
