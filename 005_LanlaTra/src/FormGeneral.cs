@@ -24,7 +24,8 @@ namespace LanlaTra
             this.Text = "LanlaTra";
             this.WindowState = FormWindowState.Maximized;
 
-            // The URL is built as server_opt builds it: db code + server 1|2 + device name.
+            // The URL is built as server_opt builds it: db code + server 1|2 + device name; the service
+            // is told the working database kept with the server's settings.
             ServerDataManager.InitData();
             Global.work_db = ServerDataManager.GetWorkDbCode();
             dataModule.PCserialNumber = ActiveServerInfo.DeviceName;
@@ -61,7 +62,9 @@ namespace LanlaTra
             pnlScreens.Name = "pnlScreens";
             pnlScreens.Dock = DockStyle.Fill;
             pnlScreens.Visible = false;
-            AddScreen("Приемане на стока", delegate { return new fmPriemaneNaStoka(dataModule); });
+            AddScreen("Ревизия", () => new fmRevision(dataModule));
+            AddScreen("Прехвърляне между складове", () => new fmTransferStocks(dataModule));
+            AddScreen("Приемане на стока", () => new fmPriemaneNaStoka(dataModule));
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
             this.AcceptButton = btnLogin;

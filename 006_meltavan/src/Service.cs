@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.IO;
 using System.Web;
 using System.Web.Services;
 using FirebirdSql.Data.FirebirdClient;
@@ -57,6 +58,7 @@ namespace meltavan
             cs.Database = database;
             cs.Dialect = 3;
             cs.Charset = "WIN1251";
+            cs.Pooling = false;
             return cs.ToString();
         }
 
@@ -89,11 +91,24 @@ namespace meltavan
                 int code;
                 DbChoice c = QueryChoice(out code);
                 string path = c.Database;
+                // A login database that does not list the code, or cannot be read, leaves the path chosen.
                 if (code != -1 && c.LoginPath != "")
-                    foreach (LoginDatabasesInfo db in ReadLoginDatabases(c.LoginPath))
-                        if (db.Code == code) path = db.Path;
+                    try
+                    {
+                        foreach (LoginDatabasesInfo db in ReadLoginDatabases(c.LoginPath))
+                            if (db.Code == code) path = db.Path;
+                    }
+                    catch (FbException)
+                    {
+                    }
                 return ConnectionString(path);
             }
+        }
+
+        /// <summary>The folder of files the devices download (getFileFromServer): "files" in the site.</summary>
+        static string FilesFolder
+        {
+            get { return Path.Combine(HttpRuntime.AppDomainAppPath, "files"); }
         }
 
         static List<LoginDatabasesInfo> ReadLoginDatabases(string loginPath)
@@ -219,6 +234,50 @@ namespace meltavan
             return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext);
         }
 
+        [WebMethod]
+        public DataSet srvGetData()
+        {
+            return garvovikExecute.srvGetData(WorkConnection);
+        }
+
+        [WebMethod]
+        public int getVersionMobile()
+        {
+            return garvovikExecute.getVersionMobile(WorkConnection);
+        }
+
+        /// <summary>A round trip that does nothing.</summary>
+        [WebMethod]
+        public void HelloWorld()
+        {
+        }
+
+        /// <summary>Writes updater.xml, the version stamp of Support.saveIni, into the folder of files.</summary>
+        [WebMethod]
+        public void savefile()
+        {
+            Directory.CreateDirectory(FilesFolder);
+            Support.saveIni(FilesFolder);
+        }
+
+        [WebMethod]
+        public byte[] getFileFromServer(string fileName)
+        {
+            return garvovikExecute.getFileFromServer(fileName, FilesFolder);
+        }
+
+        [WebMethod]
+        public string srvInsertStation(string PC_ID_, string PC_NAME_, string INFORMATION_)
+        {
+            return garvovikExecute.InsertStation(PC_ID_, PC_NAME_, INFORMATION_, LoginConnection);
+        }
+
+        [WebMethod]
+        public string srvUpdateStation(string PC_ID_, string PC_NAME_, string INFORMATION_)
+        {
+            return garvovikExecute.UpdateStation(PC_ID_, PC_NAME_, INFORMATION_, LoginConnection);
+        }
+
         #endregion
 
         #region Sign-in, clients, goods
@@ -236,9 +295,45 @@ namespace meltavan
         }
 
         [WebMethod]
+        public bool CheckAccess(string accessName, int userID)
+        {
+            return garvovikExecute.CheckAccess(accessName, userID, WorkConnection);
+        }
+
+        [WebMethod]
+        public userRight[] getUserRight(int User_id, string virtualFolder, string[] rights)
+        {
+            return garvovikExecute.getUserRight(User_id, virtualFolder, rights ?? new string[0], WorkConnection);
+        }
+
+        [WebMethod]
+        public kasInfo[] getKasInfo(int sub_idnumb)
+        {
+            return garvovikExecute.getKasInfo(sub_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public int getStorageSmetki(int sub_id)
+        {
+            return garvovikExecute.getStorageSmetki(sub_id, WorkConnection);
+        }
+
+        [WebMethod]
         public TSelbuyInfo GetSelbuyInfo(string id_number)
         {
             return garvovikExecute.GetSelbuyInfo(id_number, WorkConnection);
+        }
+
+        [WebMethod]
+        public TSelbuyInfo getSelbuyOtherInfo(int Selbuy_idnumb)
+        {
+            return garvovikExecute.getSelbuyOtherInfo(Selbuy_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public TInfoGroup[] getSelbuy_Page()
+        {
+            return garvovikExecute.getSelbuy_Page(WorkConnection);
         }
 
         [WebMethod]
@@ -324,6 +419,24 @@ namespace meltavan
         }
 
         [WebMethod]
+        public TExtraKasaData_Server GetDocInfo(long docID)
+        {
+            return garvovikExecute.GetDocInfo(docID, WorkConnection);
+        }
+
+        [WebMethod]
+        public TinsStocksBuff insStocksBuff_Dostavki(string Code)
+        {
+            return garvovikExecute.insStocksBuff_Dostavki(Code, WorkConnection);
+        }
+
+        [WebMethod]
+        public TEndPriceResult EndofPriceBuff(DostavkaBuf[] buff, add_price_param KasaOptions)
+        {
+            return garvovikExecute.EndofPriceBuff(buff, KasaOptions, WorkConnection);
+        }
+
+        [WebMethod]
         public string addPriceBuff(int idstocks, double quantity, string partida, int sub_id, int user_idnumb_in, string PCName, double Price_in)
         {
             return garvovikExecute.addPriceBuff(idstocks, quantity, partida, sub_id, user_idnumb_in, PCName, Price_in, WorkConnection);
@@ -339,6 +452,24 @@ namespace meltavan
         public TinsRevisionBuff insStocksBuff_Revision(string Code, int sub_id, double moreQuanity)
         {
             return garvovikExecute.insStocksBuff_Revision(Code, sub_id, moreQuanity, WorkConnection);
+        }
+
+        [WebMethod]
+        public TEndInspectionResult EndofInspectionBuff(Inspection_Buff[] buff, TInspectionOptions options)
+        {
+            return garvovikExecute.EndofInspectionBuff(buff, options, WorkConnection);
+        }
+
+        [WebMethod]
+        public TInfoGroup[] getAccessStorage(int user_idnumb)
+        {
+            return garvovikExecute.getAccessStorage(user_idnumb, WorkConnection);
+        }
+
+        [WebMethod]
+        public Touch_folder_info Get_Touch_info(int Group_stk_idnumb, int sub_id, int activeGroupType)
+        {
+            return garvovikExecute.Get_Touch_info(Group_stk_idnumb, sub_id, activeGroupType, WorkConnection);
         }
 
         [WebMethod]
