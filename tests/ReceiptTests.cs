@@ -67,8 +67,9 @@ namespace tests
         public void CodesOutsideTheOrderAreLookedUpAndUnknownOnesRefused()
         {
             Screen screen = Start();
-            string[] seen = screen.Run("order", "pick 0", "scan 3800000000027", "ok", "scan 999", "snap", "exit");
-            Assert.Equal(new[] { "msg Търсената стока не е намерена", "1|Първи клиент ООД|Кафе 250 г 1/0" }, seen);
+            Assert.Equal(new[] { "msg Търсената стока не е намерена" }, screen.Run("order", "pick 0", "scan 3800000000027", "ok", "scan 999", "exit"));
+            // Opened again, as after a restart, the screen has the order, its client and the line back.
+            Assert.Equal(new[] { "1|Първи клиент ООД|Кафе 250 г 1/0" }, screen.Run("snap", "exit"));
         }
 
         [Fact]
@@ -130,6 +131,7 @@ namespace tests
 
             public string[] Run(params string[] script)
             {
+                seen.Clear();
                 foreach (string s in script) steps.Enqueue(s);
                 since = DateTime.Now;
                 foreach (Control c in general.Controls.Find("pnlScreens", true)[0].Controls)
