@@ -64,6 +64,9 @@ namespace LanlaTra
             pnlScreens.Visible = false;
             AddScreen("Ревизия", () => new fmRevision(dataModule));
             AddScreen("Прехвърляне между складове", () => new fmTransferStocks(dataModule));
+            AddScreen("Фискални отчети", () => new fmFiscalReports(dataModule, dataModule.fiskalOptions.typePrinter));
+            AddScreen("Фискален принтер", () => new fm_options_fiskal(dataModule));
+            AddScreen("Нефискален принтер", () => new fm_options_dospechat_DatecsEP1000(dataModule, 0));
             AddScreen("Приемане на стока", () => new fmPriemaneNaStoka(dataModule));
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
