@@ -254,9 +254,8 @@ namespace LanlaTra
             double totalPrice = 0;
             foreach (StkInfo el in InvoiceData.StocksList)
             {
-                // Null entries and items with a null or empty name are skipped and add nothing to
-                // the total.
-                if (el != null && el.Name != null && el.Name != string.Empty)
+                // Items with a null or empty name are skipped and add nothing to the total.
+                if (el.Name != null && el.Name != string.Empty)
                 {
                     AddLineAndTransfer(el.Name);
                     AddToList(FREE_TEXT, " " + FormatTextForPrint(GetTextForPriceAndQ(el.Quantity, el.Unit_Price), el.Price, " "));

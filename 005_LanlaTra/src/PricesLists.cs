@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Reflection;
+using PL_Prices = LanlaTra.WebReference.StkPrices;
 
 namespace LanlaTra
 {

@@ -12,7 +12,6 @@ using FirebirdSql.Data.FirebirdClient;
 using LanlaTra;
 using LanlaTra.WebReference;
 using Gradient;
-using ysUtilsLib;
 
 namespace LanlaTra
 {

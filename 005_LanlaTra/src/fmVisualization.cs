@@ -1,9 +1,7 @@
 using System;
 using System.Net.Sockets;
-using masterCard;
 using ysutils;
 using System.Windows.Forms;
-using DataModules;
 
 namespace LanlaTra
 {
