@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using encodewin1251;
 using MCSSLibNet;
 using System.IO;
-using Gradient;
 using System.Collections.Generic;
-using InnovaEFT.Devices.Integration.Printers;
 using LanlaTra.WebReference;
 
 
@@ -304,7 +302,7 @@ namespace LanlaTra
             return 1;
         }
 
-        protected string YSFormat(string format, string[] args)
+        protected string YSFormat(string format, params string[] args)
         {
             return YSFormat(format, new List<string>(args), true);
         }

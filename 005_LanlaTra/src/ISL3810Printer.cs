@@ -96,7 +96,7 @@ namespace LanlaTra
             // ",0.00;,-0.00" groups thousands and keeps two decimals. The second section keeps the
             // minus sign on negative totals, so 1234.5 prints as 1,234.50 in the current culture
             // and -3 prints as -3.00.
-            StringArray9[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum) + this.V_SIGN;
+            StringArray9[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum) + V_SIGN;
             string StringTmp8 = this.YSFormat(Pattern9, StringArray9);
             string pattern7 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] pattern8 = new string[1];
@@ -242,7 +242,7 @@ namespace LanlaTra
             string pattern29 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] pattern30 = new string[1];
             // The amount in words uses the unsigned currency sign V_SIGN and no sub-unit text.
-            pattern30[0] = "Словом: " + GlobalFunctions.TransformNumberToString(base.MyPrintData.CashSum, this.V_SIGN, string.Empty);
+            pattern30[0] = "Словом: " + GlobalFunctions.TransformNumberToString(base.MyPrintData.CashSum, V_SIGN, string.Empty);
             base.Row = this.YSFormat(pattern29, pattern30);
             base.Row = base.DupeString("-", base.CharsPerRow);
             base.DosFile.Add(base.Row);
@@ -719,18 +719,18 @@ namespace LanlaTra
                 string pattern11 = "%-" + (base.CharsPerRow - 8).ToString() + "s%8s";
                 string[] pattern12 = new string[2];
                 pattern12[0] = " Салдо: ";
-                pattern12[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.PaySum) + this.V_SIGN;
+                pattern12[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.PaySum) + V_SIGN;
                 string text6 = this.YSFormat(pattern11, pattern12);
                 string pattern13 = "%-" + (base.CharsPerRow - 8).ToString() + "s%8s";
                 string[] pattern14 = new string[2];
                 pattern14[0] = " Нова сума на сметката:";
-                pattern14[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum - base.MyPrintData.PaySum) + this.V_SIGN;
+                pattern14[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum - base.MyPrintData.PaySum) + V_SIGN;
                 string text7 = this.YSFormat(pattern13, pattern14);
             }
             string pattern15 = "%-" + (base.CharsPerRow - 8).ToString() + "s%8s";
             string[] pattern16 = new string[2];
             pattern16[0] = " Обща сума на сметката: ";
-            pattern16[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum) + this.V_SIGN;
+            pattern16[1] = string.Format("{0:,0.00;,-0.00}", base.MyPrintData.CashSum) + V_SIGN;
             string text8 = this.YSFormat(pattern15, pattern16);
             string pattern17 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] pattern18 = new string[1];
@@ -1309,7 +1309,7 @@ namespace LanlaTra
             base.DosFile.Add(base.Row);
             string Pattern4 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] StringArray4 = new string[1];
-            StringArray4[0] = "Словом: " + GlobalFunctions.TransformNumberToString(this.MyPrintData.CashSum, this.V_SIGN, string.Empty);
+            StringArray4[0] = "Словом: " + GlobalFunctions.TransformNumberToString(this.MyPrintData.CashSum, V_SIGN, string.Empty);
             string StringTmp4 = this.YSFormat(Pattern4, StringArray4);
             base.Row = base.DupeString("-", base.CharsPerRow);
             base.DosFile.Add(base.Row);
@@ -1539,7 +1539,7 @@ namespace LanlaTra
             string Pattern = "%-" + (base.CharsPerRow - 8).ToString() + "s%8s";
             string[] StringArray = new string[2];
             StringArray[0] = " Обща сума на сметката: ";
-            StringArray[1] = string.Format("{0:,0.00;,-0.00}", TotalSum) + this.V_SIGN;
+            StringArray[1] = string.Format("{0:,0.00;,-0.00}", TotalSum) + V_SIGN;
             string StringTmp2 = this.YSFormat(Pattern, StringArray);
             string Pattern2 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] StringArray2 = new string[1];
@@ -1764,7 +1764,7 @@ namespace LanlaTra
             base.DosFile.Add(base.Row);
             string Pattern20 = "%-" + base.CharsPerRow.ToString() + "s";
             string[] StringArray20 = new string[1];
-            StringArray20[0] = "Словом: " + GlobalFunctions.TransformNumberToString(base.MyPrintData.CashSum, this.V_SIGN, string.Empty);
+            StringArray20[0] = "Словом: " + GlobalFunctions.TransformNumberToString(base.MyPrintData.CashSum, V_SIGN, string.Empty);
             base.Row = this.YSFormat(Pattern20, StringArray20);
             base.Row = base.DupeString("-", base.CharsPerRow);
             base.DosFile.Add(base.Row);
