@@ -80,6 +80,31 @@ namespace tests
         }
 
         [Fact]
+        public void ChoiceSmetkaMarksTheBillsInUseAndGivesTheChosenOne()
+        {
+            System.Data.DataSet bill = new System.Data.DataSet();
+            bill.Tables.Add().Columns.Add("STK_IDNUMB");
+            bill.Tables[0].Rows.Add("1");
+            bill.WriteXml(Path.Combine(dir, "SellPriceBuff_7_smetka_2.xml"));
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                fmChoicesmetka choice = new fmChoicesmetka();
+                choice.Refresh(3, 3);
+                System.Drawing.Color[] colours = null;
+                When<fmChoicesmetka>(f =>
+                {
+                    colours = new[] { Find<Button.YsButton>(f, "ysButton0").StayBackColor, Find<Button.YsButton>(f, "ysButton1").StayBackColor, Find<Button.YsButton>(f, "ysButton2").StayBackColor };
+                    Click(f, "ysButton1");
+                });
+                Assert.Equal(2, choice.showChoice(7));
+                Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red, System.Drawing.Color.Black }, colours);
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        [Fact]
         public void PartidaGivesTheTypedBatchOnlyWhenConfirmed()
         {
             string partida = "A1";
@@ -107,15 +132,17 @@ namespace tests
         public void VisualizationHidesAndShowsColumnsWithTheirStoredWidths()
         {
             DataGrid grid = Grid(80, 0, 60);
+            bool[] shown = null;
             When<fmVisualization>(f =>
             {
                 ListView list = Find<ListView>(f, "listView1");
-                Assert.Equal(new[] { true, false, true }, new[] { list.Items[0].Checked, list.Items[1].Checked, list.Items[2].Checked });
+                shown = new[] { list.Items[0].Checked, list.Items[1].Checked, list.Items[2].Checked };
                 list.Items[0].Checked = false;
                 list.Items[1].Checked = true;
                 Click(f, "button1");
             });
             new fmVisualization(grid, 3, g).ShowDialog();
+            Assert.Equal(new[] { true, false, true }, shown);
             Assert.Equal(new[] { 0, 50, 60 }, Widths(grid));
             Assert.Equal(80, new ysutils.XmlIniClass(dir + "\\Visualization_3.xml").ReadInt("ColumnW", "C0", 0));
 
