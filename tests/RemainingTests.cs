@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using LanlaTra;
 using Xunit;
@@ -30,6 +32,29 @@ namespace tests
                     if (f is T && f.Visible) { timer.Stop(); timer.Dispose(); user((T)f); return; }
             };
             timer.Start();
+        }
+
+        // Answers every message box shown while the timer runs, noting its text.
+        static Timer AnswerMessages(List<string> texts)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static void Type(Form form, string keys)
+        {
+            foreach (char c in keys) Click(form, "btnN" + c);
         }
 
         static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
@@ -159,6 +184,32 @@ namespace tests
             When<VisualizationColumns>(f => { Find<ListView>(f, "listView1").Items[2].Checked = false; Click(f, "button1"); });
             new VisualizationColumns(grid).ShowDialog();
             Assert.Equal(new[] { 50, 50, 0 }, Widths(grid));
+        }
+
+        [Fact]
+        public void AccessCheckLetsAnotherOperatorGrantARightTheUserLacks()
+        {
+            string device = "pda_access";
+            new server_opt.WebReference.Service { Url = TestEnv.Url(device) }.setOptionsDatbase_New("127.0.0.1", TestEnv.WorkDb, TestEnv.LoginDb, 1, device);
+            Global.DataSource = new DataSources(TypeConnection.tpDataService, g);
+            Global.DataSource.setFullPath(TestEnv.Url(device));
+            Global.UserInfo = new TUserInfo(g);
+            Global.UserInfo.ActualUser.USER_IDNUMB = 1;
+            AccessCheck check = new AccessCheck(g);
+
+            Assert.True(check.CheckAccessOnly("Отстъпка"));
+            Assert.False(check.CheckAccessOnly("Сторно"));
+            Assert.True(check.HasAccess("Отстъпка"));
+
+            // Operator 001 (password 1111) lacks the right too; the administrator 000 (0000) grants it.
+            List<string> messages = new List<string>();
+            When<AccessCheck>(f => { Type(f, "0011111"); Click(f, "btnPay"); Type(f, "0000000"); Click(f, "btnPay"); });
+            using (AnswerMessages(messages))
+                Assert.True(check.HasAccess("Сторно"));
+            Assert.Equal(new[] { "Избраният оператор няма достъп." }, messages);
+
+            When<AccessCheck>(f => Click(f, "btnCancelAll"));
+            Assert.False(check.HasAccess("Сторно"));
         }
     }
 }
