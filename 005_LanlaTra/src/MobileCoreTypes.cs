@@ -3,7 +3,26 @@ using System.Collections.Generic;
 namespace LanlaTra
 {
     /// <summary>
-    /// One client of mobile_core.listSelbuys, as read from SELBUY.
+    /// Which customers the mobile lists show: active_type 0 = all, 1 = the group sub_id, 2 = the distributor sub_id.
+    /// </summary>
+    public class AktivniKlienti
+    {
+        public int active_type = 0;
+        public int sub_id = -1;
+        public int font_size = 12;
+    }
+
+    /// <summary>
+    /// How a module shows its goods (variant) and in what font size.
+    /// </summary>
+    public class AktivniStoki
+    {
+        public int variant = 1;
+        public int font_size = 12;
+    }
+
+    /// <summary>
+    /// A customer (SELBUY row) as the mobile lists hold it.
     /// </summary>
     public class TKlientInfo
     {
@@ -18,37 +37,30 @@ namespace LanlaTra
         public int price_list;
         public int price_list_stocks;
         public string sb_IdNomer = "";
-        public int workWithPrice;
+        public int workWithPrice = 1;
     }
 
     /// <summary>
-    /// Which clients are loaded: active_type 0 all, 1 by group, 2 by distributor (sub_id).
+    /// A customer group (KONTKIND row).
     /// </summary>
-    public class AktivniKlienti
-    {
-        public int active_type = 0;
-        public int sub_id = -1;
-        public int font_size = 12;
-    }
-
-    public class AktivniStoki
-    {
-        public int variant = 1;
-        public int font_size = 12;
-    }
-
     public class TKlientGroup
     {
         public int id;
         public string name = "";
     }
 
+    /// <summary>
+    /// A distributor: a SELBUY row marked DISTRIB = 1.
+    /// </summary>
     public class TTyrgovskiPredstavitel
     {
         public int id;
         public string name = "";
     }
 
+    /// <summary>
+    /// A customer's card: its SELBUY data and its delivery sites (KADDADDR).
+    /// </summary>
     public class TKlientFullInfo
     {
         public int id;
@@ -60,6 +72,9 @@ namespace LanlaTra
         public List<TKlientObjectsInfo> listObjects = new List<TKlientObjectsInfo>();
     }
 
+    /// <summary>
+    /// A customer's delivery site.
+    /// </summary>
     public class TKlientObjectsInfo
     {
         public string name = "";
@@ -67,6 +82,9 @@ namespace LanlaTra
         public string address = "";
     }
 
+    /// <summary>
+    /// One line of the day's sales: a document type for a customer, its sum and the paid sum.
+    /// </summary>
     public class TSellInfo
     {
         public int docType;
