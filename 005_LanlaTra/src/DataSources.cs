@@ -768,6 +768,18 @@ namespace LanlaTra
                     return Source_Service.GetStkInfo(barcode);
             }
         }
+        public LanlaTra.WebReference.ZaqvkaInfo GetZaqvkaInfo(int zaqvkaID)
+        {
+            switch (TypeDataSource)
+            {
+                case TypeConnection.tpDataService:
+                    return Source_Service.GetZaqvkaInfo(zaqvkaID);
+                case TypeConnection.tpDirectFirebirdConnection:
+                    return Source_Service.GetZaqvkaInfo(zaqvkaID);
+                default:
+                    return Source_Service.GetZaqvkaInfo(zaqvkaID);
+            }
+        }
         public LanlaTra.WebReference.UnPayedDocumentsInfo[] GetPayedDocsInfo(int sb_idnumb, int Period)
         {
             switch (TypeDataSource)

@@ -44,6 +44,7 @@ namespace LanlaTra
             dataModule.LoadOptions();
             dataModule.scanner = new MobileScanner(dataModule);
             dataModule.scanner.ScanInit();
+            GlobalData.CreateScanner(dataModule.MobileType);
 
             pnlLogin.Dock = DockStyle.Fill;
             pnlLogin.Controls.Add(new Label { Text = "Оператор", Location = new Point(10, 13), AutoSize = true });
@@ -66,6 +67,7 @@ namespace LanlaTra
             AddScreen("Фискални отчети", () => new fmFiscalReports(dataModule, dataModule.fiskalOptions.typePrinter));
             AddScreen("Фискален принтер", () => new fm_options_fiskal(dataModule));
             AddScreen("Нефискален принтер", () => new fm_options_dospechat_DatecsEP1000(dataModule, 0));
+            AddScreen("Приемане на стока", () => new fmPriemaneNaStoka(dataModule));
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
             this.AcceptButton = btnLogin;

@@ -288,6 +288,11 @@ namespace LanlaTra
             return this.srv.GetStkInfo(barcode);
         }
 
+        public LanlaTra.WebReference.ZaqvkaInfo GetZaqvkaInfo(int zaqvkaID)
+        {
+            return this.srv.GetZaqvkaInfo(zaqvkaID);
+        }
+
         public LanlaTra.WebReference.UnPayedDocumentsInfo[] GetPayedDocsInfo(int sb_idnumb, int Period)
         {
             return this.srv.GetPayedDocsInfo(sb_idnumb, Period);

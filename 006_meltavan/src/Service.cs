@@ -496,6 +496,18 @@ namespace meltavan
             return garvovikExecute.PriemaneNaStoka(buff, proc, WorkConnection);
         }
 
+        [WebMethod]
+        public TOrderInfo[] GetStkInfo(string barcode)
+        {
+            return garvovikExecute.GetStkInfo(barcode, WorkConnection);
+        }
+
+        [WebMethod]
+        public ZaqvkaInfo GetZaqvkaInfo(int zaqvkaID)
+        {
+            return garvovikExecute.GetZaqvkaInfo(zaqvkaID, WorkConnection);
+        }
+
         #endregion
 
         #region Cash desk: one transaction held across calls (the pool is shared by all requests)

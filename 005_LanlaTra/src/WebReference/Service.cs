@@ -149,6 +149,9 @@ namespace LanlaTra.WebReference {
         [SoapDocumentMethod(ns + "GetStkInfo", RequestNamespace = ns, ResponseNamespace = ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public TOrderInfo[] GetStkInfo(string barcode) { return (TOrderInfo[])this.Invoke("GetStkInfo", new object[] { barcode })[0]; }
 
+        [SoapDocumentMethod(ns + "GetZaqvkaInfo", RequestNamespace = ns, ResponseNamespace = ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public ZaqvkaInfo GetZaqvkaInfo(int zaqvkaID) { return (ZaqvkaInfo)this.Invoke("GetZaqvkaInfo", new object[] { zaqvkaID })[0]; }
+
         [SoapDocumentMethod(ns + "PriemaneNaStoka", RequestNamespace = ns, ResponseNamespace = ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public TPriemaneNaStoka_Result PriemaneNaStoka(Priemane_Stoka_Buff[] buff, PriemaneNaStoka proc) { return (TPriemaneNaStoka_Result)this.Invoke("PriemaneNaStoka", new object[] { buff, proc })[0]; }
 
