@@ -68,6 +68,7 @@ namespace LanlaTra
             AddScreen("Фискален принтер", () => new fm_options_fiskal(dataModule));
             AddScreen("Нефискален принтер", () => new fm_options_dospechat_DatecsEP1000(dataModule, 0));
             AddScreen("Приемане на стока", () => new fmPriemaneNaStoka(dataModule));
+            AddScreen("Каса", () => new Safe(dataModule));
             this.Controls.Add(pnlScreens);
             this.Controls.Add(pnlLogin);
             this.AcceptButton = btnLogin;
