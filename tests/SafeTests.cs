@@ -145,7 +145,9 @@ namespace tests
                 // Someone else holds the second invoice: its payment fails after the cash order and the first payment.
                 conn.Open();
                 FbTransaction other = conn.BeginTransaction();
-                new FbCommand("UPDATE DOC SET STATUS = STATUS WHERE STK_IDNUMB = " + doc2, conn, other).ExecuteNonQuery();
+                FbCommand hold = new FbCommand("UPDATE DOC SET STATUS = STATUS WHERE STK_IDNUMB = @ID", conn, other);
+                hold.Parameters.AddWithValue("@ID", doc2);
+                hold.ExecuteNonQuery();
                 string[] seen = Start(false).Run("client", "pick " + name, "pay", "snap", "exit");
                 other.Rollback();
                 Assert.Equal(4, seen.Length);
