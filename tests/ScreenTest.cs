@@ -1,0 +1,203 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace tests
+{
+    // LanlaTra keeps its options next to its exe and its data module in statics: each test runs a copy of it from a
+    // temporary folder (also the current folder, where the screens keep their buffer files) in an AppDomain of its
+    // own, against the running service and the sample database.
+    public abstract class ScreenTest : IDisposable
+    {
+        static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(ScreenTest).Assembly.CodeBase).LocalPath);
+        readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
+        readonly string cwd = Environment.CurrentDirectory;
+        AppDomain domain;
+
+        protected Hand Open(string screen)
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "options"));
+            foreach (string f in Directory.GetFiles(Bin))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||pda_" + screen + "\nServer1|IP|127.0.0.1\nServer1|Port|"
+                + TestEnv.Port + "\nServer1|Database|" + TestEnv.WorkDb + "\n");
+            File.WriteAllText(Path.Combine(dir, "options", "LoginData.ysinfo"), "SelectedDB|1\n");
+            Environment.CurrentDirectory = dir;
+            domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
+            Hand hand = (Hand)domain.CreateInstanceAndUnwrap("tests", typeof(Hand).FullName);
+            hand.Open(screen);
+            return hand;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = cwd;
+            if (domain != null) AppDomain.Unload(domain);
+            Directory.Delete(dir, true);
+        }
+
+        protected static double Stock(int stock, int store)
+        {
+            return Convert.ToDouble(TestEnv.Scalar("SELECT STK_QUANTITY FROM STKOBJ WHERE STK_COD = @P0 AND SUB_ID = @P1", stock, store));
+        }
+    }
+
+    // Runs in the test's AppDomain: FormGeneral signs operator 1 in and the screen opens with its data module. Message
+    // boxes are answered "Yes" and noted, a quantity dialog gets the next queued quantity, the touch picker picks the
+    // queued goods ("group/name"), choosing its groups first when it has none.
+    public class Hand : MarshalByRefObject
+    {
+        LanlaTra.Global dm;
+        string screenName;
+        Form screen;
+        readonly List<string> dialogs = new List<string>();
+        readonly Queue<string> quantities = new Queue<string>();
+        readonly ArrayList seen = new ArrayList();
+        string[] picks = new string[0];
+
+        public void Open(string screenType)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += Answer;
+            timer.Start();
+            Form general = new LanlaTra.FormGeneral();
+            general.Show();
+            general.Controls.Find("tbUser", true)[0].Text = "1";
+            general.Controls.Find("tbPassword", true)[0].Text = "1111";
+            ((System.Windows.Forms.Button)general.Controls.Find("btnLogin", true)[0]).PerformClick();
+            dm = (LanlaTra.Global)Get(general, "dataModule");
+            screenName = screenType;
+            Reopen();
+        }
+
+        /// <summary>Closes the screen and opens it anew, as after a restart.</summary>
+        public void Reopen()
+        {
+            if (screen != null) { Raise(screen, "OnDeactivate"); screen.Close(); }
+            screen = (Form)Activator.CreateInstance(typeof(LanlaTra.Global).Assembly.GetType("LanlaTra." + screenName), dm);
+            screen.Show();
+            Raise(screen, "OnActivated");
+            Wait();
+            dialogs.Clear();
+        }
+
+        public void Menu(string item) { ((MenuItem)Get(screen, item)).PerformClick(); Wait(); }
+        public void Click(string button) { ((System.Windows.Forms.Button)Get(screen, button)).PerformClick(); Wait(); }
+        public void Quantities(params string[] q) { foreach (string s in q) quantities.Enqueue(s); }
+        public void Touch(params string[] goods) { picks = goods; Click("button21"); }
+
+        public void Type(string text)
+        {
+            Box.Text = text;
+            Key("OnKeyDown", Keys.Return);
+            Key("OnKeyUp", Keys.Return);
+        }
+
+        public void Scan(string code)
+        {
+            MCSSLibNet.ScannerControl.Feed(code);
+            Key("OnKeyDown", dm.scanner.KeyActivateScanner());
+            Key("OnKeyUp", dm.scanner.KeyActivateScanner());
+        }
+
+        /// <summary>The screen's list, one "id|code|name|values..." line per row.</summary>
+        public string[] Rows()
+        {
+            DataTable t = (DataTable)((DataGrid)Get(screen, "dgSellBuff")).DataSource;
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
+        }
+
+        public string[] Stores(string combo)
+        {
+            return ((ComboBox)Get(screen, combo)).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        public void Choose(string combo, string store)
+        {
+            ComboBox c = (ComboBox)Get(screen, combo);
+            c.SelectedIndex = Stores(combo).ToList().IndexOf(store);
+            Wait();
+        }
+
+        public string[] Dialogs()
+        {
+            Wait();
+            string[] r = dialogs.ToArray();
+            dialogs.Clear();
+            return r;
+        }
+
+        TextBox Box { get { return (TextBox)Get(screen, "tbBarcode"); } }
+
+        void Key(string method, Keys key)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Box, new object[] { new KeyEventArgs(key) });
+            Wait();
+        }
+
+        static void Wait()
+        {
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        // Xvfb has no window manager to activate a shown screen, so the events are raised as it would.
+        static void Raise(Control c, string method)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        void Answer(object sender, EventArgs e)
+        {
+            foreach (Form f in new ArrayList(Application.OpenForms))
+            {
+                if (!f.Modal || seen.Contains(f)) continue;
+                seen.Add(f);
+                if (f is LanlaTra.fmTouch_Revision)
+                {
+                    f.Controls.Find("tbQuantity", true)[0].Text = quantities.Dequeue();
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is LanlaTra.fmTouchScreen)
+                    f.BeginInvoke((MethodInvoker)delegate { Pick(f); });
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    dialogs.Add((string)Get(f, "msgbox_text"));
+                    f.DialogResult = DialogResult.Yes;
+                }
+            }
+        }
+
+        void Pick(Form touch)
+        {
+            LanlaTra.Touch_struct groups = (LanlaTra.Touch_struct)Get(touch, "touchStruct");
+            if (groups.General_group.Count == 0)
+            {
+                Raise((System.Windows.Forms.Button)Get(touch, "btGroups"), "OnClick");
+                CheckedListBox list = (CheckedListBox)Get(touch, "clbGroups");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, true);
+                Raise((System.Windows.Forms.Button)Get(touch, "btGroups"), "OnClick");
+            }
+            ListBox items = (ListBox)Get(touch, "lbItems");
+            foreach (string pick in picks)
+            {
+                foreach (string name in pick.Split('/'))
+                {
+                    items.SelectedIndex = items.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(name);
+                    Raise(items, "OnClick");
+                }
+                Raise((System.Windows.Forms.Button)Get(touch, "btBack"), "OnClick");
+            }
+            touch.DialogResult = DialogResult.OK;
+        }
+    }
+}
