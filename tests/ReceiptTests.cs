@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,32 +14,13 @@ namespace tests
     // The goods-receipt screen, opened from FormGeneral's button in a copy of LanlaTra in its own folder and AppDomain,
     // against the running service and the sample db (order DOC 5: 24 waters, 10 kg cheese, client 1). A script of steps
     // drives the screen and its dialogs from a timer while they are shown modally; message boxes are answered there.
-    public class ReceiptTests : IDisposable
+    public class ReceiptTests : ScreenTest
     {
-        static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(ReceiptTests).Assembly.CodeBase).LocalPath);
-        readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
-        readonly string cwd = Environment.CurrentDirectory;
-        AppDomain domain;
-
         Screen Start()
         {
-            Directory.CreateDirectory(Path.Combine(dir, "options"));
-            foreach (string f in Directory.GetFiles(Bin))
-                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||pda_receipt\nServer1|IP|127.0.0.1\nServer1|Port|"
-                + TestEnv.Port + "\nServer1|Database|" + Path.GetFullPath(TestEnv.WorkDb) + "\n");
-            File.WriteAllText(Path.Combine(dir, "options", "LoginData.ysinfo"), "SelectedDB|1\n");
-            domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
-            Screen screen = (Screen)domain.CreateInstanceAndUnwrap("tests", typeof(Screen).FullName);
-            screen.Open(dir);
+            Screen screen = Start<Screen>("pda_receipt");
+            screen.Open();
             return screen;
-        }
-
-        public void Dispose()
-        {
-            if (domain != null) AppDomain.Unload(domain);
-            Environment.CurrentDirectory = cwd;
-            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -113,12 +93,10 @@ namespace tests
             readonly ArrayList answered = new ArrayList();
             bool pending;
             Form active;
-            bool activated;
             DateTime since;
 
-            public void Open(string dir)
+            public void Open()
             {
-                Environment.CurrentDirectory = dir;
                 Timer timer = new Timer { Interval = 50 };
                 timer.Tick += Next;
                 timer.Start();
@@ -144,8 +122,13 @@ namespace tests
                 Form top = null;
                 foreach (Form f in Application.OpenForms) if (f.Visible) top = f;
                 if (top == null || top == general || pending) return;
-                if (top != active) { Activate(active = top, false); return; }
-                if (!activated) { Activate(top, activated = true); return; }
+                if (top != active)
+                {
+                    // The screen a dialog comes over is deactivated, the form in front activated.
+                    if (active != null && active.Visible) Hand.Raise(active, "OnDeactivate");
+                    Hand.Raise(active = top, "OnActivated");
+                    return;
+                }
                 string step = steps.Count > 0 ? steps.Peek() : "";
                 string verb = step.Split(' ')[0], arg = step.Length > verb.Length ? step.Substring(verb.Length + 1) : "";
                 FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -198,22 +181,6 @@ namespace tests
                     case "qty": Find(form, c => c.Name == "tbQuantity").Text = arg; form.AcceptButton.PerformClick(); break;
                     case "ok": form.AcceptButton.PerformClick(); break;
                 }
-            }
-
-            [DllImport("libX11")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
-            [DllImport("libX11")] static extern int XChangeProperty(IntPtr display, IntPtr w, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
-
-            // Xvfb has no window manager to activate the form in front, so this does what one does: it clears the root
-            // window's _NET_ACTIVE_WINDOW, then names the form's window there, and Mono's WinForms raises Activated.
-            void Activate(Form form, bool on)
-            {
-                activated = on;
-                Assembly swf = typeof(Form).Assembly;
-                Type x11 = swf.GetType("System.Windows.Forms.XplatUIX11"), hwnd = swf.GetType("System.Windows.Forms.Hwnd");
-                IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                IntPtr root = (IntPtr)x11.GetField("RootWindow", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                IntPtr window = on ? (IntPtr)hwnd.GetProperty("WholeWindow").GetValue(hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { form.Handle }), null) : IntPtr.Zero;
-                XChangeProperty(display, root, XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
             }
 
             static T onForm<T>(Form form, string field) where T : class

@@ -51,17 +51,13 @@ namespace tests
     // against the running service and work db, with the receipt printer stand-in on the serial port. Each test makes
     // a client of its own owing two invoices, 100.00 and 60.00. A timer works through the steps while the screen and
     // its dialogs are shown modally and answers message boxes.
-    public class SafeTests : IClassFixture<PosPrinter>, IDisposable
+    public class SafeTests : ScreenTest, IClassFixture<PosPrinter>
     {
-        static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(SafeTests).Assembly.CodeBase).LocalPath);
         readonly string Printer;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
-        readonly string cwd = Environment.CurrentDirectory;
         readonly string name = "Каса " + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string fiscal = "msg Моля, издайте фискален бон!";
         int client, doc1, doc2;
         long printed;
-        AppDomain domain;
 
         public SafeTests(PosPrinter printer)
         {
@@ -79,28 +75,13 @@ namespace tests
 
         Screen Start(bool askCopies)
         {
-            Directory.CreateDirectory(Path.Combine(dir, "options"));
+            Screen screen = Start<Screen>("pda_safe");
             Directory.CreateDirectory(Path.Combine(dir, "Data"));
-            foreach (string f in Directory.GetFiles(Bin))
-                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||pda_safe\nServer1|IP|127.0.0.1\nServer1|Port|"
-                + TestEnv.Port + "\nServer1|Database|" + Path.GetFullPath(TestEnv.WorkDb) + "\n");
-            File.WriteAllText(Path.Combine(dir, "options", "LoginData.ysinfo"), "SelectedDB|1\n");
             new ysutils.XmlIniClass(Path.Combine(dir, "options", "NotFiskalPrinter.ini")).WriteString("general", "COMPort", Printer);
             new ysutils.XmlIniClass(Path.Combine(dir, "options", "options.xml")).WriteBool("KasaSettings", "AskRazpiskaKasa", askCopies);
             printed = new FileInfo(Printer + ".bin").Length;
-
-            domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
-            Screen screen = (Screen)domain.CreateInstanceAndUnwrap("tests", typeof(Screen).FullName);
-            screen.Open(dir);
+            screen.Open();
             return screen;
-        }
-
-        public void Dispose()
-        {
-            if (domain != null) AppDomain.Unload(domain);
-            Environment.CurrentDirectory = cwd;
-            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -212,9 +193,8 @@ namespace tests
             int busy;
             DateTime since;
 
-            public void Open(string dir)
+            public void Open()
             {
-                Environment.CurrentDirectory = dir;
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += Next;
                 timer.Start();

@@ -11,25 +11,34 @@ namespace tests
 {
     // LanlaTra keeps its options next to its exe and its data module in statics: each test runs a copy of it from a
     // temporary folder (also the current folder, where the screens keep their buffer files) in an AppDomain of its
-    // own, against the running service and the sample database.
+    // own, against the running service and the sample database. Hand drives a screen opened with the data module; the
+    // receipt and cash desk tests drive theirs, opened from FormGeneral's buttons, with their own scripts.
     public abstract class ScreenTest : IDisposable
     {
         static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(ScreenTest).Assembly.CodeBase).LocalPath);
-        readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "lanlatra_" + Guid.NewGuid().ToString("N"));
         readonly string cwd = Environment.CurrentDirectory;
         AppDomain domain;
 
-        protected Hand Open(string screen)
+        /// <summary>Lays the copy out with server_opt's settings for the device and makes a T in its AppDomain.</summary>
+        protected T Start<T>(string device) where T : MarshalByRefObject
         {
             Directory.CreateDirectory(Path.Combine(dir, "options"));
             foreach (string f in Directory.GetFiles(Bin))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||pda_" + screen + "\nServer1|IP|127.0.0.1\nServer1|Port|"
+            File.WriteAllText(Path.Combine(dir, "options", "ServerInfo.ysinfo"), "DeviceName||" + device + "\nServer1|IP|127.0.0.1\nServer1|Port|"
                 + TestEnv.Port + "\nServer1|Database|" + TestEnv.WorkDb + "\n");
             File.WriteAllText(Path.Combine(dir, "options", "LoginData.ysinfo"), "SelectedDB|1\n");
             Environment.CurrentDirectory = dir;
             domain = AppDomain.CreateDomain(dir, null, new AppDomainSetup { ApplicationBase = dir });
-            Hand hand = (Hand)domain.CreateInstanceAndUnwrap("tests", typeof(Hand).FullName);
+            return (T)domain.CreateInstanceAndUnwrap("tests", typeof(T).FullName);
+        }
+
+        /// <summary>Operator 1 signs in and the screen opens.</summary>
+        protected Hand Open(string screen)
+        {
+            Hand hand = Start<Hand>("pda_" + screen);
+            hand.SignIn("1", "1111");
             hand.Open(screen);
             return hand;
         }
@@ -47,11 +56,12 @@ namespace tests
         }
     }
 
-    // Runs in the test's AppDomain: FormGeneral signs operator 1 in and the screen opens with its data module. Message
+    // Runs in the test's AppDomain: FormGeneral signs the operator in and a screen opens with its data module. Message
     // boxes are answered "Yes" and noted, a quantity dialog gets the next queued quantity, the touch picker picks the
     // queued goods ("group/name"), choosing its groups first when it has none.
     public class Hand : MarshalByRefObject
     {
+        Form general;
         LanlaTra.Global dm;
         string screenName;
         Form screen;
@@ -60,17 +70,36 @@ namespace tests
         readonly ArrayList seen = new ArrayList();
         string[] picks = new string[0];
 
-        public void Open(string screenType)
+        public void SignIn(string user, string password)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += Answer;
             timer.Start();
-            Form general = new LanlaTra.FormGeneral();
+            general = new LanlaTra.FormGeneral();
             general.Show();
-            general.Controls.Find("tbUser", true)[0].Text = "1";
-            general.Controls.Find("tbPassword", true)[0].Text = "1111";
+            general.Controls.Find("tbUser", true)[0].Text = user;
+            general.Controls.Find("tbPassword", true)[0].Text = password;
             ((System.Windows.Forms.Button)general.Controls.Find("btnLogin", true)[0]).PerformClick();
             dm = (LanlaTra.Global)Get(general, "dataModule");
+        }
+
+        /// <summary>"operator, store, till" as the sign-in left them.</summary>
+        public string State()
+        {
+            LanlaTra.SUserInfo u = LanlaTra.Global.UserInfo.ActualUser;
+            return string.Format("{0} {1}, store {2} {3}, till {4}", u.USER_IDNUMB, u.USER_NAME, dm.prodajba_sub_id, dm.prodajba_sub_name, dm.prodajba_kas_idnnumb);
+        }
+
+        /// <summary>The captions of FormGeneral's screen buttons, when they are shown.</summary>
+        public string[] Screens()
+        {
+            Control panel = general.Controls.Find("pnlScreens", true)[0];
+            return panel.Visible ? panel.Controls.Cast<Control>().Select(c => c.Text).ToArray() : new string[0];
+        }
+
+        /// <summary>Opens the screen (closing the one open).</summary>
+        public void Open(string screenType)
+        {
             screenName = screenType;
             Reopen();
         }
@@ -151,7 +180,7 @@ namespace tests
         }
 
         // Xvfb has no window manager to activate a shown screen, so the events are raised as it would.
-        static void Raise(Control c, string method)
+        internal static void Raise(Control c, string method)
         {
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
         }

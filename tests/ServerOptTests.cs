@@ -18,17 +18,9 @@ namespace tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "server_opt_" + Guid.NewGuid().ToString("N"));
         AppDomain domain;
 
-        static string Port { get { return Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080"; } }
-        static string LoginDb { get { return TestDb("login.fdb"); } }
-        static string TestDb(string name)
-        {
-            string data = Environment.GetEnvironmentVariable("LANLATRA_DATA") ?? Path.Combine(Bin, "..", "..", "..", "..", "run", "db");
-            return Path.GetFullPath(Path.Combine(data, name));
-        }
-
         static string Server(int n, string ip, string port, string login = null)
         {
-            return string.Format("Server{0}|IP|{1}\nServer{0}|Port|{2}\nServer{0}|LoginPath|{3}\n", n, ip, port, login ?? LoginDb);
+            return string.Format("Server{0}|IP|{1}\nServer{0}|Port|{2}\nServer{0}|LoginPath|{3}\n", n, ip, port, login ?? TestEnv.LoginDb);
         }
 
         Run Start(string device, string servers)
@@ -58,17 +50,17 @@ namespace tests
         [Fact]
         public void StartFindsTheServerAndListsTheWorkingDatabases()
         {
-            Run run = Start("pda_test", Server(1, "127.0.0.1", Port));
+            Run run = Start("pda_test", Server(1, "127.0.0.1", TestEnv.Port));
             Assert.Empty(run.Dialogs());
             Assert.Equal("  Connected", run.Status());
             Assert.Equal(new[] { "Работна база", "друг ..." }, run.Items());
-            Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
+            Assert.Equal(TestEnv.WorkDb, run.Text("txtDbPath"));
         }
 
         [Fact]
         public void CheckTestsTheChosenAndTheLoginDatabase()
         {
-            Run run = Start("pda_test", Server(1, "127.0.0.1", Port));
+            Run run = Start("pda_test", Server(1, "127.0.0.1", TestEnv.Port));
             run.Click("button1");
             run.Select(1);
             run.Click("button1");
@@ -80,16 +72,16 @@ namespace tests
         [Fact]
         public void SaveWritesTheChoiceTellsTheServerAndStartsLanlaTra()
         {
-            Run run = Start("pda_save", Server(1, "127.0.0.1", Port));
+            Run run = Start("pda_save", Server(1, "127.0.0.1", TestEnv.Port));
             run.Select(1);
-            run.SetText("txtDbPath", TestDb("work.fdb"));
+            run.SetText("txtDbPath", TestEnv.WorkDb);
             run.Click("button4");
             Assert.Empty(run.Dialogs());
             Assert.True(run.Closed());
             Assert.Contains("<key name=\"MobileName\">pda_save</key>", Option("Service.xml"));
             Assert.Equal("SelectedDB|-1", Option("LoginData.ysinfo").Trim());
             // The server now opens the typed database for this device's "other database" (code -1).
-            var srv = new LanlaTra.WebReference.Service { Url = "http://127.0.0.1:" + Port + "/PELNOVIA/Service.asmx?-1+1+pda_save" };
+            var srv = new LanlaTra.WebReference.Service { Url = TestEnv.Url("pda_save", -1) };
             Assert.Single(srv.srvGetDataTable("SELECT 1 FROM RDB$DATABASE").Tables[0].Rows);
             for (int i = 0; i < 100 && !File.Exists(Path.Combine(dir, "started")); i++) Thread.Sleep(100);
             Assert.True(File.Exists(Path.Combine(dir, "started")));
@@ -98,13 +90,13 @@ namespace tests
         [Fact]
         public void ServerSettingsTestsAndSavesBothServers()
         {
-            Run run = Start("pda_test", Server(1, "127.0.0.1", Port) + "Server1|Database|/kept.fdb\n");
-            run.OnSettings("txtDeviceName=pda_conf", "lbServer2", "txtServer1IP=127.0.0.1", "txtServer1Port=9", "txtServer1Login=" + LoginDb, "button8", "button1");
+            Run run = Start("pda_test", Server(1, "127.0.0.1", TestEnv.Port) + "Server1|Database|/kept.fdb\n");
+            run.OnSettings("txtDeviceName=pda_conf", "lbServer2", "txtServer1IP=127.0.0.1", "txtServer1Port=9", "txtServer1Login=" + TestEnv.LoginDb, "button8", "button1");
             run.Click("btnServer");
             Assert.Equal(new[] { "Връзката с основният сървър е успешна.\r\n\r\nВръзката с помощния сървър не може да бъде направена." }, run.Dialogs());
-            Assert.Equal("DeviceName||pda_conf\n" + Server(1, "127.0.0.1", Port) + "Server1|Database|/kept.fdb\n" + Server(2, "127.0.0.1", "9") + "Server2|Database|\n",
+            Assert.Equal("DeviceName||pda_conf\n" + Server(1, "127.0.0.1", TestEnv.Port) + "Server1|Database|/kept.fdb\n" + Server(2, "127.0.0.1", "9") + "Server2|Database|\n",
                 Option("ServerInfo.ysinfo").Replace("\r", "").TrimStart('\uFEFF'));
-            Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
+            Assert.Equal(TestEnv.WorkDb, run.Text("txtDbPath"));
             Assert.Equal("  Connected", run.Status());
         }
 
@@ -113,9 +105,9 @@ namespace tests
         [InlineData("127.0.0.1")]
         public void StartFallsBackToServer2(string server1)
         {
-            Run run = Start("pda_test", Server(1, server1, "9") + Server(2, "127.0.0.1", Port));
+            Run run = Start("pda_test", Server(1, server1, "9") + Server(2, "127.0.0.1", TestEnv.Port));
             Assert.Equal("  Connected", run.Status());
-            Assert.Equal(TestDb("work.fdb"), run.Text("txtDbPath"));
+            Assert.Equal(TestEnv.WorkDb, run.Text("txtDbPath"));
         }
 
         [Fact]
@@ -129,7 +121,7 @@ namespace tests
         [Fact]
         public void ALoginPathThatIsNoLoginDatabaseIsShownAndLogged()
         {
-            Run run = Start("pda_test", Server(1, "127.0.0.1", Port, TestDb("work.fdb")));
+            Run run = Start("pda_test", Server(1, "127.0.0.1", TestEnv.Port, TestEnv.WorkDb));
             string error = Assert.Single(run.Dialogs());
             Assert.Contains("DATABASES", error);
             Assert.Contains(error, File.ReadAllText(Path.Combine(dir, "ErrorLog.txt")));
@@ -138,7 +130,7 @@ namespace tests
         [Fact]
         public void ADeviceNameUnderFiveCharactersIsRefused()
         {
-            Run run = Start("pda1", Server(1, "127.0.0.1", Port));
+            Run run = Start("pda1", Server(1, "127.0.0.1", TestEnv.Port));
             run.Click("button4");
             Assert.Equal(new[] { "Името на устройството неможе да е по-малко от 5 символа!" }, run.Dialogs());
             Assert.False(run.Closed());

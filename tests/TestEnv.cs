@@ -14,7 +14,7 @@ namespace tests
     {
         public static readonly string Repo = FindRepo();
         public static readonly string Port = Environment.GetEnvironmentVariable("LANLATRA_PORT") ?? "8080";
-        public static readonly string DataDir = Environment.GetEnvironmentVariable("LANLATRA_DATA") ?? Path.Combine(Repo, "run", "db");
+        public static readonly string DataDir = Path.GetFullPath(Environment.GetEnvironmentVariable("LANLATRA_DATA") ?? Path.Combine(Repo, "run", "db"));
         public static readonly string LoginDb = Path.Combine(DataDir, "login.fdb");
         public static readonly string WorkDb = Path.Combine(DataDir, "work.fdb");
 
