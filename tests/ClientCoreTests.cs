@@ -11,7 +11,9 @@ namespace tests
             hand.SignIn("1", "1111");
             Assert.Empty(hand.Dialogs());
             Assert.Equal("1 Оператор, store 1 Магазин, till 1", hand.State());
-            Assert.NotEmpty(hand.Screens());
+            // One button per screen: count, transfer, fiscal reports, the two printers' settings, receipt, cash desk.
+            Assert.Equal(new[] { "Ревизия", "Прехвърляне между складове", "Фискални отчети", "Фискален принтер", "Нефискален принтер",
+                "Приемане на стока", "Каса" }, hand.Screens());
         }
 
         [Fact]
