@@ -46,6 +46,22 @@ namespace tests
             Assert.Equal(new[] { "1|25|ok", "3|1.75|ok" }, hand.Rows().Select(r => Short(r)).ToArray());
         }
 
+        [Fact]
+        public void GoodsAreFoundByNameOrCodePrefixAndKeyedOnTheScreensKeyboard()
+        {
+            Hand hand = Open("fmRevision");
+            hand.Menu("mnTerminalRejim");
+            hand.Keyboard("КАФ");
+            hand.Found("3800000000027");
+            hand.Click("button2");
+            hand.Found("3800000000065");
+            hand.Search("2*3800000000");
+            Assert.Equal(new[] { "Избор на Стока: 3800000000027", "Избор на Стока: 3800000000010 3800000000027 3800000000065" }, hand.Dialogs());
+            hand.Keyboard("3*3800000000027");
+            hand.Click("button3");
+            Assert.Equal(new[] { "2|4|ok", "1|12|ok" }, hand.Rows().Select(r => Short(r)).ToArray());
+        }
+
         // "id|counted|counted - booked (booked is read with it, so the difference is checked against it)"
         static string Short(string row)
         {

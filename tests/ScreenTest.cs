@@ -58,7 +58,8 @@ namespace tests
 
     // Runs in the test's AppDomain: FormGeneral signs the operator in and a screen opens with its data module. Message
     // boxes are answered "Yes" and noted, a quantity dialog gets the next queued quantity, the touch picker picks the
-    // queued goods ("group/name"), choosing its groups first when it has none.
+    // queued goods ("group/name"), choosing its groups first when it has none, the on-screen keyboard gets the queued
+    // keys and a search dialog, once it lists its goods (noted), confirms the queued code.
     public class Hand : MarshalByRefObject
     {
         Form general;
@@ -69,6 +70,7 @@ namespace tests
         readonly Queue<string> quantities = new Queue<string>();
         readonly ArrayList seen = new ArrayList();
         string[] picks = new string[0];
+        string keys = "", found = "";
 
         public void SignIn(string user, string password)
         {
@@ -119,6 +121,10 @@ namespace tests
         public void Click(string button) { ((System.Windows.Forms.Button)Get(screen, button)).PerformClick(); Wait(); }
         public void Quantities(params string[] q) { foreach (string s in q) quantities.Enqueue(s); }
         public void Touch(params string[] goods) { picks = goods; Click("button21"); }
+        public void Keyboard(string typed) { keys = typed; }
+        public void Found(string code) { found = code; }
+        /// <summary>Types the text and asks for the goods whose codes begin with it.</summary>
+        public void Search(string text) { Box.Text = text; Click("button21"); }
 
         public void Type(string text)
         {
@@ -189,7 +195,7 @@ namespace tests
         {
             foreach (Form f in new ArrayList(Application.OpenForms))
             {
-                if (!f.Modal || seen.Contains(f)) continue;
+                if (!f.Modal || seen.Contains(f) || (f is LanlaTra.Stockssearch || f is LanlaTra.Stockssearch_from_barcode) && Grid(f).DataSource == null) continue;
                 seen.Add(f);
                 if (f is LanlaTra.fmTouch_Revision)
                 {
@@ -198,6 +204,21 @@ namespace tests
                 }
                 else if (f is LanlaTra.fmTouchScreen)
                     f.BeginInvoke((MethodInvoker)delegate { Pick(f); });
+                else if (f is LanlaTra.fmkeyboard)
+                {
+                    foreach (char c in keys)
+                        Raise(((Control)Get(f, "pnKeys")).Controls.Cast<Control>().First(k => k.Text == c.ToString()), "OnClick");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is LanlaTra.Stockssearch || f is LanlaTra.Stockssearch_from_barcode)
+                {
+                    string[] codes = ((DataTable)Grid(f).DataSource).Rows.Cast<DataRow>().Select(r => r["Code"].ToString()).ToArray();
+                    dialogs.Add(f.Text + ": " + string.Join(" ", codes.OrderBy(c => c)));
+                    // Confirms the code when it is listed, else cancels.
+                    int row = Array.IndexOf(codes, found);
+                    if (row >= 0) Grid(f).CurrentRowIndex = row;
+                    Raise((Control)Get(f, row >= 0 ? "button2" : "button3"), "OnClick");
+                }
                 else if (f.GetType().Name == "MessageBoxForm")
                 {
                     dialogs.Add((string)Get(f, "msgbox_text"));
@@ -205,6 +226,8 @@ namespace tests
                 }
             }
         }
+
+        static DataGrid Grid(Form search) { return (DataGrid)Get(search, "dataGrid1"); }
 
         void Pick(Form touch)
         {
