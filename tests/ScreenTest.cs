@@ -152,6 +152,8 @@ namespace tests
             return ((ComboBox)Get(screen, combo)).Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
+        public string Chosen(string combo) { return ((ComboBox)Get(screen, combo)).Text; }
+
         public void Choose(string combo, string store)
         {
             ComboBox c = (ComboBox)Get(screen, combo);

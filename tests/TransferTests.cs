@@ -43,5 +43,17 @@ namespace tests
             Assert.Empty(hand.Rows());
             Assert.Equal(new[] { "Магазин" }, hand.Stores("comboBox1"));
         }
+
+        [Fact]
+        public void TheTransferKeepsItsStoreApartFromTheCounts()
+        {
+            Hand hand = Open("fmRevision");
+            hand.Choose("comboBox1", "Склад");
+            hand.Open("fmTransferStocks");
+            hand.Choose("comboBox2", "Склад");
+            Assert.Equal("Магазин", hand.Chosen("comboBox1"));
+            hand.Open("fmRevision");
+            Assert.Equal("Склад", hand.Chosen("comboBox1"));
+        }
     }
 }
