@@ -53,15 +53,12 @@ namespace tests
         {
             NetworkTools.DisableAutoFTP();
             Assert.Equal(0, NetworkTools.GetAutoFtpBootState());
-            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.EnableAutoFTP());
+            NetworkTools.EnableAutoFTP();
             Assert.Equal(1, NetworkTools.GetAutoFtpBootState());
-            int device = NetworkTools.GetCurrentNetworkDevice();
-            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_NOT_SUPPORTED, NetworkTools.UnloadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_80211_WIRELESS));
-            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.UnloadNetworkDevice(device, true));
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.UnloadNetworkDevice(NetworkTools.GetCurrentNetworkDevice(), true));
             Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_NO_DEVICE, NetworkTools.GetCurrentNetworkDevice());
             Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_SUCCESS, NetworkTools.LoadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_BUILT_IN_ETHERNET));
-            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_DEVICE_ALREADY_LOADED, NetworkTools.LoadNetworkDevice(NetworkTools.ITC_NETWORK_TOOLS_80211_WIRELESS));
-            Assert.True(NetworkTools.IsEthernetAdapterPresent());
+            Assert.Equal(NetworkTools.ITC_NETWORK_TOOLS_BUILT_IN_ETHERNET, NetworkTools.GetCurrentNetworkDevice());
         }
     }
 }

@@ -34,9 +34,6 @@ namespace LanlaTra
         public string prodajba_sub_name = "", prodajba_sub_firmaddr = "";
         public DosPrinterType CurrentDOSPrinter = DosPrinterType.None;
         public List<string> logFile = new List<string>();
-        public bool RegStatus;
-        public string RegTextStatus = "";
-        public DateTime RegRightDate;
         public bool DosPrintFactLine, DosPrintOrderLine, DosPrintSkladLine, DosPrintStockLine;
         public bool SKSortByCode, SKPrintNote, SKShowSaldo, SKRazpiskaNumberPrint, SKRazpiskaOtstypka, SKRazpiskaMeasure;
         public string SKRazpiskaName = "";

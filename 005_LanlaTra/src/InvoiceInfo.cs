@@ -5,7 +5,7 @@ namespace LanlaTra
     /// <summary>
     /// struct to store Invoice Info
     /// </summary>
-    public struct InvoiceInfo
+    public struct BillInfo
     {
         public string InvoiceNumber;
         public string Client_Name, Client_IdNumber, Client_Bulstat, Client_Address;
@@ -20,5 +20,6 @@ namespace LanlaTra
         public double DDS_Percent;
         public string Deal_Place, Deal_Date;
         public string Poluchil, Systavil;
+        public double Payed;
     }
 }

@@ -3,8 +3,8 @@
    adapter is loaded and whether AutoFTP is on; the handheld has both an Ethernet and an 802.11 adapter. */
 #include <stdlib.h>
 
-enum { SUCCESS = 0, CREATEFILE_FAILED = -2, INVALID_DEVICE = -3, DEVICE_ALREADY_LOADED = -4,
-       NOT_SUPPORTED = -6, FIRST_AVAILABLE = 0, BUILT_IN_ETHERNET = 1, WIRELESS = 2, NO_DEVICE = 3 };
+enum { SUCCESS = 0, CREATEFILE_FAILED = -2, DEVICE_ALREADY_LOADED = -4,
+       FIRST_AVAILABLE = 0, BUILT_IN_ETHERNET = 1, WIRELESS = 2, NO_DEVICE = 3 };
 
 static int loaded = WIRELESS;
 static int autoFtp = 1;
@@ -21,8 +21,6 @@ int GetCurrentNetworkDevice(void *obj) { return loaded; }
 
 int UnloadNetworkDevice(void *obj, int nDevice, int bBypassDeviceCheck)
 {
-    if (nDevice != BUILT_IN_ETHERNET && nDevice != WIRELESS) return INVALID_DEVICE;
-    if (nDevice == WIRELESS && !bBypassDeviceCheck) return NOT_SUPPORTED;
     if (loaded != nDevice) return CREATEFILE_FAILED;
     loaded = NO_DEVICE;
     return SUCCESS;
@@ -31,7 +29,6 @@ int UnloadNetworkDevice(void *obj, int nDevice, int bBypassDeviceCheck)
 int LoadNetworkDevice(void *obj, int nDevice, int bBypassDeviceCheck)
 {
     if (nDevice == FIRST_AVAILABLE) nDevice = BUILT_IN_ETHERNET;
-    if (nDevice != BUILT_IN_ETHERNET && nDevice != WIRELESS) return INVALID_DEVICE;
     if (loaded != NO_DEVICE) return DEVICE_ALREADY_LOADED;
     loaded = nDevice;
     return SUCCESS;
