@@ -164,7 +164,7 @@ namespace tests
             string dir = NewDir();
             SetUpFiscalPrinter<fm_options_fiskal_zeka01>(dir, TPrinterModel.pmZekaFP, zeka =>
             {
-                ((CheckBox)zeka.Controls["chbPrintCopy"]).Checked = true;
+                ((CheckBox)zeka.Controls["chbPrintDuplicate"]).Checked = true;
                 ((CheckBox)zeka.Controls["chbRoundPrices"]).Checked = false;
                 SetPort("7", "19200");
                 Click(zeka, "btPrinterSettings");
@@ -205,15 +205,12 @@ namespace tests
             string dir = NewDir();
             SetUpFiscalPrinter<fm_options_fiskal_ISL3811>(dir, TPrinterModel.pmISL3811,
                 isl => ((CheckBox)isl.Controls["chbPrintNonFiscal"]).Checked = true);
-            Global back = Module(dir);
-            Assert.Equal(TPrinterModel.pmISL3811, back.fiskalOptions.typePrinter);
-            using (new fm_options_fiskal_ISL3811(back))
-            {
-                Assert.Equal(PrintMode.pmBluetooth, back.fiskalOptions.ISL3811PrintingMode);
-                Assert.Equal(dir + "\\", back.fiskalOptions.ISL3811DirPath);
-                Assert.True(back.fiskalOptions.ISL3811PrintNonFiscal);
-                Assert.False(back.fiskalOptions.ISL3811PrintDuplicate);
-            }
+            Assert.Equal(TPrinterModel.pmISL3811, Module(dir).fiskalOptions.typePrinter);
+            new ISL3811().LoadISL3811Data(dir + "\\options.xml");
+            Assert.Equal(PrintMode.pmBluetooth, ISL3811.ISL3811PrintingMode);
+            Assert.Equal(dir + "\\", ISL3811.ISL3811DirPath);
+            Assert.True(ISL3811.ISL3811PrintNonFiscal);
+            Assert.False(ISL3811.ISL3811PrintDuplicate);
         }
 
         [Fact]

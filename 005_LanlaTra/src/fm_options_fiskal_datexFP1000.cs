@@ -11,22 +11,22 @@ namespace LanlaTra
 	public class fm_options_fiskal_datexFP1000 : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Button button4;
-		private System.Windows.Forms.CheckBox chbPrintNonFiscal;
-		private System.Windows.Forms.CheckBox chbPrintDuplicate;
+		protected System.Windows.Forms.CheckBox chbPrintNonFiscal;
+		protected System.Windows.Forms.CheckBox chbPrintDuplicate;
 		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.TextBox tbDirPath;
+		protected System.Windows.Forms.TextBox tbDirPath;
 		private System.Windows.Forms.Button btBrowse;
 		private System.Windows.Forms.Button button2;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.ComboBox cbPrintMode;
+		protected System.Windows.Forms.ComboBox cbPrintMode;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Button btPrinterSettings;
+		protected System.Windows.Forms.Button btPrinterSettings;
 		private System.Windows.Forms.Label label4;
 		private System.ComponentModel.IContainer components = null;
 
-        private Global dataModule = null;
-        private string iniFilePath = "";
+        protected Global dataModule = null;
+        protected string iniFilePath = "";
 
 		public fm_options_fiskal_datexFP1000(Global dModule)
 		{
@@ -46,7 +46,7 @@ namespace LanlaTra
 		}
 
         //Настройки
-        private void LoadSettings()
+        protected virtual void LoadSettings()
         {
             // Controls are disabled and DoEvents lets the wait cursor and disabled state paint
             // before the file is read; finally re-enables them even if reading throws.
@@ -84,7 +84,7 @@ namespace LanlaTra
         }
 
         //Настройки
-        private void SaveSettings()
+        protected virtual void SaveSettings()
         {
             formEnable(false);
             Cursor.Current = Cursors.WaitCursor;
@@ -195,7 +195,7 @@ namespace LanlaTra
             }
         }
 
-        private void btPrinterSettings_Click(object sender, System.EventArgs e)
+        protected virtual void btPrinterSettings_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
             try
