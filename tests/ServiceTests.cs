@@ -81,10 +81,11 @@ namespace tests
             string dir = Path.Combine(TestEnv.Repo, "run", "tmp", "W3") + Path.DirectorySeparatorChar;
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
-            Assert.True(srv.srvsaveTextFile(new[] { "line 1", "line 2" }, dir, "doc", ".txt", false));
-            Assert.True(srv.srvsaveTextFileFiskal(new[] { "line 3" }, dir, "doc", ".txt"));
-            Assert.Equal(new[] { "", "line 1", "line 2" }, File.ReadAllLines(dir + "doc1.txt"));
-            Assert.Equal(new[] { "", "line 3" }, File.ReadAllLines(dir + "doc2.txt"));
+            // Each line after a CRLF; Windows-1251, or with DosCodePage the printers' page (letters 64 lower).
+            Assert.True(srv.srvsaveTextFile(new[] { "Каса 1" }, dir, "doc", ".txt", true));
+            Assert.True(srv.srvsaveTextFile(new[] { "Каса 1" }, dir, "doc", ".txt", false));
+            Assert.Equal(new byte[] { 13, 10, 138, 160, 177, 160, 32, 49 }, File.ReadAllBytes(dir + "doc1.txt"));
+            Assert.Equal(new byte[] { 13, 10, 202, 224, 241, 224, 32, 49 }, File.ReadAllBytes(dir + "doc2.txt"));
         }
 
         [Fact]

@@ -82,7 +82,7 @@ namespace meltavan
         /// <summary>
         /// Метод за запис на текстови файлове.
         /// </summary>
-        public static bool saveTxtFile(List<string> data, string Directory, String fileName, String Ext)
+        public static bool saveTxtFile(List<string> data, string Directory, String fileName, String Ext, bool DosCodePage)
         {
             string FullFileName = fileName;
 
@@ -103,10 +103,10 @@ namespace meltavan
             {
                 foreach (String st in data)
                 {
-                    // Text is written in the system's ANSI code page. Every line is preceded by
-                    // CRLF, so the file starts with an empty line and has no line break at the
-                    // end.
-                    byte[] info = System.Text.Encoding.Default.GetBytes(st);
+                    // Text is written in Windows-1251, or with DosCodePage in the printers' DOS
+                    // page. Every line is preceded by CRLF, so the file starts with an empty line
+                    // and has no line break at the end.
+                    byte[] info = DosCodePage ? encodewin1251.encode_win1251.StrMinus(st) : encodewin1251.encode_win1251.GetByte(st);
                     file.Write(new byte[] { Convert.ToByte(13), Convert.ToByte(10) }, 0, 2);
                     file.Write(info, 0, info.Length);
                 }

@@ -225,13 +225,13 @@ namespace meltavan
         [WebMethod]
         public bool srvsaveTextFile(string[] data, string Directory, string fileName, string Ext, bool DosCodePage)
         {
-            return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext);
+            return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext, DosCodePage);
         }
 
         [WebMethod]
         public bool srvsaveTextFileFiskal(string[] data, string Directory, string fileName, string Ext)
         {
-            return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext);
+            return DataClass.saveTxtFile(new List<string>(data), Directory, fileName, Ext, false);
         }
 
         [WebMethod]
