@@ -12,95 +12,19 @@ namespace meltavan
     public partial class garvovikExecute
     {
         /// <summary>
-        /// An item scanned into a delivery, decoded as insStocksBuff decodes it, priced at its last
-        /// delivery price (Sell_price: its first sell price). Stock_id -1 when not found, -2 with
-        /// the message in Stock_Name on an error.
+        /// An item scanned into a delivery: insStocksBuff's item (no client, no warehouse), priced
+        /// at its last delivery price (Sell_price: its first sell price). Stock_id -1 when not
+        /// found, -2 with the message in Stock_Name on an error.
         /// </summary>
         public static TinsStocksBuff insStocksBuff_Dostavki(String Code, String connectionstring)
         {
-            TinsStocksBuff stocks = new TinsStocksBuff();
-            try
+            TinsStocksBuff stocks = insStocksBuff(Code, 0, 0, 0, connectionstring);
+            if (stocks.Stock_id > 0)
             {
-                double barQuantity = 1;
-                String barCode = "";
-                FbConnection cnInformer = new FbConnection(connectionstring);
-                cnInformer.Open();
-                try
-                {
-                    int stock_id1;
-                    GetBarcode_Info(Code, cnInformer, ref barQuantity, ref barCode, out stock_id1);
-
-                    stocks.complexStock = Code != barCode;
-                    String sqlcmd1 = "SELECT S.STK_IDNUMB, S.STK_NAME, S.GR_ID, S.STK_BASICBUYPRICE, S.STK_LASTBUYPRICE, S.AVBUYPWDDS, S.STK_SELLPRICE, S.STK_SELLPRICE_2, "
-                        + "S.STK_SELLPRICE_3, S.STK_SELLPRICE_4, S.STK_SELLPRICE_5, S.STK_SELLPRICE_6, S.STK_SELLPRICE_7, S.STK_SELLPRICE_8, S.STK_SELLPRICE_9, "
-                        + "S.STK_SELLPRICE_10, S.DEFAULTPARTIDA, S.STK_PARTIDA, S.VHODIASHTCONTROL, S.ARTICLE_COLOR, S.ARTICLE_SIZE_STR, S.STK_PPIDNUMB, "
-                        + "IIF(((BC.QUANTITY IS NULL) OR (BC.QUANTITY <= 0)), 1, BC.QUANTITY) BC_QUANTITY, S.DOSTAVCHIK_SELBUY_ID "
-                        + "from BARCODES BC left outer join stocks6 s on (BC.idstocks = S.Stk_idnumb) where (bc.Code = @PARAM1) and (s.deleterow = 0) and (bc.deleted = 0)";
-                    FbCommand com1 = new FbCommand(sqlcmd1, cnInformer);
-                    // The code as GetBarcode_Info leaves it is the stored one (a weight code's too).
-                    com1.Parameters.Add("@PARAM1", FbDbType.VarChar).Value = barCode;
-                    DataSet ds1 = new DataSet();
-                    new FbDataAdapter(com1).Fill(ds1);
-                    if (ds1.Tables[0].Rows.Count > 0)
-                    {
-                        ysDataRow row = new ysDataRow(ds1.Tables[0].Rows[0]);
-                        stocks.Stock_id = row["STK_IDNUMB"].AsInt();
-                        stocks.Stock_Name = row["STK_NAME"].AsString();
-                        stocks.Stock_Quantity = barQuantity;
-                        stocks.Stock_Price = row["STK_LASTBUYPRICE"].AsDouble();
-                        stocks.Sell_price = row["STK_SELLPRICE"].AsDouble();
-                        stocks.Stock_Percent = 0.0;
-                        stocks.Stock_Partida = row["DEFAULTPARTIDA"].AsString();
-                        stocks.Stock_Size = row["ARTICLE_SIZE_STR"].AsString();
-                        stocks.Stock_Color = row["ARTICLE_COLOR"].AsString();
-                        stocks.PP_Idnumb = row["STK_PPIDNUMB"].AsInt();
-                        stocks.BCQuantity = row["BC_QUANTITY"].AsDouble();
-                        stocks.first_price = row["STK_SELLPRICE"].AsDouble();
-                        stocks.gr_id = row["GR_ID"].AsInt();
-                        stocks.vhodqshtControl = row["VHODIASHTCONTROL"].AsInt();
-                        stocks.partidnost = row["STK_PARTIDA"].AsInt();
-                        stocks.barcode = barCode;
-                        stocks.DelivererID = row["DOSTAVCHIK_SELBUY_ID"].AsInt();
-                        stocks.Stk_Prices = new StkPrices
-                        {
-                            basicBuyPrice = row["STK_BASICBUYPRICE"].AsDouble(),
-                            lastBuyPrice = row["STK_LASTBUYPRICE"].AsDouble(),
-                            avgBuyPrice = row["AVBUYPWDDS"].AsDouble(),
-                            sellPrice_01 = row["STK_SELLPRICE"].AsDouble(),
-                            sellPrice_02 = row["STK_SELLPRICE_2"].AsDouble(),
-                            sellPrice_03 = row["STK_SELLPRICE_3"].AsDouble(),
-                            sellPrice_04 = row["STK_SELLPRICE_4"].AsDouble(),
-                            sellPrice_05 = row["STK_SELLPRICE_5"].AsDouble(),
-                            sellPrice_06 = row["STK_SELLPRICE_6"].AsDouble(),
-                            sellPrice_07 = row["STK_SELLPRICE_7"].AsDouble(),
-                            sellPrice_08 = row["STK_SELLPRICE_8"].AsDouble(),
-                            sellPrice_09 = row["STK_SELLPRICE_9"].AsDouble(),
-                            sellPrice_10 = row["STK_SELLPRICE_10"].AsDouble(),
-                        };
-                    }
-                    else
-                    {
-                        stocks.Stock_id = -1;
-                        stocks.Stock_Name = "";
-                        stocks.Stock_Partida = "";
-                        stocks.Stock_Size = "";
-                        stocks.Stock_Color = "";
-                        stocks.PP_Idnumb = -1;
-                    }
-                    return stocks;
-                }
-                finally
-                {
-                    cnInformer.Close();
-                }
+                stocks.Stock_Price = stocks.Stk_Prices.lastBuyPrice;
+                stocks.Sell_price = stocks.first_price;
             }
-            catch (Exception e)
-            {
-                stocks.Stock_id = -2;
-                stocks.Stock_Name = e.Message;
-                stocks.PP_Idnumb = -100;
-                return stocks;
-            }
+            return stocks;
         }
 
         // PRICEBUF_NEW columns an EndofPriceBuff line fills, in the order of LineValues.
