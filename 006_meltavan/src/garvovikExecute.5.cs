@@ -49,6 +49,12 @@ namespace meltavan
 
         public static TSelbuyInfo GetSelbuyInfo(String id_number, String connectionstring)
         {
+            return GetSelbuyInfo("UPPER(SB_FIRMBULSTAT) = @ID", FbDbType.VarChar, id_number, connectionstring);
+        }
+
+        // The client the condition (on @ID) finds; getSelbuyOtherInfo takes it by STK_IDNUMB.
+        static TSelbuyInfo GetSelbuyInfo(String where, FbDbType type, object id_number, String connectionstring)
+        {
 
             TSelbuyInfo selbuyInfo;
             selbuyInfo = new TSelbuyInfo();
@@ -61,10 +67,10 @@ namespace meltavan
                 {
                     String sqlcmd = "SELECT STK_IDNUMB, SB_FIRMNAME, SB_MONEY, SB_FIRMBULSTAT, SB_FIRMADDR, SB_SUBMOLNAME, SB_PERCENT_OTS, PRICE_LIST, PRICE_LIST_FOR_STOCK, SB_FIRMDANNUMB, SUB_ID " +
                         "FROM SELBUY " +
-                        "WHERE ((deleted = 'N') or (deleted is null)) and UPPER(SB_FIRMBULSTAT) = @SB_FIRMBULSTAT";
+                        "WHERE ((deleted = 'N') or (deleted is null)) and " + where;
 
                     FbCommand com = new FbCommand(sqlcmd, cnInformer);
-                    FbParameter par = new FbParameter("@SB_FIRMBULSTAT", FbDbType.VarChar);
+                    FbParameter par = new FbParameter("@ID", type);
                     par.Value = id_number;
                     com.Parameters.Add(par);
                     FbDataAdapter dataAdapter = new FbDataAdapter(com);
