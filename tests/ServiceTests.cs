@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 using LanlaTra.WebReference;
 using Xunit;
@@ -207,9 +208,10 @@ namespace tests
             TInfoGroup group = srv.getSelbuy_Group(1).Single();
             Assert.Equal("Клиенти", group.Name);
             Assert.Equal(new[] { 2 }, srv.getListSelbuy(0, 10, "втори", 1).Select(g => g.Idnumb));
-            PriceList p = srv.getPriceListStocks(new[] { new PriceList { id_Stock = 1, Price = 1.20 } }, 1).Single();
-            Assert.False(p.PriceListFound);
-            Assert.Equal(1.20, p.Price);
+            // Client 2's price list has coffee (sell price less 10%) but not water.
+            PriceList[] p = srv.getPriceListStocks(new[] { new PriceList { id_Stock = 1, Price = 1.20 }, new PriceList { id_Stock = 2, Price = 5.40 } }, 2);
+            Assert.Equal(new[] { false, true }, p.Select(x => x.PriceListFound));
+            Assert.Equal(new[] { 1.20, 4.86 }, p.Select(x => Math.Round(x.Price, 2)));
         }
 
         [Fact]
@@ -218,8 +220,27 @@ namespace tests
             var srv = Connect("W11DEV");
             Assert.Equal(1, srv.getStocks_Pages_info().Single().stk_idnumb);
             Assert.Equal(new[] { "Напитки", "Храни" }, srv.getPageGroup(1).Select(g => g.Name).OrderBy(n => n));
-            Assert.Empty(srv.getSubGroup(1) ?? new TStock_Group[0]);
+            Assert.Equal("Млечни", srv.getSubGroup(2).Single().Name);
             Assert.Equal(Stock(2, 1), srv.getStockInformation(2, 1).quantity);
+
+            var goods = new GoodsService { Url = srv.Url };
+            Assert.Equal(new[] { "Кафе 250 г 3800000000027", "Сирене (на тегло) 2800003" },
+                goods.getStockListInfo(1, "2, x", true).Select(s => s.STK_NAME + " " + s.CODE));
+            var check = goods.PriceCheck(new server_opt.WebReference.PriceCheckIn { barcode = "3800000000027", priceInfo = 2, subId = 1 });
+            Assert.Equal(new object[] { 2, "Кафе 250 г", Math.Round(Stock(2, 1), 2), 5.10, "лв." }, new object[] { check.StkID, check.StkName, check.Quantity, check.Price, check.Sign });
+        }
+
+        // getStockListInfo and PriceCheck: no client proxy makes these calls; their types are those of server_opt's web reference.
+        [WebServiceBinding(Namespace = "http://tempuri.org/")]
+        class GoodsService : SoapHttpClientProtocol
+        {
+            [SoapDocumentMethod("http://tempuri.org/getStockListInfo", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+            public server_opt.WebReference.StockListInfo[] getStockListInfo(int subID, string groupsList, bool showAvailableOnly)
+            { return (server_opt.WebReference.StockListInfo[])Invoke("getStockListInfo", new object[] { subID, groupsList, showAvailableOnly })[0]; }
+
+            [SoapDocumentMethod("http://tempuri.org/PriceCheck", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+            public server_opt.WebReference.PriceCheckInfo PriceCheck(server_opt.WebReference.PriceCheckIn inInfo)
+            { return (server_opt.WebReference.PriceCheckInfo)Invoke("PriceCheck", new object[] { inInfo })[0]; }
         }
     }
 }
