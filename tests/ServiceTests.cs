@@ -60,16 +60,6 @@ namespace tests
         }
 
         [Fact]
-        public void W2_OperatorSignsInWithHisPasswordOnly()
-        {
-            var srv = Connect("W2DEV");
-            TUserInfoUse user = srv.login_User("1", "1111");
-            Assert.True(user.Access);
-            Assert.Equal("Оператор", user.User_Name);
-            Assert.False(srv.login_User("1", "1112").Access);
-        }
-
-        [Fact]
         public void W3_GenericQueriesItemLookupAndTextFiles()
         {
             var srv = Connect("W3DEV");

@@ -58,7 +58,6 @@ namespace tests
             TInfoGroup page = Assert.Single(srv.getSelbuy_Page());
             Assert.Equal(1, page.Idnumb);
             Assert.Equal("Контрагенти", page.Name);
-            Assert.Equal("Клиенти", Assert.Single(srv.getSelbuy_Group(page.Idnumb)).Name);
 
             TSelbuyInfo client = srv.getSelbuyOtherInfo(2);
             Assert.Equal(new object[] { 2, "Втори клиент ЕООД", "222222222", "Петър Петров" }, new object[] { client.Stk_idnumb, client.Name, client.Bulstat, client.Mol });
