@@ -110,8 +110,10 @@ UPDATE SUBOBJ SET SMETKI_SUB_ID = 2 WHERE SUB_ID = 1;
 INSERT INTO INIFILE (SECTION, IDENT, VALUE_INTEGER) VALUES ('Mobile', 'Version', 6001);
 /* getSelbuy_Page: the page (tab 1) of the client groups. */
 INSERT INTO KONTKIND (KK_IDNUMB, KK_KIND, PID, ACTIVETABINDEX, DELETED) VALUES (2, 'Контрагенти', 0, 1, 0);
-/* getSubGroup: "Млечни" under "Храни". getPriceListStocks: client 2 buys coffee at its sell price less 10% for a year. */
-INSERT INTO GROUPZ (ID, NAME, PID, GLEVEL, ACTIVETABINDEX, DELETED) VALUES (3, 'Млечни', 2, 1, 1, 0);
+/* getSubGroup: "Опаковки" under "Други" (a group with subgroups shows them instead of its goods in the touch picker).
+   getPriceListStocks: client 2 buys coffee at its sell price less 10% for a year. */
+INSERT INTO GROUPZ (ID, NAME, PID, GLEVEL, ACTIVETABINDEX, DELETED) VALUES (3, 'Други', -1, 0, 1, 0);
+INSERT INTO GROUPZ (ID, NAME, PID, GLEVEL, ACTIVETABINDEX, DELETED) VALUES (4, 'Опаковки', 3, 1, 1, 0);
 INSERT INTO SB_PRICES (SB_IDNUMB, STK_IDNUMB, PRICE_LIST_ID, VALUE_TYPE, VALUE_TOTAL, LAST_DATE, DELETED)
 VALUES (2, 2, 1, 2, -10, DATEADD(1 YEAR TO CURRENT_DATE), 0);
 COMMIT;

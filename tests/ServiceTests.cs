@@ -209,8 +209,8 @@ namespace tests
         {
             var srv = Connect("W11DEV");
             Assert.Equal(1, srv.getStocks_Pages_info().Single().stk_idnumb);
-            Assert.Equal(new[] { "Напитки", "Храни" }, srv.getPageGroup(1).Select(g => g.Name).OrderBy(n => n));
-            Assert.Equal("Млечни", srv.getSubGroup(2).Single().Name);
+            Assert.Equal(new[] { "Други", "Напитки", "Храни" }, srv.getPageGroup(1).Select(g => g.Name).OrderBy(n => n));
+            Assert.Equal("Опаковки", srv.getSubGroup(3).Single().Name);
             Assert.Equal(Stock(2, 1), srv.getStockInformation(2, 1).quantity);
 
             var goods = new GoodsService { Url = srv.Url };
