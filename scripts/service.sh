@@ -35,6 +35,8 @@ start() {
 
   cat >"$run/nginx.conf" <<EOF
 daemon off;
+# The workers write large request bodies to run/tmp, which may sit where only root can go.
+user root;
 pid $run/nginx-master.pid;
 error_log $run/nginx-error.log;
 events { worker_connections 64; }
