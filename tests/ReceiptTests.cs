@@ -29,10 +29,10 @@ namespace tests
             Screen screen = Start();
             object last = TestEnv.Scalar("SELECT MAX(ID) FROM PRIEMANE_STOKA_PROTOCOL");
             string[] seen = screen.Run("order", "pick 0", "scan 2800003012509", "ok", "scan 3800000000010", "ok", "scan 3800000000010", "ok", "snap",
-                "client", "find Втори", "edit 1", "qty 5", "snap", "finish", "yes", "snap", "exit");
+                "client", "find Втори", "edit 1", "qty 5,5", "snap", "finish", "yes", "snap", "exit");
             Assert.Equal(new[] {
                 "1|Първи клиент ООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 2/24",
-                "1|Втори клиент ЕООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 5/24",
+                "1|Втори клиент ЕООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 5.5/24",
                 "msg Желаете ли да приключите текущия протокол ?",
                 "Избери заявка|" }, seen);
 
@@ -40,7 +40,7 @@ namespace tests
             Assert.Equal(1, p.Rows.Count);
             Assert.Equal(new object[] { 2, 5, 1, "pda_receipt" }, new[] { p.Rows[0][1], p.Rows[0][2], p.Rows[0][3], p.Rows[0][4] });
             DataTable lines = TestEnv.Query("SELECT STK_ID, BARCODE, QUANTITY, ORDERED_QUANTITY FROM PRIEMANE_STOKA_PROTOCOL_LINES WHERE PROTOCOL_ID = @P0 ORDER BY STK_ID", p.Rows[0][0]);
-            Assert.Equal("1 3800000000010 5 24; 3 2800003 1.25 10", Join(lines));
+            Assert.Equal("1 3800000000010 5.5 24; 3 2800003 1.25 10", Join(lines));
         }
 
         [Fact]

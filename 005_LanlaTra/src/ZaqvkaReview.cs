@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace LanlaTra
@@ -33,7 +34,7 @@ namespace LanlaTra
 
 			if (ShowDialog() == DialogResult.OK)
 			{
-				stkInfo.quantity = double.Parse(tbQuantity.Text);
+				stkInfo.quantity = double.Parse(tbQuantity.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
 				handler(stkInfo);
 			}
 			else

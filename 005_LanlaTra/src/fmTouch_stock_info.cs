@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace LanlaTra
@@ -48,8 +49,8 @@ namespace LanlaTra
 			result.barCode = item.barCode;
 			result.Partida = item.partida;
 			result.DDS_Percent = item.DDS_Percent;
-			result.quantity = double.Parse(tbQuantity.Text);
-			result.Price = editPrice ? double.Parse(tbPrice.Text) : item.sell_price_1;
+			result.quantity = double.Parse(tbQuantity.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+			result.Price = editPrice ? double.Parse(tbPrice.Text.Replace(',', '.'), CultureInfo.InvariantCulture) : item.sell_price_1;
 			return result;
 		}
 
