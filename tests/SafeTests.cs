@@ -78,7 +78,9 @@ namespace tests
             Screen screen = Start<Screen>("pda_safe");
             Directory.CreateDirectory(Path.Combine(dir, "Data"));
             new ysutils.XmlIniClass(Path.Combine(dir, "options", "NotFiskalPrinter.ini")).WriteString("general", "COMPort", Printer);
-            new ysutils.XmlIniClass(Path.Combine(dir, "options", "options.xml")).WriteBool("KasaSettings", "AskRazpiskaKasa", askCopies);
+            ysutils.XmlIniClass options = new ysutils.XmlIniClass(Path.Combine(dir, "options", "options.xml"));
+            options.WriteInt("KasaSettings", "KasOrderCnt", 1);
+            options.WriteBool("KasaSettings", "KasOrderAsk", askCopies);
             printed = new FileInfo(Printer + ".bin").Length;
             screen.Open();
             return screen;

@@ -169,8 +169,9 @@ namespace LanlaTra
 		public bool WarrantyAsk;
 		public int KasOrderCnt;
 		public bool KasOrderAsk;
-		public int CopiesRazpiskaKasa;
-		public bool AskRazpiskaKasa;
+		// Safe's names for the cash order's copies and prompt (KasOrderCnt / KasOrderAsk).
+		public int CopiesRazpiskaKasa { get { return KasOrderCnt; } set { KasOrderCnt = value; } }
+		public bool AskRazpiskaKasa { get { return KasOrderAsk; } set { KasOrderAsk = value; } }
 		public int ConsProtCnt;
 		public bool ConsProtAsk;
 		public int ComSellsCnt;
@@ -406,8 +407,6 @@ namespace LanlaTra
 			IniFile.WriteBool(Section, iniWarrantyAsk, WarrantyAsk);
 			IniFile.WriteInt(Section, iniKasOrderCnt, KasOrderCnt);
 			IniFile.WriteBool(Section, iniKasOrderAsk, KasOrderAsk);
-			IniFile.WriteInt(Section, "CopiesRazpiskaKasa", CopiesRazpiskaKasa);
-			IniFile.WriteBool(Section, "AskRazpiskaKasa", AskRazpiskaKasa);
 			IniFile.WriteInt(Section, iniConsProtCnt, ConsProtCnt);
 			IniFile.WriteBool(Section, iniConsProtAsk, ConsProtAsk);
 			IniFile.WriteInt(Section, iniComSellsCnt, ComSellsCnt);
@@ -526,8 +525,6 @@ namespace LanlaTra
 			WarrantyAsk = IniFile.ReadBool(Section, iniWarrantyAsk, true);
 			KasOrderCnt = IniFile.ReadInt(Section, iniKasOrderCnt, 0);
 			KasOrderAsk = IniFile.ReadBool(Section, iniKasOrderAsk, false);
-			CopiesRazpiskaKasa = IniFile.ReadInt(Section, "CopiesRazpiskaKasa", 1);
-			AskRazpiskaKasa = IniFile.ReadBool(Section, "AskRazpiskaKasa", false);
 			ConsProtCnt = IniFile.ReadInt(Section, iniConsProtCnt, 2);
 			ConsProtAsk = IniFile.ReadBool(Section, iniConsProtAsk, true);
 			ComSellsCnt = IniFile.ReadInt(Section, iniComSellsCnt, 0);
