@@ -1638,9 +1638,10 @@ namespace LanlaTra
 
         private void btnNewOrder_Click(object sender, EventArgs e)
         {
-            ZaqvkaImport zaqvkaImport = new ZaqvkaImport();
+            ZaqvkaImport zaqvkaImport = null;
             try
             {
+                zaqvkaImport = new ZaqvkaImport();
                 zaqvkaImport.ShowDialog();
                 ZaqvkaData = zaqvkaImport.GetZaqvka();
                 // A non-empty errorMessage from the order import is shown. In that case the order
