@@ -169,10 +169,10 @@ namespace tests
                 SetPort("7", "19200");
                 Click(zeka, "btPrinterSettings");
             });
-            Global back = Module(dir);
-            Assert.Equal(TPrinterModel.pmZekaFP, back.fiskalOptions.typePrinter);
-            Assert.Equal("COM7", back.fiskalOptions.ZekaCOMPort);
-            Assert.Equal(19200, back.fiskalOptions.ZekaBaudrate);
+            Assert.Equal(TPrinterModel.pmZekaFP, Module(dir).fiskalOptions.typePrinter);
+            ysutils.XmlIniClass ini = new ysutils.XmlIniClass(dir + "\\options.xml");   // the keys Zeka opens its port with
+            Assert.Equal("COM7", ini.ReadString("fiskalOptions", "ZekaCOMPort", ""));
+            Assert.Equal(19200, ini.ReadInt("fiskalOptions", "ZekaBaudrate", 0));
             new ZekaCreateFile().LoadZekaFPData(dir + "\\options.xml");
             Assert.Equal(PrintMode.pmBluetooth, ZekaCreateFile.ZekaPrintMode);
             Assert.Equal(dir + "\\", ZekaCreateFile.ZekaFPDirPath);
@@ -190,13 +190,14 @@ namespace tests
                 SetPort("COM3", "115200");
                 Click(datecs, "btPrinterSettings");
             });
-            TFiskalOptions back = Module(dir).fiskalOptions;
-            Assert.Equal(TPrinterModel.pmDatecsFP1000, back.typePrinter);
-            Assert.Equal(PrintMode.pmBluetooth, back.DatecsFP1000PrintingMode);
-            Assert.Equal(dir + "\\", back.DatecsFP1000DirPath);
-            Assert.True(back.DatecsFP1000PrintDuplicate);
-            Assert.Equal("COM3", back.DatecsFP1000COMPort);
-            Assert.Equal(115200, back.DatecsFP1000Baudrate);
+            Assert.Equal(TPrinterModel.pmDatecsFP1000, Module(dir).fiskalOptions.typePrinter);
+            new DatecsFP1000Class().LoadDatecsFP1000Data(dir + "\\options.xml");
+            Assert.Equal(PrintMode.pmBluetooth, DatecsFP1000Class.DatecsFP1000PrintingMode);
+            Assert.Equal(dir + "\\", DatecsFP1000Class.DatecsFP1000DirPath);
+            Assert.True(DatecsFP1000Class.DatecsFP1000PrintDuplicate);
+            ysutils.XmlIniClass ini = new ysutils.XmlIniClass(dir + "\\options.xml");
+            Assert.Equal("COM3", ini.ReadString("fiskalOptions", "DatecsFP1000COMPort", ""));
+            Assert.Equal(115200, ini.ReadInt("fiskalOptions", "DatecsFP1000Baudrate", 0));
         }
 
         [Fact]

@@ -57,18 +57,6 @@ namespace LanlaTra
             MobileType = ini.ReadInt("general", "MobileType", 1);
             fiskalOptions.typePrinter = (TPrinterModel)ini.ReadInt("fiskalOptions", "typePrinter", (int)TPrinterModel.pmNA);
             fiskalOptions.ZekaFPDirPath = ini.ReadString("fiskalOptions", "ZekaFPDirPath", "");
-            fiskalOptions.ZekaFPRoundPrices = ini.ReadBool("fiskalOptions", "ZekaFPRoundPrices", true);
-            fiskalOptions.ZekaFPCopy = ini.ReadBool("fiskalOptions", "ZekaFPCopy", false);
-            fiskalOptions.ZekaFPPrintNonFiscal = ini.ReadBool("fiskalOptions", "ZekaFPPrintNonFiscal", false);
-            fiskalOptions.ZekaPrintingMode = (PrintMode)ini.ReadInt("fiskalOptions", "ZekaPrintingMode", -1);
-            fiskalOptions.ZekaCOMPort = ini.ReadString("fiskalOptions", "ZekaCOMPort", "COM1");
-            fiskalOptions.ZekaBaudrate = ini.ReadInt("fiskalOptions", "ZekaBaudrate", 9600);
-            fiskalOptions.DatecsFP1000DirPath = ini.ReadString("fiskalOptions", "DatecsFP1000DirPath", "");
-            fiskalOptions.DatecsFP1000PrintDuplicate = ini.ReadBool("fiskalOptions", "DatecsFP1000PrintDuplicate", false);
-            fiskalOptions.DatecsFP1000PrintNonFiscal = ini.ReadBool("fiskalOptions", "DatecsFP1000PrintNonFiscal", false);
-            fiskalOptions.DatecsFP1000PrintingMode = (PrintMode)ini.ReadInt("fiskalOptions", "DatecsFP1000PrintingMode", 1);
-            fiskalOptions.DatecsFP1000COMPort = ini.ReadString("fiskalOptions", "DatecsFP1000COMPort", "COM1");
-            fiskalOptions.DatecsFP1000Baudrate = ini.ReadInt("fiskalOptions", "DatecsFP1000Baudrate", 9600);
             KasaSettings.LoadFromIniFile(OptionsPath + "\\options.xml", "KasaSettings");
             NotFiskalPrinter = new NotFiskalPrinter(OptionsPath + "\\NotFiskalPrinter.ini");
         }
