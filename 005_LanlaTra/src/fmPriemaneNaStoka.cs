@@ -89,8 +89,6 @@ namespace LanlaTra
             Cursor.Current = Cursors.WaitCursor;
             try {
                 InitializeComponent();
-                ClassMonitor = new Monitor(this);
-                ClassMonitor.StartMonitor();
                 mobile_core.listSelbuys_clear();
                 FillColumns();
                 // Binding needs the table that FillColumns creates, so FillColumns must run first.
@@ -103,6 +101,8 @@ namespace LanlaTra
                 FileNameOrder = dataModule.OptionsPath + @"\PriemaneNaStokaOrder.xml";
                 FillInfoFromOrder();
                 tbBarcode.Focus();
+                ClassMonitor = new Monitor(this);
+                ClassMonitor.StartMonitor();
             } finally {
                 Cursor.Current = Cursors.Default;
             }
@@ -1494,6 +1494,7 @@ namespace LanlaTra
         private void fmPriemaneNaStoka_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             ClassMonitor.StopMonitor();
+            ClassMonitor.MsgWin.Dispose();
             SaveSettings();
         }
 
