@@ -32,8 +32,12 @@ namespace LanlaTra
             Global.DataSource = new DataSources(TypeConnection.tpDataService, dataModule);
             try
             {
-                Global.DataSource.setFullPath(String.Format("http://{0}:{1}/PELNOVIA/Service.asmx?{2}+{3}+{4}", ActiveServerInfo.IP, ActiveServerInfo.Port,
-                    Global.work_db, ActiveServerInfo.ActevatedServer == ActiveServer.Server2 ? 2 : 1, ActiveServerInfo.DeviceName));
+                Func<string> url = () => String.Format("http://{0}:{1}/PELNOVIA/Service.asmx?{2}+{3}+{4}", ActiveServerInfo.IP, ActiveServerInfo.Port,
+                    Global.work_db, ActiveServerInfo.ActevatedServer == ActiveServer.Server2 ? 2 : 1, ActiveServerInfo.DeviceName);
+                Global.DataSource.setFullPath(url());
+                // As server_opt: when Server1 has no address or does not answer, Server2 (if set) is used.
+                try { if (ActiveServerInfo.IP == String.Empty) throw new Exception(); Global.DataSource.HelloWorld(); }
+                catch (Exception) { if (ServerDataManager.ServersData.Server2.IP != String.Empty) { ServerDataManager.ActivateServer(ActiveServer.Server2); Global.DataSource.setFullPath(url()); } }
                 Global.DataSource.setDataBase(ActiveServerInfo.IP, ActiveServerInfo.DB);
             }
             catch (Exception exc)
