@@ -22,7 +22,7 @@ namespace LanlaTra
             TStock_Pages[] res = Global.DataSource.getStocks_Pages_info();
             foreach (TStock_Pages pg in res)
             {
-                pages.Add(new Page_info( dataModule, pg.stk_idnumb, pg.Name));
+                pages.Add(new Page_info( dataModule, pg.stk_idnumb, pg.stk_name));
             }
 
         }

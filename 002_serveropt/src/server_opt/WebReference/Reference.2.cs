@@ -1,4 +1,8 @@
+#if LANLATRA
+namespace LanlaTra.WebReference {
+#else
 namespace server_opt.WebReference {
+#endif
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System;

@@ -3,7 +3,11 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
+#if LANLATRA
+namespace LanlaTra.WebReference {
+#else
 namespace server_opt.WebReference {
+#endif
 	#pragma warning disable 1591
 
 	/// <remarks/>
