@@ -1240,39 +1240,6 @@ namespace LanlaTra.WebReference {
                 this.bCQuantityField = value;
             }
         }
-        
-        private double totalQuantityField;
-        
-        private string barcodeField;
-        
-        private double orderedQuantityField;
-        
-        public double TotalQuantity {
-            get {
-                return this.totalQuantityField;
-            }
-            set {
-                this.totalQuantityField = value;
-            }
-        }
-        
-        public string barcode {
-            get {
-                return this.barcodeField;
-            }
-            set {
-                this.barcodeField = value;
-            }
-        }
-        
-        public double OrderedQuantity {
-            get {
-                return this.orderedQuantityField;
-            }
-            set {
-                this.orderedQuantityField = value;
-            }
-        }
     }
 
     /// <summary>
