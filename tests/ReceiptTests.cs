@@ -83,41 +83,15 @@ namespace tests
             return string.Join("; ", rows);
         }
 
-        // Runs inside the test's AppDomain: signs operator 1 in on FormGeneral, then opens the receipt screen from its
-        // button and works through the steps, each when the form it acts on is the one in front.
-        public class Screen : MarshalByRefObject
+        // Runs inside the test's AppDomain (see ScriptedScreen).
+        public class Screen : ScriptedScreen
         {
-            Form general;
-            readonly Queue<string> steps = new Queue<string>();
-            readonly List<string> seen = new List<string>();
-            readonly ArrayList answered = new ArrayList();
             bool pending;
             Form active;
-            DateTime since;
 
-            public void Open()
-            {
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += Next;
-                timer.Start();
-                general = new LanlaTra.FormGeneral();
-                general.Show();
-                general.Controls.Find("tbUser", true)[0].Text = "1";
-                general.Controls.Find("tbPassword", true)[0].Text = "1111";
-                ((Button)general.Controls.Find("btnLogin", true)[0]).PerformClick();
-            }
+            public Screen() : base("Приемане на стока") { }
 
-            public string[] Run(params string[] script)
-            {
-                seen.Clear();
-                foreach (string s in script) steps.Enqueue(s);
-                since = DateTime.Now;
-                foreach (Control c in general.Controls.Find("pnlScreens", true)[0].Controls)
-                    if (c.Text == "Приемане на стока") ((Button)c).PerformClick();
-                return seen.ToArray();
-            }
-
-            void Next(object sender, EventArgs e)
+            protected override void Next(object sender, EventArgs e)
             {
                 Form top = null;
                 foreach (Form f in Application.OpenForms) if (f.Visible) top = f;

@@ -60,6 +60,44 @@ namespace tests
     // boxes are answered "Yes" and noted, a quantity dialog gets the next queued quantity, the touch picker picks the
     // queued goods ("group/name"), choosing its groups first when it has none, the on-screen keyboard gets the queued
     // keys and a search dialog, once it lists its goods (noted), confirms the queued code.
+    // Runs inside the test's AppDomain: signs operator 1 in on FormGeneral, then opens a screen from its button and
+    // works through the steps, each when the form it acts on is the one in front (Next, driven by a timer).
+    public abstract class ScriptedScreen : MarshalByRefObject
+    {
+        protected Form general;
+        protected readonly Queue<string> steps = new Queue<string>();
+        protected readonly List<string> seen = new List<string>();
+        protected readonly ArrayList answered = new ArrayList();
+        protected DateTime since;
+        readonly string button;
+
+        protected ScriptedScreen(string button) { this.button = button; }
+
+        public void Open()
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += Next;
+            timer.Start();
+            general = new LanlaTra.FormGeneral();
+            general.Show();
+            general.Controls.Find("tbUser", true)[0].Text = "1";
+            general.Controls.Find("tbPassword", true)[0].Text = "1111";
+            ((System.Windows.Forms.Button)general.Controls.Find("btnLogin", true)[0]).PerformClick();
+        }
+
+        public string[] Run(params string[] script)
+        {
+            seen.Clear();
+            foreach (string s in script) steps.Enqueue(s);
+            since = DateTime.Now;
+            foreach (Control c in general.Controls.Find("pnlScreens", true)[0].Controls)
+                if (c.Text == button) ((System.Windows.Forms.Button)c).PerformClick();
+            return seen.ToArray();
+        }
+
+        protected abstract void Next(object sender, EventArgs e);
+    }
+
     public class Hand : MarshalByRefObject
     {
         Form general;
