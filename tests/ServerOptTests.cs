@@ -80,6 +80,8 @@ namespace tests
             Assert.True(run.Closed());
             Assert.Contains("<key name=\"MobileName\">pda_save</key>", Option("Service.xml"));
             Assert.Equal("SelectedDB|-1", Option("LoginData.ysinfo").Trim());
+            // LanlaTra reads the working database from here.
+            Assert.Contains("Server1|Database|" + TestEnv.WorkDb + "\n", Option("ServerInfo.ysinfo").Replace("\r", ""));
             // The server now opens the typed database for this device's "other database" (code -1).
             var srv = new LanlaTra.WebReference.Service { Url = TestEnv.Url("pda_save", -1) };
             Assert.Single(srv.srvGetDataTable("SELECT 1 FROM RDB$DATABASE").Tables[0].Rows);

@@ -105,6 +105,8 @@ namespace server_opt
       String err = String.Empty;
       try
       {
+        // LanlaTra, started next, reads the working database from ServerInfo.ysinfo.
+        ServerDataManager.SaveServersData(server_data);
         err = srv.setOptionsDatbase_New(ServerDataManager.ServersData.Server1.IP,
                                         ServerDataManager.ServersData.Server1.Database,
                                         ServerDataManager.ServersData.Server1.LoginPath,
