@@ -28,9 +28,12 @@ namespace tests
         {
             Screen screen = Start();
             object last = TestEnv.Scalar("SELECT MAX(ID) FROM PRIEMANE_STOKA_PROTOCOL");
-            string[] seen = screen.Run("order", "pick 0", "scan 2800003012509", "ok", "scan 3800000000010", "ok", "scan 3800000000010", "ok", "snap",
+            // A line outside the order is added at the bottom and deleted again.
+            string[] seen = screen.Run("order", "pick 0", "scan 2800003012509", "ok", "scan 3800000000010", "ok", "scan 3800000000010", "ok",
+                "scan 3800000000027", "ok", "delete 2", "yes", "snap",
                 "client", "find Втори", "edit 1", "qty 5,5", "snap", "finish", "yes", "snap", "exit");
             Assert.Equal(new[] {
+                "msg Желаете ли да изтриете реда?",
                 "1|Първи клиент ООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 2/24",
                 "1|Втори клиент ЕООД|Сирене (на тегло) 1.25/10|Минерална вода 1.5 л 5.5/24",
                 "msg Желаете ли да приключите текущия протокол ?",
@@ -122,7 +125,8 @@ namespace tests
                 steps.Dequeue();
                 since = DateTime.Now;
                 pending = true;
-                top.BeginInvoke((MethodInvoker)delegate { pending = false; Do(top, verb, arg); });
+                // An error a step raises is noted: Mono keeps a BeginInvoke'd delegate's exception to itself.
+                top.BeginInvoke((MethodInvoker)delegate { pending = false; try { Do(top, verb, arg); } catch (Exception ex) { seen.Add("error " + ex.Message); } });
             }
 
             void Do(Form form, string verb, string arg)
@@ -133,6 +137,7 @@ namespace tests
                     case "order": onForm<Button>(form, "btnNewOrder").PerformClick(); break;
                     case "client": onForm<MenuItem>(form, "menuItem3").PerformClick(); break;
                     case "edit": onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem9").PerformClick(); break;
+                    case "delete": onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem6").PerformClick(); break;
                     case "finish": onForm<Button>(form, "button4").PerformClick(); break;
                     case "exit": onForm<MenuItem>(form, "menuItem1").PerformClick(); break;
                     case "storno": onForm<CheckBox>(form, "cbStorno").Checked = true; break;

@@ -1633,6 +1633,8 @@ namespace LanlaTra
             // An index of 0 means "use the current grid row", so row 0 cannot be asked for
             // directly.
             rowIndex = ind == 0 ? dgAcceptStk.CurrentRowIndex : ind;
+            // After the bottom line is deleted the grid's current row can still point past the end.
+            if (rowIndex < 0 || rowIndex >= dsAcceptStk.Tables[0].Rows.Count) return;
             
             ysDataRow row = new ysDataRow(dsAcceptStk.Tables[0].Rows[rowIndex]);
         }
