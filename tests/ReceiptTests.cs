@@ -28,9 +28,10 @@ namespace tests
         {
             Screen screen = Start();
             object last = TestEnv.Scalar("SELECT MAX(ID) FROM PRIEMANE_STOKA_PROTOCOL");
-            // A line outside the order is added at the bottom and deleted again.
+            // A line outside the order is added at the bottom and deleted again; deleting or editing
+            // with no line current after that leaves the list as it is.
             string[] seen = screen.Run("order", "pick 0", "scan 2800003012509", "ok", "scan 3800000000010", "ok", "scan 3800000000010", "ok",
-                "scan 3800000000027", "ok", "delete 2", "yes", "snap",
+                "scan 3800000000027", "ok", "delete 2", "yes", "delete", "yes", "edit", "snap",
                 "client", "find Втори", "edit 1", "qty 5,5", "snap", "finish", "yes", "snap", "exit");
             Assert.Equal(new[] {
                 "msg Желаете ли да изтриете реда?",
@@ -136,8 +137,8 @@ namespace tests
                 {
                     case "order": onForm<Button>(form, "btnNewOrder").PerformClick(); break;
                     case "client": onForm<MenuItem>(form, "menuItem3").PerformClick(); break;
-                    case "edit": onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem9").PerformClick(); break;
-                    case "delete": onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem6").PerformClick(); break;
+                    case "edit": if (arg != "") onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem9").PerformClick(); break;
+                    case "delete": if (arg != "") onForm<DataGrid>(form, "dgAcceptStk").CurrentRowIndex = int.Parse(arg); onForm<MenuItem>(form, "menuItem6").PerformClick(); break;
                     case "finish": onForm<Button>(form, "button4").PerformClick(); break;
                     case "exit": onForm<MenuItem>(form, "menuItem1").PerformClick(); break;
                     case "storno": onForm<CheckBox>(form, "cbStorno").Checked = true; break;

@@ -1355,6 +1355,10 @@ namespace LanlaTra
             {
                 MessageBox.Show("Няма въведени стоки!");
             }
+            else if (dgAcceptStk.CurrentRowIndex < 0 || dgAcceptStk.CurrentRowIndex >= dsAcceptStk.Tables[0].Rows.Count)
+            {
+                return;
+            }
             else if (
                 MessageBox.Show("Желаете ли да изтриете реда?", "Изтриване на ред",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -1451,6 +1455,8 @@ namespace LanlaTra
                 MessageBox.Show("Няма въведени стоки!");
                 return;
             }
+            if (dgAcceptStk.CurrentRowIndex < 0 || dgAcceptStk.CurrentRowIndex >= dsAcceptStk.Tables[0].Rows.Count)
+                return;
 
             DataRow row = dsAcceptStk.Tables[0].Rows[dgAcceptStk.CurrentRowIndex];
             ysDataRow ysrow = new ysDataRow(row);
