@@ -75,6 +75,7 @@ public class AccessCheck : Form
                 {
                     if (this.CheckThisAccess(info.User_Idnumb))
                     {
+                        this.operationExecutedBy = info.User_Idnumb;
                         return true;
                     }
                     throw new Exception("Избраният оператор няма достъп.");
