@@ -539,7 +539,7 @@ namespace LanlaTra
             DatecsFP1000.dataModule = dModule;
             DatecsFP1000.LoadDatecsFP1000Data(OptionsPath + @"\options.xml");
             if (DatecsFP1000PrintingMode == PrintMode.pmBluetooth)
-                DatecsFP1000.FFileName = GlobalFunctions.GetNextFreeFileName(DatecsFP1000DirPath + DatecsFP1000BonFileName);
+                DatecsFP1000.FFileName = GlobalFunctions.GetNextFreeFileName(FullDatecsFP1000FileName);
 
             bool IsZeroPrint = false;
             double sumA = 0.00;
@@ -644,7 +644,7 @@ namespace LanlaTra
             DatecsFP1000.dataModule = dModule;
             DatecsFP1000.LoadDatecsFP1000Data(OptionsPath + @"\options.xml");
             if (DatecsFP1000PrintingMode == PrintMode.pmBluetooth)
-                DatecsFP1000.FFileName = GlobalFunctions.GetNextFreeFileName(DatecsFP1000DirPath + DatecsFP1000BonFileName);
+                DatecsFP1000.FFileName = GlobalFunctions.GetNextFreeFileName(FullDatecsFP1000FileName);
 
             bool IsZeroPrint = false;
             double sumA = 0.00;
@@ -670,7 +670,7 @@ namespace LanlaTra
                         sumV = sumV + aList[j].Quantity * aList[j].Sum;
                         break;
                 }
-                IsZeroPrint = (aList[j].Quantity * aList[j].Sum) < 0.000001;
+                IsZeroPrint = IsZeroPrint || ((aList[j].Quantity * aList[j].Sum) < 0.000001);
             }
 
             if ((sumA < 0.00) | (sumB < 0.00) | (sumV < 0.00))
@@ -689,6 +689,16 @@ namespace LanlaTra
                 if (sumA > 0.00001) DatecsFP1000.MakeSell("Обща сума в група А", 1, 1, sumA);
                 if (sumB > 0.00001) DatecsFP1000.MakeSell("Обща сума в група Б", 2, 1, sumB);
                 if (sumV > 0.00001) DatecsFP1000.MakeSell("Обща сума в група В", 3, 1, sumV);
+
+                // Totals were written as text lines, so each non-zero group total is sold here as a
+                // single fiscal sale.
+                if (!DatecsFP1000RoundPrices)
+                {
+                    if (sumA != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група А", 0, 1.00, sumA);
+                    if (sumB != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група Б", 1, 1.00, sumB);
+                    if (sumV != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група В", 2, 1.00, sumV);
+
+                }
 
                 FinishFiscalBon(DatecsFP1000, ExtraData.CashSum, ExtraData);
             }
@@ -714,16 +724,6 @@ namespace LanlaTra
                             break;
                     }
                     DatecsFP1000.MakeSell(aList[j].StkName, DDGroup, aList[j].Quantity, aList[j].Sum);
-                }
-
-                // Items were written as text lines, so each non-zero group total is sold here as a
-                // single fiscal sale.
-                if (!DatecsFP1000RoundPrices)
-                {
-                    if (sumA != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група А", 1, 1.00, sumA);
-                    if (sumB != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група Б", 2, 1.00, sumB);
-                    if (sumV != 0.00) DatecsFP1000.SellItem("Тотал ДДС Група В", 3, 1.00, sumV);
-
                 }
 
                 FinishFiscalBon(DatecsFP1000, ExtraData.PaySum, ExtraData);
