@@ -356,7 +356,7 @@ namespace LanlaTra
                 {
                     startLength = S.Length;
                     S += Args[ii].Substring(0, tokenLen);
-                    for (i = S.Length - 1; i >= 0; i--)
+                    for (i = S.Length - 1; i >= startLength; i--)
                     {
                         if (S.Substring(i, 1) == " ")
                         {
@@ -722,13 +722,13 @@ namespace LanlaTra
             return true;
         }
         /// <summary>
-        /// Kasa notes are printed with the voucher document type, so they go through MakeVoucher.
+        /// Kasa notes are printed with the kasa note document type, so they go through MakeKasaNote.
         /// </summary>
         public bool PrintKasaNote(TPrintData PrintData)
         {
             FDosFile.Clear();
             MyPrintData = PrintData;
-            FDocType = TDocumentType.dtVoucher;
+            FDocType = TDocumentType.dtKasaNote;
             Print();
             
             return true;
