@@ -26,7 +26,7 @@ public static class GlobalInfoClass
     static GlobalInfoClass()
     {
         // The form gets whatever dataModule holds at this point. A later DataModule assignment
-        // doesn't reach it.
+        // replaces it with one built on the new module.
         CheckAccess = new AccessCheck(dataModule);
         string cmdText = "SELECT FIRST 1 O.OBJ_FIRMNAME,O.OBJ_FIRMBULSTAT,O.OBJ_FIRMDANNUMBER,O.OFFICENUMBER FROM OBJECTS O";
         List<ParamInfo> paramsList = new List<ParamInfo>();
@@ -52,6 +52,7 @@ public static class GlobalInfoClass
         set
         {
             dataModule = value;
+            CheckAccess = new AccessCheck(dataModule);
         }
     }
 }
