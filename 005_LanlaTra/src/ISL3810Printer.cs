@@ -503,7 +503,7 @@ namespace LanlaTra
                     base.Row = this.YSFormat(pattern37, pattern38);
                     string pattern39 = "%-" + base.CharsPerRow.ToString() + "s";
                     string[] pattern40 = new string[1];
-                    pattern40[0] = dr["Poluchatel"].ToString();
+                    pattern40[0] = dr["Vnositel"].ToString();
                     base.Row = this.YSFormat(pattern39, pattern40);
                     string pattern41 = "%-" + base.CharsPerRow.ToString() + "s";
                     string[] pattern42 = new string[1];
@@ -953,7 +953,7 @@ namespace LanlaTra
                 // Receipt items are summed per barcode, name, unit and price. EX_FULLQ is negated,
                 // so sales stored as negative quantities print as positive. Rows with a non-zero
                 // recepta_id are excluded, and only main barcodes are joined.
-                base.Query.SqlText = "select BC1.CODE code, StockName.OUT1 STK_NAME, M.m_name, Sum(-SB.EX_FULLQ) EX_FULLQ, SB.stk_price_nodds, SB.stk_sum, SB.price_withdds, sb.VSIGN from sellbuy sb LEFT OUTER JOIN DOC DOC ON(DOC.STK_IDNUMB = SB.DOC_IDNUMB)LEFT JOIN stocks6 s on (sb.stk_idnumb_stocks = s.stk_idnumb) LEFT JOIN barcodes BC ON (BC.idstocks = SB.stk_idnumb_stocks) LEFT JOIN measures M ON (M.m_idnumb = S.stk_measureidnumb) LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = sb.STK_IDNUMB_STOCKS AND SB_PRICES.SB_IDNUMB = @IDFIRM) LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME, s.stk_name) StockName on (1=1)   left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sb.stk_idnumb_stocks, BC.code) BC1 on (1=1)where sb.doc_idnumb = @DOC_IDNUMB and ((sb.recepta_id = 0) or (sb.recepta_id is null)) AND BC.maincode = 1 group By BC1.code , StockName.OUT1 , M.m_name, SB.stk_price_nodds, SB.stk_sum, SB.price_withdds, sb.VSIGN ";
+                base.Query.SqlText = "select BC1.CODE code, StockName.OUT1 STK_NAME, M.m_name, Sum(-SB.EX_FULLQ) EX_FULLQ, SB.stk_price_nodds, SB.stk_sum, SB.price_withdds, sb.VSIGN from sellbuy sb LEFT OUTER JOIN DOC DOC ON(DOC.STK_IDNUMB = SB.DOC_IDNUMB)LEFT JOIN stocks6 s on (sb.stk_idnumb_stocks = s.stk_idnumb) LEFT JOIN barcodes BC ON (BC.idstocks = SB.stk_idnumb_stocks AND BC.maincode = 1) LEFT JOIN measures M ON (M.m_idnumb = S.stk_measureidnumb) LEFT JOIN SB_PRICES ON (SB_PRICES.STK_IDNUMB = sb.STK_IDNUMB_STOCKS AND SB_PRICES.SB_IDNUMB = @IDFIRM) LEFT JOIN GETNOTEMPTY(SB_PRICES.STK_NAME, s.stk_name) StockName on (1=1)   left outer join GETBARCODEPRINT(doc.stk_idnumb_selbuy, sb.stk_idnumb_stocks, BC.code) BC1 on (1=1)where sb.doc_idnumb = @DOC_IDNUMB and ((sb.recepta_id = 0) or (sb.recepta_id is null)) group By BC1.code , StockName.OUT1 , M.m_name, SB.stk_price_nodds, SB.stk_sum, SB.price_withdds, sb.VSIGN ";
             }
             else
             {
@@ -1035,7 +1035,7 @@ namespace LanlaTra
 					{
 						dr["stk_name"].ToString()
 					}, base.MyPrintData.NewRowsStyle == 1);
-                    Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "%6s";
+                    Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "s";
                     string[] array = new string[5];
                     array[0] = string.Format("{0:,0.###;,-0.###}", this.GetDouble(dr, "ex_fullq"));
                     array[1] = "*";
@@ -1271,11 +1271,12 @@ namespace LanlaTra
             if (this.FDocType == TDocumentType.dtTaxInvoice)
             {
                 ndsVal = 0.0;
-                // Reads the first VAT row directly, so a tax invoice expects at least one VAT row.
+                // Each rate's base starts from its own net.
                 // The rounding residue is added only to the first rate's base.
-                ndsVal = this.GetDouble(TaxesDS[0], "Stk_Sum_Neto") + SumOtDDS;
+                ndsVal = SumOtDDS;
                 foreach (DataRow dr in TaxesDS)
                 {
+                    ndsVal += this.GetDouble(dr, "Stk_Sum_Neto");
                     ndsName = dr["stk_dds"].ToString() + "%";
                     // The per-rate base line prints only when there is more than one VAT rate.
                     // With a single rate only the rate and its VAT amount appear.
@@ -1295,9 +1296,9 @@ namespace LanlaTra
                     ndsVal += this.GetDouble(dr, "stk_dds_sum");
                     base.Row = base.DupeString("-", base.CharsPerRow);
                     base.DosFile.Add(base.Row);
-                    // Resets the base to the current row's net. Both the residue and the VAT added
-                    // above therefore reach only the base printed for the first rate.
-                    ndsVal = this.GetDouble(dr, "Stk_Sum_Neto");
+                    // Clears the base, so the residue reaches only the base printed for the first
+                    // rate.
+                    ndsVal = 0.0;
                 }
             }
             string Pattern3 = "%-18s%" + (base.CharsPerRow - 18).ToString() + "s";
@@ -1437,7 +1438,7 @@ namespace LanlaTra
 					{
 						this.MedialStockList[i].StkName
 					}, base.MyPrintData.NewRowsStyle == 1);
-                    Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "%6s";
+                    Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "s";
                     string[] array = new string[5];
                     array[0] = string.Format("{0:,0.###;,-0.###}", this.MedialStockList[i].Quantity);
                     array[1] = "*";
@@ -1507,7 +1508,7 @@ namespace LanlaTra
 						{
 							this.MedialStockList[i].StkName
 						}, base.MyPrintData.NewRowsStyle == 1);
-                        Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "%6s";
+                        Patern = "%8s%2s%7s%2s%" + (base.CharsPerRow - 19).ToString() + "s";
                         string[] array = new string[5];
                         array[0] = string.Format("{0:,0.###;,-0.###}", this.MedialStockList[i].Quantity);
                         array[1] = "*";
