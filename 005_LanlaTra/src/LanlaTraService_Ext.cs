@@ -32,12 +32,17 @@ namespace LanlaTra
 			List<LanlaTra.WebReference.ParamInfo> Params = new List<LanlaTra.WebReference.ParamInfo>();
 			String S = "";
 
-			// Bar types -2 and -4 also filter by BARTYPE. The parameter objects are added without
-			// names or values.
+			// Bar types -2 and -4 also filter by BARTYPE.
 			if ((bartype == -2) || (bartype == -4))
 			{
                 LanlaTra.WebReference.ParamInfo codeParam = new LanlaTra.WebReference.ParamInfo();
                 LanlaTra.WebReference.ParamInfo bartypeParam = new LanlaTra.WebReference.ParamInfo();
+				codeParam.paramType = LanlaTra.WebReference.FbDbType.VarChar;
+				codeParam.paramName = "@CODE";
+				codeParam.paramValue = code.ToUpper();
+				bartypeParam.paramType = LanlaTra.WebReference.FbDbType.Integer;
+				bartypeParam.paramName = "@BARTYPE";
+				bartypeParam.paramValue = bartype;
 				Params.Add(codeParam);
 				Params.Add(bartypeParam);
 				// Both queries compare the upper-cased stored code, so the code has to be passed
@@ -47,6 +52,9 @@ namespace LanlaTra
 			else
 			{
                 LanlaTra.WebReference.ParamInfo codeParam = new LanlaTra.WebReference.ParamInfo();
+				codeParam.paramType = LanlaTra.WebReference.FbDbType.VarChar;
+				codeParam.paramName = "@CODE";
+				codeParam.paramValue = code.ToUpper();
 				Params.Add(codeParam);
 				S = "select * from STOCKS6 s left join barcodes b on s.stk_idnumb = b.idstocks  where Upper(b.code) = @CODE";
 			}
