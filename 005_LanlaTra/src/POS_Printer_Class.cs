@@ -114,6 +114,8 @@ namespace LanlaTra
             }
             catch (Exception ex)
             {
+                if (ComPort != null && ComPort.IsOpen)
+                    ComPort.Close();
                 throw new Exception("POS_Printer_Class.Connect: " + ex.Message);
             }
         }
@@ -316,7 +318,7 @@ namespace LanlaTra
 
 			// The barcode text is upper-cased before encoding, and the command ends with a single
 			// zero byte.
-			byte[] s = Encoding.UTF7.GetBytes(text.ToUpper());
+			byte[] s = classEncoding.GetBytes(text.ToUpper());
 			tmp += classEncoding.GetString(s, 0, s.Length);
 
             tmp += classEncoding.GetString(new byte[] { 0x00 }, 0, 1);
