@@ -149,9 +149,8 @@ namespace LanlaTra
         }
 
         /// <summary>
-        /// The match is removed from DataInfoList. A repeated id line therefore counts as missing
-        /// the second time it appears. After DeleteInvalidPL, the list keeps only database rows
-        /// that had no line in the id file.
+        /// The match is left in DataInfoList, so CheckData still compares its version. After
+        /// DeleteInvalidPL, the list keeps every database row.
         /// </summary>
         private bool ExistsInDBRecs(int id, PriceListType tip)
         {
@@ -159,7 +158,6 @@ namespace LanlaTra
             {
                 if (DataInfoList[i].Id == id && DataInfoList[i].Tip == tip)
                 {
-                    DataInfoList.RemoveAt(i);
                     return true;
                 }
             }
@@ -257,6 +255,8 @@ namespace LanlaTra
             {
                 if (File.Exists(readFileName))
                     File.Copy(readFileName, BufferPath);
+                if (File.Exists(writeFileName))
+                    File.Delete(writeFileName);
                 MessageBox.Show(ex.Message);
             }
             if (File.Exists(writeFileName))
