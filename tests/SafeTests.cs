@@ -116,8 +116,9 @@ namespace tests
             Assert.Equal(new[] { name + "|130|" + Doc(-2, 100, "") + "|" + Doc(-1, 60, "-30.00"), fiscal, fiscal }, seen);
             Assert.Equal(doc1 + " 100 1; " + doc2 + " 30 0", Join(TestEnv.Query("SELECT P.OTLOZENOPLASHTANE_DOC_IDNUMB, P.PAY, D.OP_FINISH FROM PAYOTLOZENOPLASHTANE P" +
                 " JOIN DOC D ON D.STK_IDNUMB = P.OTLOZENOPLASHTANE_DOC_IDNUMB WHERE D.STK_IDNUMB_SELBUY = @P0 ORDER BY 1", client)));
-            // Opened again, the screen shows the last client chosen and what is left to pay.
-            Assert.Equal(new[] { name + "|30.00|" + Doc(-1, 30, "") }, screen.Run("snap", "exit"));
+            // Opened again, the screen shows the last client chosen and what is left to pay; with the sum keyed away to
+            // nothing, taking the document off the list leaves the screen open.
+            Assert.Equal(new[] { name + "|30.00|" + Doc(-1, 30, ""), name + "|" }, screen.Run("snap", "keys 1", "back", "remove 0", "snap", "exit"));
         }
 
         [Fact]
@@ -214,7 +215,8 @@ namespace tests
                 steps.Dequeue();
                 since = DateTime.Now;
                 busy++;
-                top.BeginInvoke((MethodInvoker)delegate { try { Do(top, verb, arg); } finally { busy--; } });
+                // An error a step raises is noted: Mono keeps a BeginInvoke'd delegate's exception to itself.
+                top.BeginInvoke((MethodInvoker)delegate { try { Do(top, verb, arg); } catch (Exception ex) { seen.Add("error " + ex.Message); } finally { busy--; } });
             }
 
             void Do(Form form, string verb, string arg)
@@ -229,6 +231,7 @@ namespace tests
                                 if (c.Text == ch.ToString()) ((Button)c).PerformClick();
                         break;
                     case "remove": Field<ListBox>(form, "lbDocs").SelectedIndex = int.Parse(arg); Field<Button>(form, "button2").PerformClick(); break;
+                    case "back": Field<Button>(form, "btnBackSpace").PerformClick(); break;
                     case "pay": Field<Button>(form, "btnPay").PerformClick(); break;
                     case "print": Field<Button>(form, "button1").PerformClick(); break;
                     case "exit": Field<Button>(form, "btnCancelAll").PerformClick(); break;

@@ -728,7 +728,7 @@ namespace LanlaTra
 			// If the sum still equals the loaded total, the total is worked out again from the
 			// remaining documents. With 50 and 30 loaded, removing the 30 sets the sum to 50.00.
 			// Otherwise the entered amount is spread again over what is left.
-			if ((double)lbDocs.Tag != double.Parse(txtSum.Text)) 
+			if (txtSum.Text == "" || (double)lbDocs.Tag != double.Parse(txtSum.Text)) 
 				RecalcdocPayment();
 			else
 				CalcTotalSum();
