@@ -664,7 +664,7 @@ namespace LanlaTra
                         SQLTextn, SQLTextp, SQLTextn, SQLTextp, SQLTextn33, partNumber, " BC1.code , ", SQLTextp, SQLTextn);
                 else
                     SQLText = string.Format(SQLConst.aGlobalGroupInvoiceSimpleSQL, " STOCKS6.KAT_NUMBER ",
-                        SQLTextn, SQLTextp, SQLTextn, SQLTextp, SQLTextn33, partNumber, " BC1.code , ", SQLTextp, SQLTextn);
+                        SQLTextn, SQLTextp, SQLTextn, SQLTextp, SQLTextn33, partNumber, " STOCKS6.KAT_NUMBER , ", SQLTextp, SQLTextn);
             }
             else
                 SQLText = string.Format(SQLConst.aGlobalNormalInvoiceSimpleSQL, SQLTextn, SQLTextp, SQLTextn, SQLTextp, SQLTextn33, partNumber);
@@ -2215,15 +2215,15 @@ namespace LanlaTra
                 // document types take the plain price from the inline query.
                 if (DocType == TDocumentType.dtStockVoucher)
                 {
-                    ColumnNameSmall = string.Format("0.00##{0};-0.00##%{1}",
+                    ColumnNameSmall = string.Format("0.00##{0};-0.00##{1}",
                         ydrow["VSIGN"].AsString(), ydrow["VSIGN"].AsString());
                     ColumnNameSmall = "{0:" + ColumnNameSmall + "}";
 
-                    IntegerColumnName = string.Format("0.00{0};-0.00%{1}",
+                    IntegerColumnName = string.Format("0.00{0};-0.00{1}",
                         ydrow["VSIGN"].AsString(), ydrow["VSIGN"].AsString());
                     IntegerColumnName = "{0:" + IntegerColumnName + "}";
 
-                    totalAmountCount = string.Format("0.###{0};-0.###%{1}",
+                    totalAmountCount = string.Format("0.###{0};-0.###{1}",
                         ydrow["m_name"].AsString(), ydrow["m_name"].AsString());
                     totalAmountCount = "{0:" + totalAmountCount + "}";
 
@@ -2333,21 +2333,21 @@ namespace LanlaTra
                     else
                         rBazova_SDDS2 = ydrow["stk_price_nodds"].AsDouble();
 
-                    ColumnNameSmall = string.Format("0.00##{0};-0.00##%{1}",
+                    ColumnNameSmall = string.Format("0.00##{0};-0.00##{1}",
                         ydrow["VSIGN"].AsString(), ydrow["VSIGN"].AsString());
                     ColumnNameSmall = "{0:" + ColumnNameSmall + "}";
 
-                    IntegerColumnName = string.Format("0.00{0};-0.00%{1}",
+                    IntegerColumnName = string.Format("0.00{0};-0.00{1}",
                         ydrow["VSIGN"].AsString(), ydrow["VSIGN"].AsString());
                     IntegerColumnName = "{0:" + IntegerColumnName + "}";
 
-                    totalAmountCount = string.Format("0.###{0};-0.###%{1}",
+                    totalAmountCount = string.Format("0.###{0};-0.###{1}",
                         ydrow["m_name"].AsString(), ydrow["m_name"].AsString());
                     totalAmountCount = "{0:" + totalAmountCount + "}";
 
                     // номера на реда
                     if (MyPrintData.BarcodeType == TNomer.nNomer)
-                        id_column = DataSetProd.Tables[0].Rows.Count.ToString();
+                        id_column = (myCounter++).ToString();
                     else
                     {
                         if (MyPrintData.BarcodeType == TNomer.nBarcode)
@@ -2582,7 +2582,7 @@ namespace LanlaTra
                     {
                         Row = YSFormat("%22s%16s%22s%18s", new string[] {
                             "Салдо на документа: ",
-                            sTotalPrice,
+                            (i == 2 ? sTotalPrice2 : i == 3 ? sTotalPrice3 : i == 4 ? sTotalPrice4 : sTotalPrice),
                             "Общо конс. салдо: ",
                             FormatPriceCurrency(drow2, "Total_Price") }, false);
                     }
@@ -2918,8 +2918,8 @@ namespace LanlaTra
             {
                 string temporary = formatColumnNameString;
                 formatColumnNameString = temporary + "+" + (Cols[i].RealWidth - 1) + "s%1s%";
-                r0.Add(Cols[i].FieldCaption.Remove(Cols[i].RealWidth - 1, Cols[i].FieldCaption.Length -
-                    Cols[i].RealWidth));
+                r0.Add(Cols[i].FieldCaption.Length > Cols[i].RealWidth - 1 ?
+                    Cols[i].FieldCaption.Remove(Cols[i].RealWidth - 1) : Cols[i].FieldCaption);
                 r0.Add("|");
                 switch (Cols[i].Alignment)
                 {
@@ -3043,9 +3043,9 @@ namespace LanlaTra
             {
                 if (GetDouble(drow, "QINPACK") != 0)
                 {
-                    // The sign is applied after Floor. For example, Ex_FullQ -25 with QINPACK 12
-                    // gives Floor(-2.08) = -3, then -1 * -3 = 3 packs.
-                    PackCount = QSign * (int)Math.Floor(GetDouble(drow, "Ex_FullQ") / GetDouble(drow, "QINPACK"));
+                    // The sign is applied before Floor. For example, Ex_FullQ -25 with QINPACK 12
+                    // gives Floor(-1 * -25 / 12) = Floor(2.08) = 2 packs.
+                    PackCount = (int)Math.Floor(QSign * GetDouble(drow, "Ex_FullQ") / GetDouble(drow, "QINPACK"));
                     ArtCountInPack = ModFloat((QSign * GetDouble(drow, "Ex_FullQ")), GetDouble(drow, "QINPACK"));
                 }
                 else
