@@ -25,8 +25,8 @@ namespace LanlaTra
                 {
                     if (v_Row["SECOND_STKNAME"].AsString().Trim() != "") StkName = v_Row["SECOND_STKNAME"].AsString();
                     else StkName = v_Row["Stk_Name"].AsString();
-                    // Invoice and pro-forma types print SECOND_STKNAME even when it is blank,
-                    // overriding the fallback chosen above.
+                    // Invoice and pro-forma types print SECOND_STKNAME; when it is blank they
+                    // keep the STK_NAME fallback chosen above.
                     switch (aDoc_Type)
                     {
                         case TFactType.cKasInvFull:
@@ -75,6 +75,7 @@ namespace LanlaTra
                             StkName = v_Row["STK_NAME"].AsString();
                             break;
                     }
+                    if (aDoc_Type != TFactType.cKasVoucher && StkName.Trim() == "") StkName = v_Row["Stk_Name"].AsString();
                 }
             }
             else if (v_Row["aODERSTOCKNAME"].AsString().Trim() != "") StkName = v_Row["aODERSTOCKNAME"].AsString();
