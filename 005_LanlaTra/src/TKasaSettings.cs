@@ -440,6 +440,9 @@ namespace LanlaTra
 			IniFile.WriteInt(Section, iniAutoStartNewDoc, (byte)AutoStartNewDoc);
 			IniFile.WriteBool(Section, iniAutoSellInSaldo, AutoSellInSaldo);
 			IniFile.WriteBool(Section, iniSumStkInBuf, SumStkInBuf); 
+			IniFile.WriteBool(Section, iniAutoSelectKas, AutoSelectKas);
+			IniFile.WriteBool(Section, iniFocusSelectKas, FocusSelectKas);
+			IniFile.WriteInt(Section, iniDefSmetkiPath, DefSmetkiPath);
 			IniFile.WriteBool(Section, initbNoDocument, tbNoDocument);
 			IniFile.WriteBool(Section, initbRazpiskaSelBuy, tbRazpiskaSelBuy);
 			IniFile.WriteBool(Section, initbSmallFactSelBuy, tbSmallFactSelBuy);
@@ -555,6 +558,9 @@ namespace LanlaTra
 			AutoStartNewDoc = (TFactType)IniFile.ReadInt(Section, iniAutoStartNewDoc, 23);
 			AutoSellInSaldo = IniFile.ReadBool(Section, iniAutoSellInSaldo, false);
 			SumStkInBuf = IniFile.ReadBool(Section, iniSumStkInBuf, false);
+			AutoSelectKas = IniFile.ReadBool(Section, iniAutoSelectKas, false);
+			FocusSelectKas = IniFile.ReadBool(Section, iniFocusSelectKas, false);
+			DefSmetkiPath = IniFile.ReadInt(Section, iniDefSmetkiPath, 0);
 			// Every document-type switch defaults to enabled when its key is absent.
 			tbNoDocument = IniFile.ReadBool(Section, initbNoDocument, true);
 			tbRazpiskaSelBuy = IniFile.ReadBool(Section, initbRazpiskaSelBuy, true);
