@@ -70,6 +70,12 @@ namespace LanlaTra
             {
                 try
                 {
+                    SB_BANKNAME = "";
+                    SB_BANKCODE = "";
+                    SB_BANKACCOUNT = "";
+                    SB_BANKNAME1 = "";
+                    SB_BANKCODE1 = "";
+                    SB_BANKACCOUNT1 = "";
                     foreach (System.Data.DataRow DR in D.Tables[0].Rows)
                     {
                         if (int.Parse(DR["TYPEBANKACCOUNTIN"].ToString()) == 2)
