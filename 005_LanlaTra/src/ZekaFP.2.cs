@@ -90,6 +90,7 @@ namespace LanlaTra
         {
             try
             {
+                Disconnect();
                 serialPort = new SerialPort(comPort, speed, Parity.None, 8, StopBits.One);
                 serialPort.Encoding = myEncoding;
                 // Both timeouts are later overwritten by SendCommand: 1000 ms normally, 5000 ms
@@ -111,6 +112,7 @@ namespace LanlaTra
                 // Rethrowing with the message only drops the original exception type and stack.
                 // Callers catching FileNotFoundException or TimeoutException will not see them
                 // here.
+                Disconnect();
                 throw new Exception(ex.Message);
             }
         }
