@@ -83,6 +83,9 @@ namespace LanlaTra
         {
             try
             {
+                // The baud rate is converted before any field is assigned, so a bad value changes nothing.
+                Convert.ToInt32(tbBaudrate.Text);
+
                 if (Caller == 0)
                 {
                     // "COM" is prepended only when the text has no "COM" anywhere, in any case:
@@ -92,7 +95,7 @@ namespace LanlaTra
                     else
                         DataModule.NotFiskalPrinter.COMPort = tbCOMPort.Text;
 
-                    // A baud rate that is not an integer throws here and jumps to the catch, so
+                    // A baud rate that is not an integer already threw at the top of the try, so
                     // Save below runs only when both fields were accepted.
                     DataModule.NotFiskalPrinter.Baudrate = Convert.ToInt32(tbBaudrate.Text);
 
@@ -146,16 +149,24 @@ namespace LanlaTra
             }
             catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
-        /// The dialog closes whether or not saving succeeded, because SaveSettings catches every
-        /// exception.
+        /// The dialog closes only when saving succeeded; otherwise the error is shown and the
+        /// dialog stays open.
         /// </summary>
         private void btSave_Click(object sender, System.EventArgs e)
         {
-            SaveSettings();
-            Close();
+            try
+            {
+                SaveSettings();
+                Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
      
         }
 
