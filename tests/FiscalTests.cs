@@ -221,6 +221,12 @@ namespace tests
             using (fm_options_dospechat_DatecsEP1000 form = new fm_options_dospechat_DatecsEP1000(Module(dir), 0))
             {
                 form.Show();
+                // A blank-row count that is no number is kept as typed by the arrows and refused on saving.
+                form.Controls["tbEmptyRows"].Text = "x";
+                Click(form, "btUp");
+                using (WhenShown<Form>(box => box.Close()))
+                    Click(form, "btSave");
+                Assert.True(form.Visible);
                 form.Controls["tbEmptyRows"].Text = "3";
                 ((ComboBox)form.Controls["cbBandType"]).SelectedIndex = (int)typePrint.tpWide;
                 ((ComboBox)form.Controls["cbPrintMode"]).SelectedIndex = (int)PrintMode.pmBluetooth;

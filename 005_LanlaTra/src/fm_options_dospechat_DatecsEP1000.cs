@@ -156,7 +156,20 @@ namespace LanlaTra
         
         private void btSave_Click(object sender, EventArgs e)
         {
-            SaveSettings();
+            try
+            {
+                SaveSettings();
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Невалиден брой празни редове.");
+                return;
+            }
+            catch (OverflowException)
+            {
+                MessageBox.Show("Невалиден брой празни редове.");
+                return;
+            }
             Close();
         }
 
@@ -221,14 +234,20 @@ namespace LanlaTra
         private void btDown_Click(object sender, EventArgs e)
         {
             // The text box can be edited freely, so non-numeric text makes this conversion throw.
-            int i = Convert.ToInt32(tbEmptyRows.Text);
+            int i;
+            try { i = Convert.ToInt32(tbEmptyRows.Text); }
+            catch (FormatException) { return; }
+            catch (OverflowException) { return; }
             if (i > 0) i--;
             tbEmptyRows.Text = i.ToString();
         }
 
         private void btUp_Click(object sender, EventArgs e)
         {
-            int i = Convert.ToInt32(tbEmptyRows.Text);
+            int i;
+            try { i = Convert.ToInt32(tbEmptyRows.Text); }
+            catch (FormatException) { return; }
+            catch (OverflowException) { return; }
             // The up and down buttons keep the blank-row count within 0..99; typed values are not
             // limited.
             if (i < 99) i++;
