@@ -183,7 +183,7 @@ namespace tests
             DataGrid grid = Grid(80, 0, 60);
             When<VisualizationColumns>(f => { Find<ListView>(f, "listView1").Items[2].Checked = false; Click(f, "button1"); });
             new VisualizationColumns(grid).ShowDialog();
-            Assert.Equal(new[] { 50, 50, 0 }, Widths(grid));
+            Assert.Equal(new[] { 50, 0, 0 }, Widths(grid));
         }
 
         [Fact]

@@ -47,7 +47,7 @@ namespace LanlaTra
             for (int i = 0; i < dGrid.TableStyles[0].GridColumnStyles.Count; i++)
             {
                 ListViewItem item = new ListViewItem(dGrid.TableStyles[0].GridColumnStyles[i].HeaderText.ToString());
-                item.Checked = true;
+                item.Checked = dGrid.TableStyles[0].GridColumnStyles[i].Width != 0;
                 listView1.Items.Add(item);
             }
         }
