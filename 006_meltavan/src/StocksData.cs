@@ -110,12 +110,13 @@ namespace meltavan
                                                                                     AND (STK.SUB_ID = @SUB_ID)
                                                                                 ");
 
-            // With this filter the quantity is part of the join condition, not a WHERE clause.
-            // Items without stock still come back, with a null ALLQ. The check rounds to 3 places
+            // With this filter the quantity is checked in a WHERE clause after the join.
+            // Items without stock are left out. The check rounds to 3 places
             // while ALLQ rounds to 2, so 0.004 passes here but reads as 0.
-            if (OnlyAvailableStocks) strQry.Append(" AND (ROUNDMONEY_EX1(STK.STK_QUANTITY,3) > 0)");   
+            strQry.Append(")");
+            if (OnlyAvailableStocks) strQry.Append(" WHERE (ROUNDMONEY_EX1(STK.STK_QUANTITY,3) > 0)");   
 
-            strQry.Append(@")
+            strQry.Append(@"
                         ORDER BY 
                             S.STK_NAME
                             ");
