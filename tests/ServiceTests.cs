@@ -216,6 +216,7 @@ namespace tests
             var goods = new GoodsService { Url = srv.Url };
             Assert.Equal(new[] { "Кафе 250 г 3800000000027", "Сирене (на тегло) 2800003" },
                 goods.getStockListInfo(1, "2, x", true).Select(s => s.STK_NAME + " " + s.CODE));
+            Assert.Empty(goods.getStockListInfo(1, "x", true));
             var check = goods.PriceCheck(new server_opt.WebReference.PriceCheckIn { barcode = "3800000000027", priceInfo = 2, subId = 1 });
             Assert.Equal(new object[] { 2, "Кафе 250 г", Math.Round(Stock(2, 1), 2), 5.10, "лв." }, new object[] { check.StkID, check.StkName, check.Quantity, check.Price, check.Sign });
         }

@@ -293,6 +293,8 @@ namespace meltavan
                     if (int.TryParse(groupItem.Trim(), out groupId)) groupIds.Add(groupId.ToString());
                 }
 
+                if (groupIds.Count == 0) return result.ToArray();
+
                 string sql = " SELECT S.STK_IDNUMB, S.GR_ID, S.STK_NAME, S.STK_SELLPRICE, " +
                     " S.STK_SELLPRICE_2, S.STK_SELLPRICE_3, S.ARTICLE_COLOR, S.ARTICLE_SIZE_STR, S.STK_PPIDNUMB, " +
                     " S.STK_LASTBUYPRICE,DDS.DDS_GRPERCENT,S.DEFAULTPARTIDA, BC.CODE, S.DOSTAVCHIK_SELBUY_ID " +
