@@ -14,8 +14,8 @@ namespace meltavan
     {
         /// <summary>
         /// Returns the lowest ID from 1 to 49 not used in ConnectionPool. When all 49 are taken,
-        /// the pool is cleared and 1 is returned, so every listed entry is dropped from the pool
-        /// without being closed or having its transaction ended.
+        /// every listed entry has its transaction rolled back and its connection closed, the pool
+        /// is cleared and 1 is returned.
         /// </summary>
         private static int GetNewConnectionID()
         {
@@ -35,6 +35,11 @@ namespace meltavan
                 }
                 if (NewConnectionID > 0)
                     return NewConnectionID;
+            }
+            foreach (ConnectionInfo currConnectionInfo in ConnectionPool)
+            {
+                try { currConnectionInfo.Transaction.Rollback(); } catch { }
+                try { currConnectionInfo.CloseConnection(); } catch { }
             }
             ConnectionPool.Clear();
             return 1;
