@@ -657,7 +657,7 @@ namespace LanlaTra
       PrinterISL3811.LoadISL3811Data(OptionsPath + @"\options.xml");
       if (ISL3811PrintingMode == PrintMode.pmBluetooth)//3 vers
         PrinterISL3811.FFileName = GlobalFunctions.GetNextFreeFileName(
-          ISL3811DirPath + ISL3811.ISL3811BonFileName);
+          FullISL3811FileName);
       //------------------------
 
       bool IsLastAvansNote = false;
