@@ -527,7 +527,7 @@ namespace LanlaTra
             ZekaFPPrint.LoadZekaFPData(OptionsPath + @"\options.xml");
 
             if (ZekaPrintMode == PrintMode.pmBluetooth)
-                ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(ZekaFPDirPath + "YSCashZeka.inp");
+                ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(FullZekaFileName);
 
             //Calc
             //-----------------------------
@@ -734,7 +734,7 @@ namespace LanlaTra
             ZekaCreateFile ZekaFPPrint = new ZekaCreateFile();
             // Settings are not loaded here, so ZekaFPDirPath and ZekaPrintMode keep whatever
             // values were loaded last.
-            ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(ZekaFPDirPath + "YSCashZeka.inp");
+            ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(FullZekaFileName);
             switch (ReportType)
             {
                 case 1:
@@ -764,7 +764,7 @@ namespace LanlaTra
             ZekaCreateFile ZekaFPPrint = new ZekaCreateFile();
             ZekaFPPrint.dataModule = dModule;
             ZekaFPPrint.LoadZekaFPData(aIniFileName);
-            ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(ZekaFPDirPath + "YSCashZeka.inp");
+            ZekaFPPrint.FFileName = GlobalFunctions.GetNextFreeFileName(FullZekaFileName);
             switch (ReportType)
             {
                 case 1:

@@ -50,7 +50,7 @@ namespace LanlaTra
 
             dataModule.fiskalOptions.ZekaPrintingMode = (PrintMode)cbPrintMode.SelectedIndex;
             dataModule.fiskalOptions.ZekaFPCopy = chbPrintDuplicate.Checked;
-            // ZekaCreateFile joins the file name straight to the folder, so it is kept with a trailing backslash.
+            // ZekaFP joins the file name straight to the folder, so it is kept with a trailing backslash.
             dataModule.fiskalOptions.ZekaFPDirPath = tbDirPath.Text;
             if (tbDirPath.Text.Length > 0 && !tbDirPath.Text.EndsWith(@"\"))
                 dataModule.fiskalOptions.ZekaFPDirPath += @"\";
