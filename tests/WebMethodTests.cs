@@ -6,7 +6,7 @@ using Xunit;
 
 namespace tests
 {
-    // Web methods of issue 5 through the handheld's proxy, against the sample database (scripts/db.sh) and the running
+    // Web methods through the handheld's proxy, against the sample database (scripts/db.sh) and the running
     // service (scripts/service.sh); the device gets its databases as server_opt gives them.
     public class WebMethodTests
     {
