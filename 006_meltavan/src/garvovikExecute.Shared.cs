@@ -203,7 +203,7 @@ namespace meltavan
     }
 }
 
-// Named by usings in TExtraKasaData_Server.cs, TStockItem_Server.cs and garvovikExecute.7.cs; nothing
+// Named by usings in TExtraKasaData_Server.cs, TStockItem_Server.cs and garvovikExecute.EndOfSale.cs; nothing
 // from them is used.
 namespace LanlaTra.Static { }
 namespace yazakfunc { }
