@@ -328,18 +328,16 @@ public class AccessCheck : Form
 
     private void btnN1_Click(object sender, EventArgs e)
     {
-        // Button text "7" becomes char '7', code 55. WM_CHAR (0x102) with repeat count 1 makes the
+        // Button text "7" becomes char '7', code 55. WM_CHAR with repeat count 1 makes the
         // text box treat it as typed: it goes in at the caret and is masked by PasswordChar.
-        int num2 = Convert.ToInt32(Convert.ToChar(((Button) sender).Text));
-        SendMessage(this.txtPass.Handle, 0x102, num2, 1);
+        SendMessage(this.txtPass.Handle, (uint)Msg.WM_CHAR, Convert.ToInt32(Convert.ToChar(((Button) sender).Text)), 1);
         this.txtPass.Focus();
     }
 
     private void btnBackSpace_Click(object sender, EventArgs e)
     {
         // Character code 8, which the text box handles as Backspace.
-        int num = Convert.ToInt32('\b');
-        SendMessage(this.txtPass.Handle, 0x102, num, 1);
+        SendMessage(this.txtPass.Handle, (uint)Msg.WM_CHAR, '\b', 1);
         this.txtPass.Focus();
     }
 

@@ -574,10 +574,10 @@ namespace LanlaTra
 		{
 			char ch = Convert.ToChar((sender as Button).Text);
 			int wParam = Convert.ToInt32(ch);
-			// Character code 258 is WM_CHAR, so the keypad digit reaches the sum field through
-			// txtSum_KeyPress and is filtered just like a hardware key. An lParam of 1 is a repeat
+			// WM_CHAR makes the keypad digit reach the sum field through
+			// txtSum_KeyPress, filtered just like a hardware key. An lParam of 1 is a repeat
 			// count of one.
-			Safe.SendMessage(this.txtSum.Handle, 258, wParam, 1);
+			Safe.SendMessage(this.txtSum.Handle, (uint)Msg.WM_CHAR, wParam, 1);
 
 			// Focus has to come before RecalcdocPayment, because that method does nothing unless
 			// the sum field is focused.
@@ -588,7 +588,7 @@ namespace LanlaTra
 		private void btnBackSpace_Click(object sender, System.EventArgs e)
 		{
 			int wParam = Convert.ToInt32((char)8);
-			Safe.SendMessage(this.txtSum.Handle, 258, wParam, 1);
+			Safe.SendMessage(this.txtSum.Handle, (uint)Msg.WM_CHAR, wParam, 1);
 
 			this.txtSum.Focus();
 			RecalcdocPayment();
@@ -596,8 +596,8 @@ namespace LanlaTra
 
 		private void btnSeparator_Click(object sender, System.EventArgs e)
 		{
-			int wParam = Convert.ToInt32((char)GlobalInfoClass.decimalSeparator);
-			Safe.SendMessage(this.txtSum.Handle, 258, wParam, 1);
+			int wParam = Convert.ToInt32(GlobalInfoClass.decimalSeparator);
+			Safe.SendMessage(this.txtSum.Handle, (uint)Msg.WM_CHAR, wParam, 1);
 
 			this.txtSum.Focus();
 		}

@@ -526,7 +526,7 @@ namespace LanlaTra
 			char key_code = System.Convert.ToChar(((Button.YsButton)sender).Text);
 			int wParam;
 			wParam=System.Convert.ToInt32(key_code);
-			SendMessage(textBox1.Handle,0x0102,wParam,1);
+			SendMessage(textBox1.Handle,(uint)Msg.WM_CHAR,wParam,1);
 			textBox1.Focus();
 		}
 
@@ -535,7 +535,7 @@ namespace LanlaTra
 
 			int wParam;
 			wParam=8; 
-			SendMessage(textBox1.Handle,0x0102,wParam,1);
+			SendMessage(textBox1.Handle,(uint)Msg.WM_CHAR,wParam,1);
 			textBox1.Focus();
 		}
 

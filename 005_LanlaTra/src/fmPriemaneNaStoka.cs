@@ -1779,8 +1779,8 @@ namespace LanlaTra
                 {
                     if (e.KeyChar != System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0])
                     {
-                        // 0x0102 is WM_CHAR, the same message the on-screen keypad sends.
-                        SendMessage(tbBarcode.Handle, 0x0102, Convert.ToInt32(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]), 1);
+                        // WM_CHAR, the same message the on-screen keypad sends.
+                        SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, Convert.ToInt32(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]), 1);
                         e.Handled = true;
                     }
                     else { }

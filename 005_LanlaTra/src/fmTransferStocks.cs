@@ -724,11 +724,11 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
 
         private void button7_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // The button caption is sent as a WM_CHAR (0x102) message to the text box, so the
+            // The button caption is sent as a WM_CHAR message to the text box, so the
             // on-screen keypad types just like a real key would.
             char i = System.Convert.ToChar(((System.Windows.Forms.Button)sender).Text);
             int ascii = System.Convert.ToInt32(i);
-            SendMessage(tbBarcode.Handle, 0x102, ascii, 1);
+            SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, ascii, 1);
             tbBarcode.Focus();
         }
 
@@ -748,7 +748,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         {
             char i = System.Convert.ToChar(((System.Windows.Forms.Button)sender).Text);
             int ascii = System.Convert.ToInt32(i);
-            SendMessage(tbBarcode.Handle, 0x102, ascii, 1);
+            SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, ascii, 1);
             tbBarcode.Focus();
         }
 
@@ -798,7 +798,7 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
             int i = 8;
             // Character code 8 is backspace. Sending it as WM_CHAR deletes the character before
             // the caret.
-            SendMessage(tbBarcode.Handle, 0x102, i, 1);
+            SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, i, 1);
             tbBarcode.Focus();
         }
 
@@ -811,14 +811,14 @@ namespace LanlaTra{using System;using System.Collections.Generic;using System.Dr
         private void button19_Click(object sender, System.EventArgs e)
         {
             int i = System.Convert.ToInt32('*');
-            SendMessage(tbBarcode.Handle, 0x102, i, 1);
+            SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, i, 1);
             tbBarcode.Focus();
         }
 
         private void button17_Click_1(object sender, System.EventArgs e)
         {
             int i = 8;
-            SendMessage(tbBarcode.Handle, 0x102, i, 1);
+            SendMessage(tbBarcode.Handle, (uint)Msg.WM_CHAR, i, 1);
             tbBarcode.Focus();
         }
 
