@@ -1,5 +1,5 @@
 /* The login database: the working databases the service lists (GetLoginDatabases: code, name, path;
-   scripts/db.sh adds the work database as code 1) and the registered stations that 005 regclass reads
+   scripts/db.sh adds the work database as code 1) and the registered stations that LanlaTra's regclass reads
    as PC_STRUCT through GetDataTableLogin and writes through InsertStation / UpdateStation. */
 CREATE TABLE DATABASES (CODE INTEGER NOT NULL PRIMARY KEY, NAME VARCHAR(100), PATH VARCHAR(255));
 CREATE GENERATOR GEN_STATION_ID;

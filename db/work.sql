@@ -1,11 +1,11 @@
 /* The working database: the tables, generators, functions and procedures that the SQL in
-   006_meltavan and in the 005 screens names. Run by scripts/db.sh (isql-fb, client charset UTF8)
+   meltavan and in the LanlaTra screens names. Run by scripts/db.sh (isql-fb, client charset UTF8)
    on a database made with DEFAULT CHARACTER SET WIN1251, dialect 3.
    FirebirdClient passes a procedure's parameters by position, in the order the C# adds them, and
    fills the output parameters by position too: each procedure below declares them in that order.
    Conventions read off the code: ids INTEGER, money and quantities DOUBLE PRECISION, flags SMALLINT,
    SELBUY.DELETED / SUBOBJ.DELETED CHAR(1) 'N'/'Y', the other DELETED / DELETEROW columns 0/1.
-   Document types (DOC.P_DOCTYPE), as the 005 printing and mobile-core code reads them: 1 delivery
+   Document types (DOC.P_DOCTYPE), as the LanlaTra printing and mobile-core code reads them: 1 delivery
    (0..19 buy), 10 cash order, 20..39 sale (21 invoice, 23 stock receipt, 30 order), 42 transfer in,
    43 transfer out. */
 
@@ -52,7 +52,7 @@ CREATE TABLE BARCODES (CODE VARCHAR(30), IDSTOCKS INTEGER, MAINCODE SMALLINT, DE
 /* Quantity on hand of each item (STK_COD) in each warehouse (SUB_ID); STKOBJ_1 is the same list. */
 CREATE TABLE STKOBJ (STK_COD INTEGER NOT NULL, SUB_ID INTEGER NOT NULL, STK_QUANTITY DOUBLE PRECISION, PRIMARY KEY (STK_COD, SUB_ID));
 CREATE VIEW STKOBJ_1 AS SELECT STK_COD, SUB_ID, STK_QUANTITY FROM STKOBJ;
-/* Scale barcode layouts read by 005 Barcode_Struct. */
+/* Scale barcode layouts read by LanlaTra's Barcode_Struct. */
 CREATE TABLE BARCODE_STRUCT (STK_IDNUMB INTEGER NOT NULL PRIMARY KEY, NAME_STRUCT VARCHAR(50), PREFIX_BARCODE VARCHAR(20));
 CREATE TABLE BARCODE_STRUCT_EX (BARCODE_STRUCT_IDNUMB INTEGER, NUMBER_ROW INTEGER, COUNT_SIMVOL INTEGER, TYPE_BARCODE INTEGER);
 
@@ -71,7 +71,7 @@ CREATE TABLE SB_PRICES (SB_IDNUMB INTEGER, STK_IDNUMB INTEGER, STK_NAME VARCHAR(
 /* Documents and their lines. OP_FINISH 0 = not paid in full; STATUS empty = valid.
    Paid = P_PAYSUM + EXTRAPAY_REAL + EXTRAPAY_BANK. SELLBUY.EX_FULLQ: + into the warehouse, - out of it;
    STK_SUM / STK_PRICE_NODDS are unit prices with / without VAT, BAZOVA_SDDS / BAZOVA_BEZDDS the base prices.
-   SELL (sale-line details), STOCK_TAXES and ODERSTOCKNAME are read by the document printing SQL (005 SQLConst). */
+   SELL (sale-line details), STOCK_TAXES and ODERSTOCKNAME are read by the document printing SQL (LanlaTra's SQLConst). */
 CREATE GENERATOR DOC_GEN;
 CREATE TABLE DOC (STK_IDNUMB INTEGER NOT NULL PRIMARY KEY, P_DOCTYPE INTEGER, P_DOCSUBTYPE INTEGER, P_DOCNUMB INTEGER,
   P_DOCDATE TIMESTAMP, P_DATE TIMESTAMP, STK_IDNUMB_SELBUY INTEGER, SUB_ID INTEGER, TRANSFERSUB_ID INTEGER,

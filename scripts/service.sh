@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # The web service: `bash scripts/service.sh start|stop`.
-# start builds 006_meltavan, lays out the site in run/site (Service.asmx, web.config, bin/), runs
+# start builds meltavan, lays out the site in run/site (Service.asmx, web.config, bin/), runs
 # fastcgi-mono-server4 on 127.0.0.1:$LANLATRA_FCGI_PORT (default 9011) behind nginx on $LANLATRA_PORT
 # (default 8080) and waits until http://127.0.0.1:$LANLATRA_PORT/PELNOVIA/Service.asmx answers.
 # stop ends the two processes start recorded in run/*.pid.
@@ -23,11 +23,11 @@ stop() {
 start() {
   stop
   if curl -s -o /dev/null "http://127.0.0.1:$port/"; then echo "port $port is taken by another server" >&2; return 1; fi
-  dotnet build 006_meltavan/meltavan.csproj -nologo -v q
+  dotnet build meltavan/meltavan.csproj -nologo -v q
   rm -rf "$run/site"
   mkdir -p "$run/site/bin" "$run/tmp/nginx"
-  cp 006_meltavan/site/Service.asmx 006_meltavan/site/web.config "$run/site/"
-  cp 006_meltavan/bin/Debug/net48/*.dll "$run/site/bin/"
+  cp meltavan/site/Service.asmx meltavan/site/web.config "$run/site/"
+  cp meltavan/bin/Debug/net48/*.dll "$run/site/bin/"
 
   MONO_IOMAP=all TMPDIR=$run/tmp nohup fastcgi-mono-server4 /applications=/PELNOVIA:"$run/site" \
     /socket=tcp:127.0.0.1:"$fcgi" >"$run/fastcgi.log" 2>&1 &

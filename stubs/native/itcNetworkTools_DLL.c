@@ -1,5 +1,5 @@
 /* Stand-in for itcNetworkTools_DLL.dll, the Intermec handheld's native network tools library that
-   004 NetworkTools P/Invokes. It keeps, for the whole process, the state a device would keep: which
+   IntermecCommunicationLAN's NetworkTools P/Invokes. It keeps, for the whole process, the state a device would keep: which
    adapter is loaded and whether AutoFTP is on; the handheld has both an Ethernet and an 802.11 adapter. */
 #include <stdlib.h>
 

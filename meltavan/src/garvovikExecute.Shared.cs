@@ -25,7 +25,7 @@ namespace meltavan
         public static List<ConnectionInfo> ConnectionPool = new List<ConnectionInfo>();
 
         /// <summary>
-        /// Splits a scanned code as 005's fmRevision does: "3*code" multiplies quantity by 3. A
+        /// Splits a scanned code as LanlaTra's fmRevision does: "3*code" multiplies quantity by 3. A
         /// 13-character code is looked up in BARCODES by itself or its 6/7-character prefix; a
         /// weight code (BARTYPE -2/-4) multiplies quantity by the amount in characters 7..11
         /// (thousandths unless the item is integer-only) and code becomes the stored one.
@@ -78,7 +78,7 @@ namespace meltavan
         }
 
         #region Useful methods
-        // Also the helpers of 005 DirectFirebirdConnection (using static there).
+        // Also the helpers of LanlaTra's DirectFirebirdConnection (using static there).
 
         /// <summary>
         /// With AddDDS = 1, the percent is added: 100 at 20 gives 100*20/100 + 100 = 120. With any

@@ -7,11 +7,11 @@ namespace meltavan
 {
     public partial class garvovikExecute
     {
-        // Document types (005 TFactType) that are invoices.
+        // Document types (LanlaTra's TFactType) that are invoices.
         static readonly int[] InvoiceDocTypes = { 21, 22, 24, 25, 28, 29, 32, 37, 38 };
 
         /// <summary>
-        /// What a document's receipt or invoice prints (005 ExtraDataClass): its sums (also in
+        /// What a document's receipt or invoice prints (LanlaTra's ExtraDataClass): its sums (also in
         /// currencies 1..4 at the document's rates, else today's), what was paid, the client, the
         /// operator and the firm. Round -10 with the message in ResultMsg when it cannot be read.
         /// </summary>

@@ -9,7 +9,7 @@ namespace meltavan
 {
     /// <summary>
     /// Generic data and files: the mobile version, the firm's data, the stations of the login
-    /// database (as 005 DirectFirebirdConnection.InsertStation/UpdateStation) and files for download.
+    /// database (as LanlaTra's DirectFirebirdConnection.InsertStation/UpdateStation) and files for download.
     /// </summary>
     public partial class garvovikExecute
     {
@@ -25,7 +25,7 @@ namespace meltavan
         }
 
         /// <summary>
-        /// The firm's data (as 005 GlobalInfoClass reads it): name, BULSTAT, VAT number, office.
+        /// The firm's data (as LanlaTra's GlobalInfoClass reads it): name, BULSTAT, VAT number, office.
         /// </summary>
         public static DataSet srvGetData(string connectionstring)
         {

@@ -1,4 +1,4 @@
-// Moved unchanged from Reference.3.cs (excluded): the end-of-sale result only 005's web reference has.
+// Moved unchanged from Reference.3.cs (excluded): the end-of-sale result only LanlaTra's web reference has.
 namespace LanlaTra.WebReference {
     using System.Diagnostics;
     using System.Web.Services;

@@ -9,7 +9,7 @@ namespace meltavan
     public partial class garvovikExecute
     {
         /// <summary>
-        /// The cash order of the cash desk (005 Safe), made through CreateKasovOrder2 inside the
+        /// The cash order of the cash desk (LanlaTra's Safe), made through CreateKasovOrder2 inside the
         /// pooled transaction connID. ERROR is "NONE" on success, else the message.
         /// </summary>
         public static TSafe_Result KasovOrder(Safe_Info safeInfo, int connID)
