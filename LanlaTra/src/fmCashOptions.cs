@@ -84,7 +84,7 @@ namespace LanlaTra
             try
             {
                 // The baud rate is converted before any field is assigned, so a bad value changes nothing.
-                Convert.ToInt32(tbBaudrate.Text);
+                int baudrate = Convert.ToInt32(tbBaudrate.Text);
 
                 if (Caller == 0)
                 {
@@ -95,9 +95,7 @@ namespace LanlaTra
                     else
                         DataModule.NotFiskalPrinter.COMPort = tbCOMPort.Text;
 
-                    // A baud rate that is not an integer already threw at the top of the try, so
-                    // Save below runs only when both fields were accepted.
-                    DataModule.NotFiskalPrinter.Baudrate = Convert.ToInt32(tbBaudrate.Text);
+                    DataModule.NotFiskalPrinter.Baudrate = baudrate;
 
                     DataModule.NotFiskalPrinter.Save();
                 }
@@ -110,7 +108,7 @@ namespace LanlaTra
                         else
                             DataModule.NotFiskalPrinters[Caller - 1].COMPort = tbCOMPort.Text;
 
-                        DataModule.NotFiskalPrinters[Caller - 1].Baudrate = Convert.ToInt32(tbBaudrate.Text);
+                        DataModule.NotFiskalPrinters[Caller - 1].Baudrate = baudrate;
 
                         DataModule.NotFiskalPrinters[Caller - 1].Save();
                     }
@@ -127,7 +125,7 @@ namespace LanlaTra
                                 else
                                     DataModule.fiskalOptions.ZekaCOMPort = tbCOMPort.Text;
 
-                                DataModule.fiskalOptions.ZekaBaudrate = Convert.ToInt32(tbBaudrate.Text);
+                                DataModule.fiskalOptions.ZekaBaudrate = baudrate;
 
                                 break;
 
@@ -138,7 +136,7 @@ namespace LanlaTra
                                 else
                                     DataModule.fiskalOptions.DatecsFP1000COMPort = tbCOMPort.Text;
 
-                                DataModule.fiskalOptions.DatecsFP1000Baudrate = Convert.ToInt32(tbBaudrate.Text);
+                                DataModule.fiskalOptions.DatecsFP1000Baudrate = baudrate;
 
                                 break;
                           }
