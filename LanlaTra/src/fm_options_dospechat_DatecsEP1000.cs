@@ -160,12 +160,7 @@ namespace LanlaTra
             {
                 SaveSettings();
             }
-            catch (FormatException)
-            {
-                MessageBox.Show("Невалиден брой празни редове.");
-                return;
-            }
-            catch (OverflowException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 MessageBox.Show("Невалиден брой празни редове.");
                 return;
@@ -233,11 +228,9 @@ namespace LanlaTra
 
         private void btDown_Click(object sender, EventArgs e)
         {
-            // The text box can be edited freely, so non-numeric text makes this conversion throw.
+            // The text box can be edited freely; text that is no number is left as it is.
             int i;
-            try { i = Convert.ToInt32(tbEmptyRows.Text); }
-            catch (FormatException) { return; }
-            catch (OverflowException) { return; }
+            if (!int.TryParse(tbEmptyRows.Text, out i)) return;
             if (i > 0) i--;
             tbEmptyRows.Text = i.ToString();
         }
@@ -245,9 +238,7 @@ namespace LanlaTra
         private void btUp_Click(object sender, EventArgs e)
         {
             int i;
-            try { i = Convert.ToInt32(tbEmptyRows.Text); }
-            catch (FormatException) { return; }
-            catch (OverflowException) { return; }
+            if (!int.TryParse(tbEmptyRows.Text, out i)) return;
             // The up and down buttons keep the blank-row count within 0..99; typed values are not
             // limited.
             if (i < 99) i++;
