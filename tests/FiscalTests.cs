@@ -215,6 +215,24 @@ namespace tests
         }
 
         [Fact]
+        public void ISL3811ReceiptsGoIntoTheSetFolderWithSalesAndThreeDecimals()
+        {
+            string dir = NewDir();
+            ysutils.XmlIniClass ini = new ysutils.XmlIniClass(dir + "\\options.xml");
+            ini.WriteInt("fiskalOptions", "ISL3811PrintingMode", (int)PrintMode.pmBluetooth);
+            ini.WriteString("fiskalOptions", "ISL3811DirPath", dir);   // typed without the closing backslash
+            TStockList list = new TStockList(null);
+            list.Add(new TStockItem { StkName = "Сирене", Quantity = 1.25, Sum = 9.12, DDSGroupID = 'Б' });
+            list.Add(new TStockItem { StkName = "Аванс", Quantity = 1, Sum = -5, DDSGroupID = 'Б' });   // an advance note ends with the advance
+            TExtraKasaData extra = new TExtraKasaData { UserName = "Оператор", PaySum = 6.40, CashSum = 6.40 };
+            Assert.True(ISL3811.ExecuteISL3811NonFiscalPrint(list, extra, dir, null));
+            Assert.True(ISL3811.ExecuteISL3811FiscalPrint(list, extra, dir, null));
+            System.Text.Encoding win1251 = System.Text.Encoding.GetEncoding(1251);
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "YSCashfile1.inp"), win1251), l => l.Contains("1.250 x 9.12    11.40 Б"));
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "YSCashfile2.inp"), win1251), l => l.StartsWith("41120000100000000640Обща сума"));
+        }
+
+        [Fact]
         public void ReceiptPrinterSettingsAreSavedAndReadBack()
         {
             string dir = NewDir();

@@ -100,9 +100,9 @@ namespace LanlaTra
     public string FormatPrice(double Price, byte SignsAfterSeparator)
     {
       Price = RealToCurr_Ex(Price, SignsAfterSeparator);
-      // The "0.00" format can give a comma under some cultures. The register expects a point, so
-      // the comma is replaced.
-      string tmpRes = Price.ToString("0.00");
+      // The format keeps SignsAfterSeparator decimals and can give a comma under some cultures. The
+      // register expects a point, so the comma is replaced.
+      string tmpRes = Price.ToString("0." + new string('0', SignsAfterSeparator));
       tmpRes = tmpRes.Replace(',', '.');
       tmpRes = FormatPrice(tmpRes, SignsAfterSeparator);
       return tmpRes;
@@ -545,8 +545,7 @@ namespace LanlaTra
       // In Bluetooth mode, each receipt gets the next free file name, so earlier files are not
       // overwritten.
       if (ISL3811PrintingMode == PrintMode.pmBluetooth)//3 vers
-        PrinterISL3811.FFileName = GlobalFunctions.GetNextFreeFileName(ISL3811DirPath + ISL3811.
-          ISL3811BonFileName);
+        PrinterISL3811.FFileName = GlobalFunctions.GetNextFreeFileName(FullISL3811FileName);
       //------------------------
 
 
@@ -689,16 +688,16 @@ namespace LanlaTra
       // and the group total lines below are always produced.
       ISL3811.ISL3811RoundPrices = false;
       PrinterISL3811.SetOperator(ExtraData.UserName, 1);
-      // When the last item's value is under 0.000001, only one total line per group with a
+      // When the last item's value is under 0.000001, only one 41 sale line per group with a
       // positive sum is sent. Payment then uses CashSum instead of PaySum.
       if (IsLastAvansNote)
       {
         if (SumOfGrA > 0.00001)
-          PrinterISL3811.MakeSell("Обща сума в група А", 0, 1, 1, SumOfGrA);
+          PrinterISL3811.SellItem("Обща сума в група А", 0, 1, 1, SumOfGrA);
         if (SumOfGrB > 0.00001)
-          PrinterISL3811.MakeSell("Обща сума в група Б", 0, 2, 1, SumOfGrB);
+          PrinterISL3811.SellItem("Обща сума в група Б", 0, 2, 1, SumOfGrB);
         if (SumOfGrC > 0.00001)
-          PrinterISL3811.MakeSell("Обща сума в група В", 0, 3, 1, SumOfGrC);
+          PrinterISL3811.SellItem("Обща сума в група В", 0, 3, 1, SumOfGrC);
 
         FinishFiscalBon(PrinterISL3811, ExtraData.CashSum, ExtraData);
       }
