@@ -25,5 +25,23 @@ namespace tests
             Assert.Empty(hand.Screens());
             Assert.Equal("0 , store 0 , till 0", hand.State());
         }
+
+        [Fact]
+        public void AChangedPasswordIsTheOneThatSignsIn()
+        {
+            object code = TestEnv.Scalar("select user_code from users where user_idnumb = 1");
+            Hand hand = Start<Hand>("pda_test");
+            hand.SignIn("1", "1111");
+            try
+            {
+                // 2222's stored form is printable; Mono's service refuses the control character in 1111's.
+                Assert.True(hand.ChangePassword("2222"));
+                Assert.True(hand.SignsIn("1", "2222"));
+            }
+            finally
+            {
+                TestEnv.Query("update users set user_code = @P0 where user_idnumb = 1", code);
+            }
+        }
     }
 }

@@ -123,6 +123,10 @@ namespace tests
             dm = (LanlaTra.Global)Get(general, "dataModule");
         }
 
+        public bool ChangePassword(string password) { return LanlaTra.Global.UserInfo.ChangePassword(password); }
+
+        public bool SignsIn(string user, string password) { return LanlaTra.Global.DataSource.login_User(user, password).Access; }
+
         /// <summary>"operator, store, till" as the sign-in left them.</summary>
         public string State()
         {

@@ -77,7 +77,7 @@ namespace LanlaTra
                 Qry.SqlText = "update Users set USER_CODE = @CODE where USER_IDNUMB = @IDNUMB";
                 Qry.AddParam(FbDbType.Integer, "IDNUMB", ActualUser.USER_IDNUMB);
             }
-            Qry.AddParam(FbDbType.VarChar, "CODE", dataModule.DecryptUserPassword(newPassword));
+            Qry.AddParam(FbDbType.VarChar, "CODE", meltavan.garvovikExecute.EncryptUserPassword(newPassword));
             DataSet qrySet = Qry.GetDataSet();
             return true;
 

@@ -279,6 +279,23 @@ namespace meltavan
 
         }
 
+        /// <summary>
+        /// The inverse of DecryptUserPassword: the stored form of a password that it decodes back.
+        /// </summary>
+        public static String EncryptUserPassword(String aPass)
+        {
+            ushort cr_mask = 728;
+            byte[] buff = encode_win1251.GetByte(aPass);
+            byte[] ret = new byte[buff.Length];
+
+            for (int i = 0; i < buff.Length; i++)
+            {
+                ret[i] = Convert.ToByte(buff[i] ^ cr_mask >> 8);
+                cr_mask = (ushort)((ret[i] + cr_mask) * 52845 + 22719);
+            }
+            return encode_win1251.GetString(ret);
+        }
+
         private static double GetActivePriceFromActionInfo(ref ysDataRow row, double defValue)
         {
             ActionInfo stk_action = (ActionInfo)row["STK_ACTION"].AsInt();
