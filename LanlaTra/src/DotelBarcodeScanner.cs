@@ -121,8 +121,8 @@ namespace LanlaTra
         }
 
         /// <summary>
-        /// Cancels any read and drops the reader. The SDK object is not closed here, and its
-        /// handlers stay attached.
+        /// Cancels any read, detaches the handler, closes the SDK object and drops the reader, so a
+        /// later Initialize opens the scanner anew.
         /// </summary>
         public override void Terminate()
         {
@@ -131,6 +131,8 @@ namespace LanlaTra
                 if (dotelReaderCE != null)
                 {
                     Stop();
+                    dotelReaderCE.ScannerDataEvent -= new MCSSLibNet.ScannerDataDelegate(dotelReader_BarcodeReadCE);
+                    dotelReaderCE.ScanClose();
                     dotelReaderCE = null;
                 }
             }
@@ -139,6 +141,8 @@ namespace LanlaTra
                 if (dotelReaderM != null)
                 {
                     Stop();
+                    dotelReaderM.ScannerDataEvent -= new KScanbarNet.ScannerDataDelegate(dotelReader_BarcodeReadM);
+                    dotelReaderM.ScanClose();
                     dotelReaderM = null;
                 }
             }
