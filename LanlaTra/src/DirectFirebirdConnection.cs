@@ -100,9 +100,8 @@ namespace LanlaTra
 
 		/// <summary>
 		/// Closes a sale in two phases. First, every item in buff is inserted into KASBUF, and its
-		/// PARTIDA may update STOCKS6. Then the endofkasaprice procedure runs inside its own
-		/// transaction. Only the procedure call is covered by trn, so rows written in the first
-		/// phase stay in place if the procedure later rolls back.
+		/// PARTIDA may update STOCKS6. Then the endofkasaprice procedure runs. Both phases run in
+		/// one transaction, trn, so a failed insert or procedure rolls back the rows written before.
 		/// </summary>
 		public TEndKasaResult EndofKasaBuff(PriceBuff [] buff,EndKasaPrice KasaOptions)
 		{
@@ -275,7 +274,8 @@ namespace LanlaTra
 				// A single stockInfo is reused. setData reloads it for each item before any of its
 				// fields are read.
 				meltavan.stockInfo sInfo = new meltavan.stockInfo();
-				FirebirdSql.Data.FirebirdClient.FbTransaction noTransaction = null;
+				FirebirdSql.Data.FirebirdClient.FbTransaction trn = fbConnection1.BeginTransaction();
+				cmd.Transaction = trn;
 				double valddsq, valnoddsq;
 				double allsumdds = 0;
 				double allnodds = 0;
@@ -284,7 +284,7 @@ namespace LanlaTra
 				// An empty buff inserts nothing and goes straight to the procedure call.
 				foreach( PriceBuff buffItem in buff )
 				{
-					sInfo.setData(fbConnection1,buffItem.STK_IDNUMB_STOCKS, ref noTransaction);
+					sInfo.setData(fbConnection1,buffItem.STK_IDNUMB_STOCKS, ref trn);
 		
 					// With AddDDS = 0, CalcDDS strips the tax out of a gross amount. For example,
 					// STK_SUM 120 at Stk_DDS 20 gives valddsq = 120 - 120*20/120 = 100 and
@@ -367,13 +367,14 @@ namespace LanlaTra
 
 					try
 					{
-						// A failed insert is rethrown with only its message, so the stack and the
-						// original exception type are lost. Items inserted before it remain in
-						// KASBUF.
+						// A failed insert rolls back the items inserted before it and is rethrown
+						// with only its message, so the stack and the original exception type are
+						// lost.
 						cmd.ExecuteNonQuery();
 					}
 					catch(Exception ex)
 					{
+						trn.Rollback();
 						throw new Exception(ex.Message);
 					}
 			
@@ -387,6 +388,7 @@ namespace LanlaTra
 
 						cmdParty.CommandType = System.Data.CommandType.Text;
 						cmdParty.Connection = fbConnection1;
+						cmdParty.Transaction = trn;
 						cmdParty.CommandText = str;
 						// These parameters are added by name and value only, so the provider
 						// infers the type from the .NET values.
@@ -399,6 +401,7 @@ namespace LanlaTra
 						}
 						catch(Exception ex)
 						{
+							trn.Rollback();
 							throw new Exception(ex.Message);
 						}
 					}
@@ -700,9 +703,8 @@ namespace LanlaTra
 				cmdEnd.Parameters.Add(prm92);
 				cmdEnd.Parameters.Add(prm93);
 				#endregion
-				// The transaction is started only for the procedure call. A failure rolls back
-				// what the procedure did, then rethrows with only the message.
-				FirebirdSql.Data.FirebirdClient.FbTransaction trn = fbConnection1.BeginTransaction();
+				// The procedure runs in the items' transaction. A failure rolls back what the
+				// procedure and the inserts did, then rethrows with only the message.
 				cmdEnd.Transaction = trn;
 				try
 				{
