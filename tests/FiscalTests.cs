@@ -24,10 +24,10 @@ namespace tests
         public readonly string Dir = FiscalTests.NewDir();
         readonly Process socat;
 
-        public ZekaLine(string failing = "")
+        public ZekaLine(string failing = "", string ackOnly = "")
         {
             string printer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZekaPrinter.exe");
-            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Dir}/COM7 \"EXEC:mono {printer} {Dir}/printed.txt {failing}\"") { UseShellExecute = false });
+            socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Dir}/COM7 \"EXEC:mono {printer} {Dir}/printed.txt {failing} {ackOnly}\"") { UseShellExecute = false });
             for (int i = 0; i < 200 && !File.Exists(Dir + "/printed.txt"); i++) System.Threading.Thread.Sleep(50);
         }
 
@@ -106,6 +106,13 @@ namespace tests
         {
             using (ZekaLine line = new ZekaLine("|"))
                 Assert.Equal(new[] { "|X" }, PrintReport(line, "btXReport"));
+        }
+
+        [Fact]
+        public void AnAckWithoutStatusBytesStillGoesOn()
+        {
+            using (ZekaLine line = new ZekaLine("#", "|"))
+                Assert.Equal(new[] { "|X", "*" }, PrintReport(line, "btXReport"));
         }
 
         [Fact]

@@ -142,8 +142,8 @@ namespace LanlaTra
         }
 
         /// <summary>
-        /// Sends a fixed four-byte query and reads the reply. Only a result longer than six
-        /// characters gives a code, taken from characters 1 to 6. Every other case returns "". The
+        /// Sends a fixed four-byte query and reads the reply: digit bytes, each followed by a zero
+        /// byte. Only a result longer than six characters gives a code, taken from characters 1 to 6. Every other case returns "". The
         /// port is always closed on exit.
         /// </summary>
         public string GetECRCode()
@@ -169,6 +169,7 @@ namespace LanlaTra
                         int x1 = Convert.ToInt32(x);
                         int y = x1 - 48;
                         result += y.ToString();
+                        x = Convert.ToByte(fSerialConnect.ReadByte());
                     }
                     if (result.Length > 6)
                     {
@@ -556,11 +557,11 @@ namespace LanlaTra
                 if (TempStr.IndexOf("x06") > -1) Result = 1;
 
                 
-                if (Result == 1)
+                // A reply of fewer than four bytes has no status bytes to read.
+                if (Result == 1 && TempStr.Length >= 12)
                 {
                     string byteA, byteB;
                     // Position 7 holds the hex of the third reply byte and position 10 the fourth.
-                    // Both need at least four reply bytes.
                     byteA = TempStr.Substring(7, 2);
                     byteB = TempStr.Substring(10, 2);
                     if (byteA == "31") Result = 31; //Scan error                                
