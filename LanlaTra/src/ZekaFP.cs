@@ -248,9 +248,10 @@ namespace LanlaTra
             try
             {
                 byte b = 0;
+                int tries = 0;
                 // Polls with WAIT_PRINTER until any non-zero byte arrives, sleeping 500 ms after
-                // each failed read. There is no retry limit, so a silent printer blocks here
-                // forever.
+                // each failed read. The tenth failed read or write in a row is thrown, so a
+                // silent printer or a closed port does not block here forever.
                 while (b == 0)
                 {
                     try
@@ -258,9 +259,11 @@ namespace LanlaTra
                         serialPort.Write(PrepareCommand(WAIT_PRINTER));
                         Thread.Sleep(0);
                         b = Convert.ToByte(serialPort.ReadByte());
+                        tries = 0;
                     }
                     catch
                     {
+                        if (++tries == 10) throw;
                         Thread.Sleep(sleepTimeOut);
                     }
                 }
