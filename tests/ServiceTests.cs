@@ -107,10 +107,11 @@ namespace tests
             Assert.Equal("", srv.addPriceBuff(2, 1.5, "P1", 1, 1, "PRICEDEV", 5.40));
             double first = Convert.ToDouble(TestEnv.Scalar("select kolichestvo from pricebuf_new where pcname = 'PRICEDEV'"));
             Assert.Equal("", srv.addPriceBuff(2, 2, "P1", 1, 1, "PRICEDEV", 5.40));
-            var lines = TestEnv.Query("select kolichestvo, cena from pricebuf_new where pcname = 'PRICEDEV'");
+            var lines = TestEnv.Query("select kolichestvo, cena, sumwithdds from pricebuf_new where pcname = 'PRICEDEV'");
             Assert.Single(lines.Rows);
             Assert.Equal(first + 2, Convert.ToDouble(lines.Rows[0][0]), 3);
             Assert.Equal(4.50, Convert.ToDouble(lines.Rows[0][1]), 2);
+            Assert.Equal(5.40 * (first + 2), Convert.ToDouble(lines.Rows[0][2]), 2);
 
             double before = Stock(2, 2);
             var delivered = new TInfoDostavkiBuff { StockIdnumb = 2, Quantity = 10, Price = 3.60, SellPrice = 5.40, SellPriceNoDDS = 4.50, SrokGodnost = DateTime.Today, Partida = "" };

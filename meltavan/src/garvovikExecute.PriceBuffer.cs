@@ -396,7 +396,7 @@ namespace meltavan
 					// returnnotnullstr and returnnotnullint are applied to the stored batch number
 					// and sub_id, so that stored nulls can still compare equal to the passed
 					// values. The passed values themselves are not wrapped.
-					string ss2 = "update pricebuf_new set kolichestvo = kolichestvo + @kol where stock_idnumb = @stock_idnumb and returnnotnullstr(partidanumber) = @partidanumber and returnnotnullint(sub_id) = @sub_id and user_idnumb = @user_idnumb and pcname = @pcname and withdds = @cena";
+					string ss2 = "update pricebuf_new set kolichestvo = kolichestvo + @kol, sumcena = cena * (kolichestvo + @kol), sumnodds = nodds * (kolichestvo + @kol), sumdds = dds * (kolichestvo + @kol), sumwithdds = withdds * (kolichestvo + @kol) where stock_idnumb = @stock_idnumb and returnnotnullstr(partidanumber) = @partidanumber and returnnotnullint(sub_id) = @sub_id and user_idnumb = @user_idnumb and pcname = @pcname and withdds = @cena";
 					FbCommand cmdUpdate = new FirebirdSql.Data.FirebirdClient.FbCommand(ss2, dbConn);
 					cmdUpdate.Connection = dbConn;
 					cmdUpdate.CommandText = ss2;
@@ -409,8 +409,8 @@ namespace meltavan
 					FirebirdSql.Data.FirebirdClient.FbParameter prm_upd_cena = new FirebirdSql.Data.FirebirdClient.FbParameter("@cena", FirebirdSql.Data.FirebirdClient.FbDbType.Double);
 					prm_upd_stock_idnumb.Value = (System.Object) idstocks;
 					// A negative quantity lowers the line's quantity. Nothing here stops it from
-					// going to zero or below. SUMNODDS, SUMDDS and SUMWITHDDS are not updated, so
-					// they keep the values from the insert.
+					// going to zero or below. SUMCENA, SUMNODDS, SUMDDS and SUMWITHDDS follow the
+					// new quantity at the line's unit prices.
 					prm_kol.Value = (System.Object) quantity;
 					prm_upd_partidanumber.Value = (System.Object) partida;
 					prm_upd_sub_id.Value = (System.Object) sub_id;
