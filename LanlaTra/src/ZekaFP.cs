@@ -668,7 +668,7 @@ namespace LanlaTra
                 // receives an empty name.
                 if (ZekaPrintMode == PrintMode.pmBluetooth)
                     // Път до директорията за файлове при печатане по BlueTooth
-                    newFileName = GlobalFunctions.GetNextFreeFileName(ZekaFPDirPath + "YSCashZeka.inp");
+                    newFileName = GlobalFunctions.GetNextFreeFileName(Path.Combine(ZekaFPDirPath, "YSCashZeka.inp"));
 
                 currentBill.SaveToFile(newFileName);
                 res.FileName = newFileName;
