@@ -111,7 +111,7 @@ namespace tests
         [Fact]
         public void AnAckWithoutStatusBytesStillGoesOn()
         {
-            using (ZekaLine line = new ZekaLine("#", "|"))
+            using (ZekaLine line = new ZekaLine("#", "|"))   // "#" fails no command; an empty argument would drop out
                 Assert.Equal(new[] { "|X", "*" }, PrintReport(line, "btXReport"));
         }
 

@@ -143,8 +143,8 @@ namespace LanlaTra
 
         /// <summary>
         /// Sends a fixed four-byte query and reads the reply: digit bytes, each followed by a zero
-        /// byte. Only a result longer than six characters gives a code, taken from characters 1 to 6. Every other case returns "". The
-        /// port is always closed on exit.
+        /// byte. Only a result longer than six characters gives a code, taken from characters 1 to
+        /// 6. Every other case returns "". The port is always closed on exit.
         /// </summary>
         public string GetECRCode()
         {
